@@ -1,0 +1,19 @@
+namespace FENSALIX.Common.DomainObjects {
+    using System.Xml.Serialization;
+    using FENSALIX.Framework;
+    using System.Web;
+    using FENSALIX.Framework.CommonDataTypes;
+
+    /// <summary>
+    /// Backed by byte; values start at 1, so 0 means no source.
+    /// </summary>
+    public enum VendorQuoteSource : byte {
+        RFDesktop = 1,
+        TouchPartsShopping = 2
+    }
+
+    public enum VendorQuoteItemImageType : byte {
+        Thumbnail = 1,
+        Full = 2
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using FENSALIX.Framework;
+using FENSALIX.Framework.Xml;
+using System.Xml;
+
+namespace FENSALIX.Common.DomainObjects {
+    /// <summary>
+    /// Request with the same fields and layout as MT9821Request under its own root tag.
+    /// </summary>
+    public class MT9822Request : XmlConvertableBase {
+        #region XML
+
+        private class XmlTag {
+            public const string Root = "mt9822Request";
+            public const string AgreementType = "agreementType";
+            public const string SubType = "subType";
+        }
+
+        public Byte AgreementType { get; set; }
+        public String SubType { get; set; }
+
+        public override void ReadXml(XmlReader xmlReader) {
+            AgreementType = XmlUtility.ReadRequiredElementAsByte(xmlReader, XmlTag.AgreementType);
+            // SubType is optional; AgreementType is a required byte.
+            SubType = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.SubType);
+        }
+
+        public override void WriteXml(XmlWriter xmlWriter) {
+            XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.AgreementType, AgreementType);
+            XmlUtility.WriteOptionalElement(xmlWriter, XmlTag.SubType, SubType);
+        }
+
+        public override String XmlTagRoot {
+            get { return XmlTag.Root; }
+        }
+        #endregion
+    }
+}

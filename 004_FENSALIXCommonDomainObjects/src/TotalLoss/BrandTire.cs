@@ -1,0 +1,9 @@
+namespace FENSALIX.Common.DomainObjects.TotalLoss
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    internal class BrandTire
+    {
+    }
+}

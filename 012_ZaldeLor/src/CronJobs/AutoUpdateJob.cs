@@ -1,0 +1,22 @@
+using ELVIREN.MeldaZa.Utils;
+
+namespace ZaldeLor.CronJobs
+{
+    /// <summary>
+    /// Checks for updates every minute and launches the updater script without waiting for it.
+    /// </summary>
+    internal class AutoUpdateJob : CronJobBase
+    {
+        public AutoUpdateJob() : base("@EVERY_MINUTE")
+        {
+        }
+
+        public override void DoWork()
+        {
+            Log.Debug("Checking for update");
+            // Random delay spreads update checks so installs don't all hit at once.
+            RandomDelay(60);
+            RunApp(PrerequisteUtils.UpdaterAppBat, "", false);
+        }
+    }
+}

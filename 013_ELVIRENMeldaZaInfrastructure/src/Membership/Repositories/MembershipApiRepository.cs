@@ -1,0 +1,58 @@
+using ELVIREN.MeldaZa.Application.Membership.Repositories;
+using ELVIREN.MeldaZa.Application.Membership.ValueObjects;
+using RestSharp;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
+
+namespace ELVIREN.MeldaZa.Infrastructure.Membership.Repositories;
+
+/// <summary>
+/// Thin wrapper over the second membership API; every call returns the response Data, which is null
+/// on failure rather than throwing.
+/// </summary>
+public class MembershipApiRepository : IMembershipApiRepository
+{
+    private readonly RestClient client;
+
+    public MembershipApiRepository(RestClient client)
+    {
+        this.client = client;
+    }
+
+    public async Task<string> GetShopMessage(string clientFacNum, string firstName, string lastName)
+    {
+        var request = new RestRequest($"/api/AARReport/ShopMessages/{clientFacNum}");
+        var response = await client.ExecuteGetAsync<List<ClubTemplateResponse>>(request);
+
+        // Only the first template is used; a missing list or message passes null on to formatting.
+        string? message = response.Data?.FirstOrDefault()?.MemMessage;
+
+        return ClubTemplateResponse.GetFormattedMessage(message, firstName, lastName);
+    }
+
+    public async Task<string> GetMembershipNumber(string firstName, string lastName, string zipCode)
+    {
+        // The values go into the URL without escaping, so names with & or spaces change the query.
+        var request = new RestRequest($"/api/Membership?firstName={firstName}&lastName={lastName}&zipCode={zipCode}");
+        var response = await client.ExecuteGetAsync<string>(request);
+
+        // A 300 reply means several members matched; the caller gets the text "MultipleChoices" in
+        // place of a member number.
+        if (response.StatusCode == HttpStatusCode.MultipleChoices)
+        {
+            return HttpStatusCode.MultipleChoices.ToString();
+        }
+
+        return response.Data;
+    }
+
+    public async Task<string> GetExpirationDate(string memberNumber)
+    {
+        var request = new RestRequest($"/api/Membership/{memberNumber}/expiration");
+        var response = await client.ExecuteGetAsync<string>(request);
+
+        return response.Data;
+    }
+}

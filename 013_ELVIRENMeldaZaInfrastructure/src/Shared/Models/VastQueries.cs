@@ -1,0 +1,201 @@
+namespace ELVIREN.MeldaZa.Infrastructure.Shared.Models
+{
+    /// <summary>
+    /// Same statements as QuarovelQueries without the second appointment temp table; changes to
+    /// shared columns should be made in both classes.
+    /// </summary>
+    public static class VastQueries
+    {
+        /// <summary>
+        /// Exists only for the connection that creates it; create it before InsertTempELVIRENAppt
+        /// on that same connection.
+        /// </summary>
+        public const string CreateTempELVIRENApptTable = @"CREATE TABLE #ELVIRENAppt (
+	[UniqueId] [varchar](10) NOT NULL
+	,[ESTIMATE_NUMBER] [varchar](10) NULL
+	,[ClientApptID] [varchar](500) NULL
+	,ELVIRENAppt [datetime] NULL
+	,VastAppt [datetime] NULL
+	,[ApptOriginated] [varchar](10) NULL
+	,[accountid] [int]
+	,ChangedInSMS [bit]
+	)";
+
+        public const string InsertTempELVIRENAppt = @"INSERT INTO #ELVIRENAppt (
+	[UniqueId]
+	,[ESTIMATE_NUMBER]
+	,[ClientApptID]
+	,[ELVIRENAppt]
+	,[VastAppt]
+	,[ApptOriginated]
+	,[accountid]
+	,[ChangedInSMS]
+	)
+VALUES (@UniqueId
+	,@EstimateNumber
+	,@ClientApptID
+	,@ELVIRENAppt
+	,@VastAppt
+	,@ApptOriginated
+	,@accountid
+	,@ChangedInSMS)";
+
+        /// <summary>
+        /// Uses the same parameter names as the temporary insert, so one parameter object can feed
+        /// both.
+        /// </summary>
+        public const string ELVIRENApptInsert = @"INSERT INTO ELVIRENAppt (
+	[UniqueId]
+	,[ESTIMATE_NUMBER]
+	,[ClientApptID]
+	,[ELVIRENAppt]
+	,[VastAppt]
+	,[ApptOriginated]
+	,[accountid]
+	,[ChangedInSMS]
+	)
+VALUES (@UniqueId
+	,@EstimateNumber
+	,@ClientApptID
+	,@ELVIRENAppt
+	,@VastAppt
+	,@ApptOriginated
+	,@accountid
+	,@ChangedInSMS)";
+
+        /// <summary>
+        /// Kept column-for-column with WorkingDetailInsert; times and ChangedDate are stored as
+        /// text.
+        /// </summary>
+        public const string CreateWorkingDetailTempTable = @"CREATE TABLE #wd(
+	[Id] [int] NULL,
+	[AccountId] [int] NULL,
+	[Date] [datetime] NULL,
+	[StartTime] [nvarchar](50) NULL,
+	[EndTime] [nvarchar](50) NULL,
+	[FirstName] [varchar](500) NULL,
+	[LastName] [varchar](500) NULL,
+	[EmailId] [varchar](50) NULL,
+	[ContactNo] [nvarchar](50) NULL,
+	[LastUpdate] [datetime] NULL,
+	[Description] [varchar](2500) NULL,
+	[IsEmail] [bit] NULL,
+	[IsSMS] [bit] NULL,
+	[IsDone] [bit] NULL,
+	[VehicleYear] [varchar](255) NULL,
+	[VehicleMake] [varchar](255) NULL,
+	[VehicleModel] [varchar](255) NULL,
+	[VehicleMileage] [varchar](200) NULL,
+	[ApptID] [varchar](200) NULL,
+	[ServiceDesired] [varchar](500) NULL,
+	[IsShopCall] [bit] NULL,
+	[Odometer] [varchar](100) NULL,
+	[notes] [varchar](2500) NULL,
+	[IsDelete] [bit] NULL,
+	[UniqueID] [varchar](50) NULL,
+	[PreferMethod] [varchar](500) NULL,
+	[TransactionID] [varchar](500) NULL,
+	[MemberID] [varchar](500) NULL,
+	[requiresAltTransport] [int] NULL,
+	[OriginalApptID] [int] NULL,
+	[IsAAA] [bit] NULL,
+	[BigID] [nvarchar](50) NULL,
+	[ClientApptID] [nvarchar](50) NULL,
+	[Id_change] [int] NULL,
+	[ChangedDate] [nvarchar](50) NULL,
+	[ChangeFrom] [varchar](50) NULL,
+	[Address1] [varchar](100) NULL,
+	[Address2] [varchar](100) NULL,
+	[City] [varchar](100) NULL,
+	[StateCode] [varchar](100) NULL,
+	[ZipCode] [varchar](100) NULL
+)";
+
+        /// <summary>
+        /// Column list must match #wd exactly; a column added there needs a parameter here too.
+        /// </summary>
+        public const string WorkingDetailInsert = @"INSERT INTO #wd (id
+	,[AccountId]
+	,[Date]
+	,[StartTime]
+	,[EndTime]
+	,[FirstName]
+	,[LastName]
+	,[EmailId]
+	,[ContactNo]
+	,[LastUpdate]
+	,[Description]
+	,[IsEmail]
+	,[IsSMS]
+	,[IsDone]
+	,[VehicleYear]
+	,[VehicleMake]
+	,[VehicleModel]
+	,[VehicleMileage]
+	,[ApptID]
+	,[ServiceDesired]
+	,[IsShopCall]
+	,[Odometer]
+	,[notes]
+	,[IsDelete]
+	,[UniqueID]
+	,[PreferMethod]
+	,[TransactionID]
+	,[MemberID]
+	,[requiresAltTransport]
+	,[OriginalApptID]
+	,[IsAAA]
+	,[BigID]
+	,[ClientApptID]
+	,Id_change
+	,[ChangedDate]
+	,ChangeFrom
+	,Address1
+	,Address2
+	,City
+	,StateCode
+	,ZipCode)
+VALUES 	
+(@Id
+,@AccountId
+,@Date
+,@StartTime
+,@EndTime
+,@FirstName
+,@LastName
+,@EmailId
+,@ContactNo
+,@LastUpdate
+,@Description
+,@IsEmail
+,@IsSMS
+,@IsDone
+,@VehicleYear
+,@VehicleMake
+,@VehicleModel
+,@VehicleMileage
+,@ApptID
+,@ServiceDesired
+,@IsShopCall
+,@Odometer
+,@notes
+,@IsDelete
+,@UniqueID
+,@PreferMethod
+,@TransactionID
+,@MemberID
+,@requiresAltTransport
+,@OriginalApptID
+,@IsAAA
+,@BigID
+,@ClientApptID
+,@Id_change
+,@ChangedDate
+,@ChangeFrom
+,@Address1
+,@Address2
+,@City
+,@StateCode
+,@ZipCode);";
+    }
+}

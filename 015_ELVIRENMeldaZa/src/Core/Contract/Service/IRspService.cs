@@ -1,0 +1,8 @@
+namespace ELVIREN.MeldaZa.Core.Contract.Service
+{
+    public interface IRspService
+    {
+        bool Login(AlriVanSettings settings);
+        void LoginToRSP(AlriVanSettings settings);
+    }
+}

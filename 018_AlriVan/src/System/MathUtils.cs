@@ -1,0 +1,13 @@
+using System;
+using System.Linq;
+
+namespace System
+{
+    public class MathUtils
+    {
+        public static int Between(int value, int minimum, int maximum)
+        {
+            return Math.Min(maximum, Math.Max(minimum, value));
+        }
+    }
+}
