@@ -25,7 +25,7 @@ namespace FENSALIX.Common.DomainObjects
                                                               short displayIndex, bool isEditable, bool isExpanded,
                                                               bool isValueNotSet,
                                                               string value)
-            : base(id, reportID, ReportParameterType.AbstractWorkerIncludingTeamReportViewParameter, displayName,
+            : base(id, reportID, ReportParameterType.AbstractWorkerIncludingTeam, displayName,
                    displayIndex, isEditable, isExpanded, isValueNotSet, value)
         {
         }
@@ -38,7 +38,7 @@ namespace FENSALIX.Common.DomainObjects
                                                               short displayIndex, bool isEditable, bool isExpanded,
                                                               bool isValueNotSet,
                                                               IEnumerable<Int32> abstractWorkerIDs)
-            : base(id, reportID, ReportParameterType.AbstractWorkerIncludingTeamReportViewParameter, displayName,
+            : base(id, reportID, ReportParameterType.AbstractWorkerIncludingTeam, displayName,
                    displayIndex, isEditable, isExpanded, isValueNotSet, abstractWorkerIDs)
         {
         }

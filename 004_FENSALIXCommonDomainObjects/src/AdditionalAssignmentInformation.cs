@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Xml;
 using FENSALIX.Framework;
-using FENSALIX.Framework.Web;
 using FENSALIX.Framework.Xml;
 
 namespace FENSALIX.Common.DomainObjects

@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.Text;
 using FENSALIX.Framework;
-using FENSALIX.Framework.Cryptography;
 
 namespace FENSALIX.Common.DomainObjects
 {

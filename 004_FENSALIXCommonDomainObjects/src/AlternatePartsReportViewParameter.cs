@@ -45,7 +45,7 @@ namespace FENSALIX.Common.DomainObjects
             bool isExpanded,
             bool isValueNotSet,
             string value)
-            : base(id, reportID, ReportParameterType.AlternatePartsType, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+            : base(id, reportID, ReportParameterType.AlternateParts, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
         {
             this.Value = value;
         }
@@ -78,7 +78,7 @@ namespace FENSALIX.Common.DomainObjects
             bool isExpanded,
             bool isValueNotSet,
             VendorType? vendorType)
-            : base(id, reportID, ReportParameterType.AlternatePartsType, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+            : base(id, reportID, ReportParameterType.AlternateParts, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
         {
             this.VendorType = vendorType;
         }

@@ -95,7 +95,7 @@ namespace FENSALIX.Common.DomainObjects
                 // Stored form is the comparison type as its integer, the separator, then the
                 // amount. A null comparison type or amount leaves that side empty, which the
                 // setter reads back as null.
-                return string.Format("{0}{1}{2}", (int?)this.ComparisonType, ReportViewParameterBase.Separator, this.Amount);
+                return string.Format("{0}{1}{2}", (int?)this.ComparisonType, ReportViewParameterBase.ValueSeperator, this.Amount);
             }
 
             protected set

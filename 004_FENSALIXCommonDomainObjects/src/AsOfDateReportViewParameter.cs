@@ -179,7 +179,7 @@ namespace FENSALIX.Common.DomainObjects
                     (
                         "{0}{1}{2}",
                         (int)this.AsOfDateType,
-                        ReportViewParameterBase.Separator,
+                        ReportViewParameterBase.ValueSeperator,
                         this.RawDate);
                 }
                 

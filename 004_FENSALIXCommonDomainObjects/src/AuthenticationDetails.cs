@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Xml;
 using FENSALIX.Framework;
-using FENSALIX.Framework.Logging;
 using FENSALIX.Framework.Security;
 using FENSALIX.Framework.Tracing;
 using FENSALIX.Framework.Xml;

@@ -11,7 +11,7 @@ namespace FENSALIX.Common.DomainObjects
 		/// contacts.
 		/// </summary>
 		public CustomerSearchCriteria()
-			: base(ContactType.VehicleOwner)
+			: base(FENSALIX.Common.DomainObjects.ContactType.VehicleOwner)
         {
         }
 

@@ -125,7 +125,7 @@ namespace FENSALIX.Common.DomainObjects
                     (
                         "{0}{1}{2}",
                         this.CarrierCode, 
-                        ReportViewParameterBase.Separator, 
+                        ReportViewParameterBase.ValueSeperator, 
                         this.CarrierName);
                 }
                 else
@@ -134,7 +134,7 @@ namespace FENSALIX.Common.DomainObjects
                     (
                         "{0}{1}{2}{1}{3}", 
                         this.CarrierCode, 
-                        ReportViewParameterBase.Separator, 
+                        ReportViewParameterBase.ValueSeperator, 
                         this.CarrierName, 
                         this.IncludeSecondaryInsCompanies ?? false);
                 }

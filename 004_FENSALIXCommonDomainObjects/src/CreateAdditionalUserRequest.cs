@@ -1,5 +1,4 @@
 using FENSALIX.Framework;
-using FENSALIX.Framework.Logging;
 using FENSALIX.Framework.Tracing;
 using FENSALIX.Framework.Xml;
 using System.Xml;

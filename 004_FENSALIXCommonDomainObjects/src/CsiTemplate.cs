@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using FENSALIX.Framework;
-using FENSALIX.Framework.ComponentModel;
-using FENSALIX.Framework.Conversion;
 using FENSALIX.Framework.Xml;
 
 namespace FENSALIX.Common.DomainObjects

@@ -18,12 +18,12 @@ namespace FENSALIX.Common.DomainObjects {
 		}
 
 		public CsiTemplateReportViewParameter(int? id, int reportID, string displayName, short displayIndex, bool isEditable, bool isExpanded, bool isValueNotSet, string value )
-			: base(id, reportID, ReportParameterType.CsiTemplate, displayName, displayIndex, isEditable, isExpanded, isValueNotSet, value) {
+			: base(id, reportID, ReportParameterType.CSITemplate, displayName, displayIndex, isEditable, isExpanded, isValueNotSet, value) {
 
 		}
 
 		public CsiTemplateReportViewParameter(int? id, int reportID, string displayName, short displayIndex, bool isEditable, bool isExpanded, bool isValueNotSet, IEnumerable<int> templateIDs )
-			: base(id, reportID, ReportParameterType.CsiTemplate, displayName, displayIndex, isEditable, isExpanded, isValueNotSet, templateIDs) {
+			: base(id, reportID, ReportParameterType.CSITemplate, displayName, displayIndex, isEditable, isExpanded, isValueNotSet, templateIDs) {
 		}
 
 		/// <summary>

@@ -26,7 +26,7 @@ namespace FENSALIX.Common.DomainObjects
 			bool isExpanded,
 			bool isValueNotSet,
 			string value)
-			: base(id, reportID, ReportParameterType.CustomerParameter, displayName, displayIndex, isEditable, isExpanded, isValueNotSet, value)
+			: base(id, reportID, ReportParameterType.Customer, displayName, displayIndex, isEditable, isExpanded, isValueNotSet, value)
 		{
 		}
 
@@ -39,7 +39,7 @@ namespace FENSALIX.Common.DomainObjects
 			bool isExpanded,
 			bool isValueNotSet,
 			IEnumerable<int> customerIDs)
-			: base(id, reportID, ReportParameterType.CustomerParameter, displayName, displayIndex, isEditable, isExpanded, isValueNotSet, customerIDs)
+			: base(id, reportID, ReportParameterType.Customer, displayName, displayIndex, isEditable, isExpanded, isValueNotSet, customerIDs)
 		{
 		}
 

@@ -23,7 +23,7 @@ namespace FENSALIX.Common.DomainObjects
         public CycleTimeTypeViewParameter(int? id, int reportID, string displayName, short displayIndex,
                                           bool isEditable, bool isExpanded,
                                           bool isValueNotSet, string value)
-            : base(id, reportID, ReportParameterType.CycleTimeTypeViewParameter, displayName, displayIndex, isEditable,
+            : base(id, reportID, ReportParameterType.CycleTimeType, displayName, displayIndex, isEditable,
                    isExpanded, isValueNotSet)
         {
             Value = value;
@@ -32,7 +32,7 @@ namespace FENSALIX.Common.DomainObjects
         public CycleTimeTypeViewParameter(int? id, int reportID, string displayName, short displayIndex,
                                           bool isEditable, bool isExpanded, bool isValueNotSet,
                                           CycleTimeType cycleTimeType)
-            : base(id, reportID, ReportParameterType.CycleTimeTypeViewParameter, displayName, displayIndex, isEditable,
+            : base(id, reportID, ReportParameterType.CycleTimeType, displayName, displayIndex, isEditable,
                    isExpanded, isValueNotSet)
         {
             CycleTimeType = cycleTimeType;

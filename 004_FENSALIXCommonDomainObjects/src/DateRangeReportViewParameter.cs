@@ -26,7 +26,7 @@ namespace FENSALIX.Common.DomainObjects
 			bool isExpandable,
 			bool isValueNotSet,
 			string value)
-			: base(id, reportID, ReportParameterType.DateRangeParameter, displayName, displayIndex, isEditable, isExpandable, isValueNotSet)
+			: base(id, reportID, ReportParameterType.DateRange, displayName, displayIndex, isEditable, isExpandable, isValueNotSet)
 		{
 			Value = value;
 		}
@@ -40,7 +40,7 @@ namespace FENSALIX.Common.DomainObjects
 			bool isExpandable,
 			bool isValueNotSet,
 			ReportDateRangeType dateRangeType)
-			: base(id, reportID, ReportParameterType.DateRangeParameter, displayName, displayIndex, isEditable, isExpandable, isValueNotSet)
+			: base(id, reportID, ReportParameterType.DateRange, displayName, displayIndex, isEditable, isExpandable, isValueNotSet)
 		{
 			// Preset types take their dates from the factory; a custom range must use the
 			// constructor that supplies dates.
@@ -63,7 +63,7 @@ namespace FENSALIX.Common.DomainObjects
 			ReportDateRangeType dateRangeType,
 			DateTime startDate,
 			DateTime endDate)
-			: base(id, reportID, ReportParameterType.DateRangeParameter, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+			: base(id, reportID, ReportParameterType.DateRange, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
 		{
 			Asserter.Assert(dateRangeType == ReportDateRangeType.Custom, "Cannot provide start and end dates when not using a custom date range");
 

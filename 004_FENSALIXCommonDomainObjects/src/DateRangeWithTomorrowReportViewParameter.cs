@@ -26,7 +26,7 @@ namespace FENSALIX.Common.DomainObjects
 			bool isExpanded,
 			bool isValueNotSet,
 			string value)
-			: base(id, reportID, ReportParameterType.DateRangeWithTomorrowParameter, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+			: base(id, reportID, ReportParameterType.DateRangeWithTomorrow, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
 		{
 			Value = value;
 		}
@@ -40,7 +40,7 @@ namespace FENSALIX.Common.DomainObjects
 			bool isExpanded,
 			bool isValueNotSet,
 			ReportDateRangeWithTomorrowType dateRangeType)
-			: base(id, reportID, ReportParameterType.DateRangeWithTomorrowParameter, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+			: base(id, reportID, ReportParameterType.DateRangeWithTomorrow, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
 		{
 			// Preset types take their dates from the factory; a custom range must use the
 			// constructor that supplies dates.
@@ -63,7 +63,7 @@ namespace FENSALIX.Common.DomainObjects
 			ReportDateRangeWithTomorrowType dateRangeType,
 			DateTime startDate,
 			DateTime endDate)
-			: base(id, reportID, ReportParameterType.DateRangeWithTomorrowParameter, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+			: base(id, reportID, ReportParameterType.DateRangeWithTomorrow, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
 		{
 			Asserter.Assert(dateRangeType == ReportDateRangeWithTomorrowType.Custom, "Cannot provide start and end dates when not using a custom date range");
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using FENSALIX.Framework;
 
 
 namespace FENSALIX.Common.DomainObjects {

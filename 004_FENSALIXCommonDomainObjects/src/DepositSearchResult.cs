@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using FENSALIX.Framework;
-using FENSALIX.Framework.Web;
 using FENSALIX.Framework.Xml;
 
 

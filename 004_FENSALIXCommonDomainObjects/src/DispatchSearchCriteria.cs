@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using FENSALIX.Framework;
-using FENSALIX.Framework.Web;
 using FENSALIX.Framework.Xml;
 
 namespace FENSALIX.Common.DomainObjects

@@ -5,7 +5,6 @@ using System.ComponentModel;
 
 using FENSALIX.Framework;
 using FENSALIX.Framework.Xml;
-using FENSALIX.Framework.FixedWidth;
 
 namespace FENSALIX.Common.DomainObjects
 {

@@ -1,7 +1,6 @@
 using System;
 
 using FENSALIX.Framework;
-using FENSALIX.Common.DomainObjects.Schedule;
 
 namespace FENSALIX.Common.DomainObjects
 {

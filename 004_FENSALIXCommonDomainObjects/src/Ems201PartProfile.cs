@@ -4,14 +4,7 @@ using System.Xml;
 
 using FENSALIX.Framework;
 using FENSALIX.Framework.Xml;
-using FENSALIX.Framework.Web;
-using FENSALIX.Framework.Data;
-using FENSALIX.Framework.DataTypes;
-using FENSALIX.Framework.StateManagement;
 using FENSALIX.Framework.Tracing;
-using FENSALIX.Framework.InformationManagement;
-using FENSALIX.Framework.FileManagement;
-using DOData = FENSALIX.Common.DomainObjects.XBaseFiles.Data;
 
 namespace FENSALIX.Common.DomainObjects
 {

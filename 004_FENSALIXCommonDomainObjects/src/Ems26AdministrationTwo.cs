@@ -1,7 +1,6 @@
 using FENSALIX.Common.DomainObjects;
 using System;
 using System.Xml;
-using FENSALIX.Framework.Core.FENSALIX.Common.DomainObjects;
 using FENSALIX.Framework.Xml;
 using System.ComponentModel;
 

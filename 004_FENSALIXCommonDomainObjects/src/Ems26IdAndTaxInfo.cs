@@ -3,7 +3,6 @@ using System.Xml.Schema;
 using FENSALIX.Framework.Xml;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using FENSALIX.Framework.Diagnostics;
 using FENSALIX.Framework;
 
 namespace FENSALIX.Common.DomainObjects

@@ -40,8 +40,8 @@ namespace FENSALIX.Common.DomainObjects
       this.OperationType = estimateLineItem.Operation.OperationType;
       OriginalPartType = estimateLineItem.Part.PartType;
       // OriginalPartType keeps a null part type, while PartType, which is not nullable, falls back
-      // to PartType.Other.
-      this.PartType = estimateLineItem.Part.PartType ?? PartType.Other;
+      // to PartType.PAO.
+      this.PartType = estimateLineItem.Part.PartType ?? PartType.PAO;
       this.LaborType = estimateLineItem.Labor.LaborType;
       UniqueSequenceNumber = estimateLineItem.SoftwareUniqueSequenceNumber;
 

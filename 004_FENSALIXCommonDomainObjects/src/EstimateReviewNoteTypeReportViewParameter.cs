@@ -99,7 +99,7 @@ namespace FENSALIX.Common.DomainObjects
                 return string.Format(
                     "{0}{1}{2}",
                     this.WorkfileContains,
-                    ReportViewParameterBase.Separator,
+                    ReportViewParameterBase.ValueSeperator,
                     this.ItemNoteTypeID);
             }
 

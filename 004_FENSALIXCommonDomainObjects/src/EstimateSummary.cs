@@ -99,7 +99,7 @@ namespace FENSALIX.Common.DomainObjects
                 // empty is the name built from first and last name through GetFullNameReverse.
                 if(string.IsNullOrEmpty(this.OwnerCompanyName))
                 {
-                    return FENSALIX.Framework.ContactUtility.GetFullNameReverse(this.OwnerFirstName, this.OwnerLastName);
+                    return ContactUtility.GetFullNameReverse(this.OwnerFirstName, this.OwnerLastName);
                 }
 
                 return this.OwnerCompanyName;
@@ -115,7 +115,7 @@ namespace FENSALIX.Common.DomainObjects
             {
                 // Passes the nullable year through unchanged, so the description must cope with a
                 // missing year.
-                return FENSALIX.Framework.VehicleUtility.GetDescription(this.VehicleYear, this.VehicleMake, this.VehicleModel);
+                return VehicleUtility.GetDescription(this.VehicleYear, this.VehicleMake, this.VehicleModel);
             }
         }
 

@@ -1,4 +1,5 @@
 using System.Xml;
+using FENSALIX.Framework;
 using FENSALIX.Framework.Xml;
 
 namespace FENSALIX.Common.DomainObjects

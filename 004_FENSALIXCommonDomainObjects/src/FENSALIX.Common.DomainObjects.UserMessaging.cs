@@ -4,7 +4,6 @@ namespace FENSALIX.Common.DomainObjects {
     using System.Text.RegularExpressions;
     using FENSALIX.Framework;
     using System.Web;
-    using FENSALIX.Framework.CommonDataTypes;
 
 
     /// <summary>

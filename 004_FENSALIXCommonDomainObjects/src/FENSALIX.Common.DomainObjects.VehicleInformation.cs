@@ -2,7 +2,6 @@ namespace FENSALIX.Common.DomainObjects {
     using System.Xml.Serialization;
     using FENSALIX.Framework;
     using System.Web;
-    using FENSALIX.Framework.CommonDataTypes;
 
     /// <summary>
     /// No explicit values, so Domestic is 0 and None is the last value, not the default.

@@ -1,7 +1,6 @@
 namespace FENSALIX.Common.DomainObjects {
     using System.Xml.Serialization;
     using FENSALIX.Framework;
-    using FENSALIX.Framework.CommonDataTypes;
 
 
     /// <summary>

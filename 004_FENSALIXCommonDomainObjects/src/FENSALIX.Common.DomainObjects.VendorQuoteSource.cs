@@ -2,7 +2,6 @@ namespace FENSALIX.Common.DomainObjects {
     using System.Xml.Serialization;
     using FENSALIX.Framework;
     using System.Web;
-    using FENSALIX.Framework.CommonDataTypes;
 
     /// <summary>
     /// Backed by byte; values start at 1, so 0 means no source.

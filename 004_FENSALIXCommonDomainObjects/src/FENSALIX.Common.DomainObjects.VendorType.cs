@@ -2,7 +2,6 @@ namespace FENSALIX.Common.DomainObjects {
     using System.Xml.Serialization;
     using System.ComponentModel;
     using FENSALIX.Framework;
-    using FENSALIX.Framework.CommonDataTypes;
 
 
     /// <summary>

@@ -4,7 +4,6 @@ namespace FENSALIX.Common.DomainObjects {
     using System.ComponentModel;
     using FENSALIX.Framework;
     using System.Web;
-    using FENSALIX.Framework.CommonDataTypes;
 
     public enum WorkerTaskChangeResultCode {
         Success = 0,

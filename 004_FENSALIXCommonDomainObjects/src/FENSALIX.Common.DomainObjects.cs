@@ -5,7 +5,6 @@ namespace FENSALIX.Common.DomainObjects {
     using System.Text.RegularExpressions;
     using FENSALIX.Framework;
     using System.Web;
-    using FENSALIX.Framework.CommonDataTypes;
     using FENSALIX.Framework.Tracing;
 
     /// <summary>

@@ -43,10 +43,10 @@ namespace FENSALIX.Common.DomainObjects {
 		public override string Value {
 			// The comparison is written as its number, not its name. Example: comparison 2 and 4.5
 			// hours give "2", separator, "4.5".
-			get { return string.Format( "{0}{1}{2}", ComparisonType == null ? (int?) null :(int) ComparisonType.Value , SeperatorCharacter, Hours ); }
+			get { return string.Format( "{0}{1}{2}", ComparisonType == null ? (int?) null :(int) ComparisonType.Value , ValueSeperator, Hours ); }
 			protected set {
 				// "All", null, or a bare separator all mean no filter, so both parts are cleared.
-				if( value == null || value == "All" || value == SeperatorCharacter) {
+				if( value == null || value == "All" || value == ValueSeperator) {
 					ComparisonType = null;
 					Hours = null;
 					return;

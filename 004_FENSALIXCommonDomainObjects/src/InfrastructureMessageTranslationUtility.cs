@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using FENSALIX.Common.DomainObjects.IdM;
 using FENSALIX.Framework;
-using FENSALIX.Framework.Web;
 
 namespace FENSALIX.Common.DomainObjects
 {

@@ -2,8 +2,6 @@ using System;
 using System.Xml;
 using FENSALIX.Framework;
 using FENSALIX.Framework.Xml;
-using FENSALIX.Framework.DomainObjects;
-using FENSALIX.Framework.DTS;
 
 namespace FENSALIX.Common.DomainObjects
 {

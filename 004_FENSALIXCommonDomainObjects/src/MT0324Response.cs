@@ -77,8 +77,8 @@ namespace FENSALIX.Common.DomainObjects
             // nothing follows.
             if (UpdateResult == UpdateResult.Success)
             {
-                RepairOrder = new RepairOrder().ReadFullXml(xmlReader, versionNumber);
-                LocationInformation = new LocationInformation().ReadFullXml(xmlReader, versionNumber);
+                RepairOrder = (RepairOrder)new RepairOrder().ReadFullXml(xmlReader, versionNumber);
+                LocationInformation = (LocationInformation)new LocationInformation().ReadFullXml(xmlReader, versionNumber);
             }
             else
             {

@@ -1,7 +1,6 @@
 using System.Xml;
 using FENSALIX.Framework;
 using FENSALIX.Framework.Xml;
-using FENSALIX.Framework.Serialization;
 
 namespace FENSALIX.Common.DomainObjects
 {

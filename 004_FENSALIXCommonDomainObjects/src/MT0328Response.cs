@@ -100,8 +100,8 @@ namespace FENSALIX.Common.DomainObjects
             UpdateResult = XmlUtility.ReadRequiredElementAsEnumName<UpdateResult>(xmlReader, XmlTag.UpdateResult);
             if (UpdateResult == UpdateResult.Success)
             {
-                RepairOrder = new RepairOrder().ReadFullXml(xmlReader, versionNumber);
-                LocationInformation = new LocationInformation().ReadFullXml(xmlReader, versionNumber);
+                RepairOrder = (RepairOrder)new RepairOrder().ReadFullXml(xmlReader, versionNumber);
+                LocationInformation = (LocationInformation)new LocationInformation().ReadFullXml(xmlReader, versionNumber);
             }
             else
             {
@@ -114,7 +114,7 @@ namespace FENSALIX.Common.DomainObjects
             DuplicateClaimDetected = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.DuplicateClaimDetected);
             if (xmlReader.Name == AdditionalAssignmentInformation.XmlRootTag)
             {
-                AdditionalAssignmentInformation = new AdditionalAssignmentInformation().ReadFullXml(xmlReader, versionNumber);
+                AdditionalAssignmentInformation = (AdditionalAssignmentInformation)new AdditionalAssignmentInformation().ReadFullXml(xmlReader, versionNumber);
             }
         }
         public override void WriteXml(XmlWriter xmlWriter, int versionNumber)

@@ -75,7 +75,7 @@ namespace FENSALIX.Common.DomainObjects
             }
             if (xmlReader.Name == Common.DomainObjects.LocationInformation.XmlRootTag)
             {
-                LocationInformation = new LocationInformation().ReadFullXml(xmlReader, versionNumber);
+                LocationInformation = (LocationInformation)new LocationInformation().ReadFullXml(xmlReader, versionNumber);
             }
         }
         public override void WriteXml(XmlWriter xmlWriter, int versionNumber)

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using FENSALIX.Framework;
-using FENSALIX.Framework.Serialization;
 using FENSALIX.Framework.Xml;
 
 namespace FENSALIX.Common.DomainObjects {

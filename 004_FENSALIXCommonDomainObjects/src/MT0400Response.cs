@@ -1,5 +1,4 @@
 using FENSALIX.Framework;
-using FENSALIX.Framework.Serialization;
 using FENSALIX.Framework.Xml;
 using System.Collections.Generic;
 using System.Xml;

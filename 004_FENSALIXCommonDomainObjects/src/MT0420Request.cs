@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using FENSALIX.Framework;
 using FENSALIX.Framework.Xml;
-using FENSALIX.TDCCommon.ModelPartLibrary;
 
 namespace FENSALIX.Common.DomainObjects
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using FENSALIX.Framework;
 using FENSALIX.Framework.Xml;
-using FENSALIX.TDCCommon.ModelPartLibrary;
 using System.Diagnostics;
 
 namespace FENSALIX.Common.DomainObjects 

@@ -120,12 +120,12 @@ namespace FENSALIX.Common.DomainObjects
                                                           Int32? primaryReferrerID,
                                                           DateTime? callByDateTime)
         {
-            var request = new MT6210Request(DispatchAction.EstimateAppt);
+            var request = new MT6210Request(DispatchAction.ScheduleEstimateAppointment);
             request.CurrentRepairFacilityID = currentRepairFacilityID;
             request.DispatchID = dispatchID;
             request.DispatchType = dispatchType;
             request.ScheduledDateTime = scheduledDateTime;
-            request.DispatchSchedule = DispatchScheduleType.EstimateAppt;
+            request.DispatchSchedule = DispatchScheduleType.Estimate;
             request.WorkerID = workerID;
             request.CommPreference = commPreference;
             request.CommPreferenceIndex = commPreferenceIndex;
@@ -180,7 +180,7 @@ namespace FENSALIX.Common.DomainObjects
         {
             // Uses the same EstimateAppt action as CreateForEstimateAppt; what sets a reassignment
             // apart here is the NewRepairFacilityID, carrier code and claim number that are set.
-            var request = new MT6210Request(DispatchAction.EstimateAppt);
+            var request = new MT6210Request(DispatchAction.ScheduleEstimateAppointment);
             request.DispatchID = dispatchID;
             request.DispatchType = dispatchType;
             request.CurrentRepairFacilityID = currentRepairFacilityID;
@@ -188,7 +188,7 @@ namespace FENSALIX.Common.DomainObjects
             request.CarrierCode = carrierCode;
             request.ClaimNumber = claimNumber;
             request.ScheduledDateTime = appointmentDateTime;
-            request.DispatchSchedule = DispatchScheduleType.EstimateAppt;
+            request.DispatchSchedule = DispatchScheduleType.Estimate;
             request.WorkerID = workerID;
             request.CommPreference = commPreference;
             request.CommPreferenceIndex = commPreferenceIndex;
@@ -235,12 +235,12 @@ namespace FENSALIX.Common.DomainObjects
                                                         Int32? primaryReferrerID,
                                                         DateTime? callByDateTime)
         {
-            var request = new MT6210Request(DispatchAction.RepairAppt);
+            var request = new MT6210Request(DispatchAction.ScheduleRepairAppointment);
             request.CurrentRepairFacilityID = currentRepairFacilityID;
             request.DispatchID = dispatchID;
             request.DispatchType = dispatchType;
             request.ScheduledDateTime = appointmentDateTime;
-            request.DispatchSchedule = DispatchScheduleType.RepairAppt;
+            request.DispatchSchedule = DispatchScheduleType.Repair;
             request.WorkerID = workerID;
             request.CommPreference = commPreference;
             request.CommPreferenceIndex = commPreferenceIndex;
@@ -295,7 +295,7 @@ namespace FENSALIX.Common.DomainObjects
         {
             // Uses the same RepairAppt action as CreateForRepairAppt; what sets a reassignment
             // apart here is the NewRepairFacilityID, carrier code and claim number that are set.
-            var request = new MT6210Request(DispatchAction.RepairAppt);
+            var request = new MT6210Request(DispatchAction.ScheduleRepairAppointment);
             request.DispatchID = dispatchID;
             request.DispatchType = dispatchType;
             request.CurrentRepairFacilityID = currentRepairFacilityID;
@@ -303,7 +303,7 @@ namespace FENSALIX.Common.DomainObjects
             request.CarrierCode = carrierCode;
             request.ClaimNumber = claimNumber;
             request.ScheduledDateTime = appointmentDateTime;
-            request.DispatchSchedule = DispatchScheduleType.RepairAppt;
+            request.DispatchSchedule = DispatchScheduleType.Repair;
             request.WorkerID = workerID;
             request.CommPreference = commPreference;
             request.CommPreferenceIndex = commPreferenceIndex;
@@ -336,7 +336,7 @@ namespace FENSALIX.Common.DomainObjects
         {
             // Leaves DispatchType and all repair facility fields null, so they are omitted from
             // the XML.
-            var request = new MT6210Request(DispatchAction.Note);
+            var request = new MT6210Request(DispatchAction.AddedNote);
             request.DispatchID = dispatchID;
             request.UserID = userID;
             request.DispatchNoteTypeID = noteTypeID;
@@ -366,7 +366,7 @@ namespace FENSALIX.Common.DomainObjects
         {
             // Leaves DispatchType and all repair facility fields null, so they are omitted from
             // the XML.
-            var request = new MT6210Request(DispatchAction.Called);
+            var request = new MT6210Request(DispatchAction.CalledCustomer);
             request.DispatchID = dispatchID;
             request.CallByDateTime = callByDateTime;
             request.CommPreferenceIndex = commPreferenceIndex;
@@ -397,7 +397,7 @@ namespace FENSALIX.Common.DomainObjects
         {
             // Leaves DispatchType and all repair facility fields null, so they are omitted from
             // the XML.
-            var request = new MT6210Request(DispatchAction.Lost);
+            var request = new MT6210Request(DispatchAction.LostCustomer);
             request.DispatchID = dispatchID;
             request.CommPreferenceIndex = commPreferenceIndex;
             request.UserID = userID;
@@ -426,7 +426,7 @@ namespace FENSALIX.Common.DomainObjects
         {
             // No new repair facility is carried; the request only marks that reassignment was
             // asked for.
-            var request = new MT6210Request(DispatchAction.Requested);
+            var request = new MT6210Request(DispatchAction.RequestedReassignment);
             request.DispatchID = dispatchID;
             request.CommPreferenceIndex = commPreferenceIndex;
             request.UserID = userID;

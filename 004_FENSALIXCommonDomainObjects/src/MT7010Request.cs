@@ -99,7 +99,7 @@ namespace FENSALIX.Common.DomainObjects
         CollectionXmlConverter.WriteFullXml<CsiTemplate>(xmlWriter, _csiTemplates, XmlTag.CsiTemplates);
 
         Asserter.AssertIsNotNull("TemplateItemsToDelete", _csiTemplates);
-        CollectionXmlConverter.WriteFullXml<int>(xmlWriter, _templateItemsToDelete, XmlTag.Root, XmlTag.CsiTemplateItemsToDelete);
+        CollectionXmlConverter.WriteFullXml(xmlWriter, _templateItemsToDelete, XmlTag.Root, XmlTag.CsiTemplateItemsToDelete);
       }
 
       #endregion

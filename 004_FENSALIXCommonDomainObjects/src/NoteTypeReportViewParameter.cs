@@ -46,7 +46,7 @@ namespace FENSALIX.Common.DomainObjects {
 		public override string Value {
 			// Example: true, separator, then an empty ID means "contains any note type". With ID 7
 			// the ID follows the separator.
-			get { return string.Format( "{0}{1}{2}", WorkfileContains, SeperatorCharacter, ItemNoteTypeID ); }
+			get { return string.Format( "{0}{1}{2}", WorkfileContains, ValueSeperator, ItemNoteTypeID ); }
 			protected set {
 				// Null resets to the defaults instead of failing, so templates with no stored
 				// value still load.

@@ -4,8 +4,6 @@ namespace FENSALIX.Common.DomainObjects
     using System.Xml.Schema;
     using System.Xml.Serialization;
 
-    using FENSALIX.Common.DomainObjects.PreferencesSchemaV1;
-    using Resources;
 
     /// <summary>
     /// Opportunity Search Scope Type Enumerated Type.

@@ -42,7 +42,7 @@ namespace FENSALIX.Common.DomainObjects
     /// <param name="isValueNotSet">Is Value Not Set</param>
     /// <param name="value">Report view parameter value.</param>
     public PartStatusReportViewParameter(int? id, int reportID, string displayName, short displayIndex, bool isEditable, bool isExpanded, bool isValueNotSet, string value) :
-        base(id, reportID, ReportParameterType.PartStatus, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+        base(id, reportID, ReportParameterType.PartStatusType, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
     {
       this.Value = value;
     }
@@ -59,7 +59,7 @@ namespace FENSALIX.Common.DomainObjects
     /// <param name="isValueNotSet">Is Value Not Set</param>
     /// <param name="partStatusType">Part status type.</param>
     public PartStatusReportViewParameter(int? id, int reportID, string displayName, short displayIndex, bool isEditable, bool isExpanded, bool isValueNotSet, PartStatusType partStatusType) :
-        base(id, reportID, ReportParameterType.PartStatus, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+        base(id, reportID, ReportParameterType.PartStatusType, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
     {
       this.PartStatusType = partStatusType;
     }

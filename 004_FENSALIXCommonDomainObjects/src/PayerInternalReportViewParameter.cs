@@ -23,13 +23,13 @@ namespace FENSALIX.Common.DomainObjects
     }
 
     public PayerInternalReportViewParameter(int? id, int reportID, string displayName, short displayIndex, bool isEditable, bool isExpanded, bool isValueNotSet, string value) :
-        base(id, reportID, ReportParameterType.PayerInternal, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+        base(id, reportID, ReportParameterType.PayerInternalType, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
     {
       this.Value = value;
     }
 
     public PayerInternalReportViewParameter(int? id, int reportID, string displayName, short displayIndex, bool isEditable, bool isExpanded, bool isValueNotSet, PayerInternalType payerInternalType) :
-        base(id, reportID, ReportParameterType.PayerInternal, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+        base(id, reportID, ReportParameterType.PayerInternalType, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
     {
       this.PayerInternalType = payerInternalType;
     }

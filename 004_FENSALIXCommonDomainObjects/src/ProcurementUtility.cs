@@ -6,8 +6,6 @@ using System.Web.Services.Protocols;
 using System.Collections.Generic;
 
 using FENSALIX.Common.DomainObjects.PartsProcurement;
-using FENSALIX.Common.DomainObjects.TmsEventDefinitions;
-using FENSALIX.Common.WebServices.TMS;
 
 using PartTypeCode = FENSALIX.Common.DomainObjects.PartsProcurement.PartTypeCode;
 

@@ -195,7 +195,7 @@ namespace FENSALIX.Common.DomainObjects
         /// Element names used in the XML; changing a value breaks reading of documents already
         /// written with the old name.
         /// </summary>
-        private static class XmlTag
+        internal static class XmlTag
         {
             public const string Root = "procurementVendor";
 

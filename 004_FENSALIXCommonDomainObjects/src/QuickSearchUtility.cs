@@ -41,7 +41,7 @@ namespace FENSALIX.Common.DomainObjects
 					if (isQuoted(searchTermGroup))
 					{
 						if (formattedSearchTerms.Length > 0)
-							formattedSearchTerms += string.Format(" {0} ", matchMode == SearchMatchMode.All ? "AND" : "OR");
+							formattedSearchTerms += string.Format(" {0} ", matchMode == SearchMatchMode.MatchAll ? "AND" : "OR");
 						
 						formattedSearchTerms += searchTermGroup;
 					}
@@ -58,7 +58,7 @@ namespace FENSALIX.Common.DomainObjects
 							if (removeSpecialCharacters(individualSearchTerm).Length > 0)
 							{
 								if (formattedSearchTerms.Length > 0)
-									formattedSearchTerms += string.Format(" {0} ", matchMode == SearchMatchMode.All ? "AND" : "OR");
+									formattedSearchTerms += string.Format(" {0} ", matchMode == SearchMatchMode.MatchAll ? "AND" : "OR");
 
 								// Words holding a hyphen are also matched as an exact quoted term
 								// besides the prefix form, wrapped in parentheses so the OR binds

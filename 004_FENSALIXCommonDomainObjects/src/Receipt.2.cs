@@ -1,12 +1,7 @@
 using System;
 using System.ComponentModel;
 
-using FENSALIX.Common.Database;
-using FENSALIX.Common.DatabaseSupport;
-using FENSALIX.Common.Framework;
 using FENSALIX.Framework;
-using FENSALIX.Framework.Extensions;
-using FENSALIX.Common.Extensions;
 
 namespace FENSALIX.Common.DomainObjects
 {

@@ -1,27 +1,6 @@
 namespace FENSALIX.Common.DomainObjects
 {
   /// <summary>
-  /// Enumerated list of receipt categories.
-  /// </summary>
-  public enum ReceiptCategory
-  {
-    /// <summary>
-    /// Adjustment category.
-    /// </summary>
-    Adjustment,
-
-    /// <summary>
-    /// Deposit category.
-    /// </summary>
-    Deposit,
-
-    /// <summary>
-    /// Non-deposit category.
-    /// </summary>
-    NonDeposit
-  }
-
-  /// <summary>
   /// Provides extension methods for working with receipt categories.
   /// </summary>
   public static class ReceiptCategoryExtensionMethods

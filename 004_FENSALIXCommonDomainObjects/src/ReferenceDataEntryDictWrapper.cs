@@ -148,6 +148,17 @@ namespace FENSALIX.Common.DomainObjects
 
         #region XML Serialization
 
+        public override void ReadXml(XmlReader xmlReader, int versionNumber)
+        {
+            // Reads the values WriteXml writes, then rebuilds the dictionary from them.
+            CollectionXmlConverter.ReadVersionXml(xmlReader, versionNumber, _valueList);
+            _dictionary.Clear();
+            foreach (TValue value in _valueList)
+            {
+                _dictionary.Add(value.Key, value);
+            }
+        }
+
         public override void WriteXml(XmlWriter xmlWriter, int versionNumber)
         {
             // Only the values are written; the modified time and IsObsolete are not written.

@@ -24,7 +24,7 @@ namespace FENSALIX.Common.DomainObjects
 			bool isExpanded,
 			bool isValueNotSet,
 			string value)
-			: base(id, reportID, ReportParameterType.ReferrerParameter, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+			: base(id, reportID, ReportParameterType.Referrer, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
 		{
 			Value = value;
 		}
@@ -38,7 +38,7 @@ namespace FENSALIX.Common.DomainObjects
 			bool isExpanded,
 			bool isValueNotSet,
 			int? referrerID)
-			: base(id, reportID, ReportParameterType.ReferrerParameter, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+			: base(id, reportID, ReportParameterType.Referrer, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
 		{
 			ReferrerID = referrerID;
 		}

@@ -1,8 +1,6 @@
 using System.Xml;
 using FENSALIX.Framework;
 using FENSALIX.Framework.Caching;
-using FENSALIX.Framework.ComponentModel;
-using FENSALIX.Framework.Conversion;
 using FENSALIX.Framework.Xml;
 
 namespace FENSALIX.Common.DomainObjects

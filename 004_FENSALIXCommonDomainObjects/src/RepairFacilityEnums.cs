@@ -1,7 +1,5 @@
 using System.ComponentModel;
 
-using FENSALIX.Common.Database;
-using FENSALIX.Common.Extensions;
 using FENSALIX.Framework;
 
 namespace FENSALIX.Common.DomainObjects

@@ -161,9 +161,9 @@ namespace FENSALIX.Common.DomainObjects
             // A new object replaces the old one, so IDs from an earlier assignment never linger.
             AssociatedMotorData = new RepairMethodMotorData { MotorItemType = motorDataItemType };
 
-            // Null is treated as All here, which sets no IDs, while MotorItemType itself stays
+            // Null is treated as NotSpecified here, which sets no IDs, while MotorItemType itself stays
             // null.
-            switch (motorDataItemType ?? MotorDataItemType.All)
+            switch (motorDataItemType ?? MotorDataItemType.NotSpecified)
             {
                 case MotorDataItemType.Part:
                     // Unboxing casts: each object must be null or a boxed Int16, or an

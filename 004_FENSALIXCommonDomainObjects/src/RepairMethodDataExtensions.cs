@@ -20,7 +20,7 @@ namespace FENSALIX.Common.DomainObjects
             if (repairMethodData.AssociatedMotorData.MotorItemType == null)
                 return true;
 
-            else if (repairMethodData.AssociatedMotorData.MotorItemType == MotorDataItemType.Group || repairMethodData.AssociatedMotorData.MotorItemType == MotorDataItemType.All)
+            else if (repairMethodData.AssociatedMotorData.MotorItemType == MotorDataItemType.Group || repairMethodData.AssociatedMotorData.MotorItemType == MotorDataItemType.NotSpecified)
                 return true;
 
             return false;

@@ -1,13 +1,7 @@
 using System;
 using System.ComponentModel;
 
-using FENSALIX.Common.Database;
-using FENSALIX.Common.DatabaseSupport;
-using FENSALIX.Common.Extensions;
-using FENSALIX.Common.Framework;
-using FENSALIX.Common.RepairOrderServices;
 using FENSALIX.Framework;
-using FENSALIX.Framework.Extensions;
 
 namespace FENSALIX.Common.DomainObjects
 {

@@ -9,7 +9,6 @@ using FENSALIX.Framework;
 using FENSALIX.Framework.IO;
 using FENSALIX.Framework.Xml;
 
-using FENSALIX.DealerManagement.DomainObjects;
 
 namespace FENSALIX.Common.DomainObjects
 {
@@ -286,7 +285,7 @@ namespace FENSALIX.Common.DomainObjects
 			set
 			{
 				vehicleOwnerContact.VehicleOwnerType = (value.HasValue) ?
-					(value.Value ? FENSALIX.Common.DomainObjects.ContactVehicleOwnerType.Claimant : FENSALIX.Common.DomainObjects.ContactVehicleOwnerType.NotClaimant) : default(ContactVehicleOwnerType?);
+					(value.Value ? FENSALIX.Common.DomainObjects.ContactVehicleOwnerType.Claimant : FENSALIX.Common.DomainObjects.ContactVehicleOwnerType.Insured) : default(ContactVehicleOwnerType?);
 			}
 		}
 

@@ -1,5 +1,4 @@
 using FENSALIX.Framework;
-using FENSALIX.Common.RepairOrderServices;
 
 namespace FENSALIX.Common.DomainObjects
 {

@@ -3,18 +3,9 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 
-using FENSALIX.Common.Database;
-using FENSALIX.Common.DatabaseSupport;
 using FENSALIX.Common.DomainObjects;
 using FENSALIX.Common.DomainObjects.Extensions;
-using FENSALIX.Common.Extensions;
-using FENSALIX.Common.Helpers;
-using FENSALIX.Common.RepairOrderServices;
 using FENSALIX.Framework;
-using FENSALIX.Framework.Extensions;
-using FENSALIX.Reporting.DataDocuments;
-using FENSALIX.Common.Framework;
-using RuleEngine=FENSALIX.Common.RepairOrderServices.RuleEngine;
 
 namespace FENSALIX.Common.DomainObjects
 {

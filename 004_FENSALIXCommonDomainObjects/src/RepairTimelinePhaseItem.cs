@@ -1,5 +1,4 @@
 using System;
-using FENSALIX.Common.DomainObjects.Schedule;
 using FENSALIX.Framework;
 
 using System.Drawing;

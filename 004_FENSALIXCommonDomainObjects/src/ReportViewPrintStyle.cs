@@ -1,7 +1,5 @@
 using System.Xml;
 using FENSALIX.Framework;
-using FENSALIX.Framework.ApplicationFramework;
-using FENSALIX.Framework.DomainObjects;
 using FENSALIX.Framework.Xml;
 
 namespace FENSALIX.Common.DomainObjects

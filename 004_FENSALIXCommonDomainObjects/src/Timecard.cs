@@ -3,7 +3,6 @@ namespace FENSALIX.Common.DomainObjects {
     using System.ComponentModel;
     using FENSALIX.Framework;
     using System.Web;
-    using FENSALIX.Framework.CommonDataTypes;
 
     /// <summary>
     /// Unpaid is 0, so a new timecard reads as unpaid.

@@ -45,7 +45,7 @@ namespace FENSALIX.Common.DomainObjects
             bool isExpanded,
             bool isValueNotSet,
             string value)
-            : base(id, reportID, ReportParameterType.TimecardPaidStatus, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+            : base(id, reportID, ReportParameterType.PaidStatus, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
         {
             this.Value = value;
         }
@@ -78,7 +78,7 @@ namespace FENSALIX.Common.DomainObjects
             bool isExpanded,
             bool isValueNotSet,
             TimecardPaidStatus? timecardPaidStatus)
-            : base(id, reportID, ReportParameterType.TimecardPaidStatus, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+            : base(id, reportID, ReportParameterType.PaidStatus, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
         {
             this.TimecardPaidStatus = timecardPaidStatus;
         }

@@ -45,7 +45,7 @@ namespace FENSALIX.Common.DomainObjects
             bool isExpanded,
             bool isValueNotSet,
             string value)
-            : base(id, reportID, ReportParameterType.TimecardRevisionType, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+            : base(id, reportID, ReportParameterType.RevisionType, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
         {
             this.Value = value;
         }
@@ -78,7 +78,7 @@ namespace FENSALIX.Common.DomainObjects
             bool isExpanded,
             bool isValueNotSet,
             TimecardRevision? timecardRevision)
-            : base(id, reportID, ReportParameterType.TimecardRevisionType, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
+            : base(id, reportID, ReportParameterType.RevisionType, displayName, displayIndex, isEditable, isExpanded, isValueNotSet)
         {
             this.TimecardRevision = timecardRevision;
         }

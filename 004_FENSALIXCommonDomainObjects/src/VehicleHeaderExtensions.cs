@@ -1,4 +1,3 @@
-using FENSALIX.Framework.Utilities;
 
 namespace FENSALIX.Common.DomainObjects
 {

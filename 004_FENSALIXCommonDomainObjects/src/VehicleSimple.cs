@@ -1,6 +1,5 @@
 using System.Xml;
 using FENSALIX.Framework;
-using FENSALIX.Framework.Utilities;
 using FENSALIX.Framework.Xml;
 using System.Diagnostics;
 

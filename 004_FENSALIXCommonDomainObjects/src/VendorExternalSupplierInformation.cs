@@ -54,7 +54,7 @@ namespace FENSALIX.Common.DomainObjects
 
          #region XmlTag Subclass
 
-        private static class XmlTag
+        internal static class XmlTag
         {
             public const string Root = "vendorExternalSupplierInformation";
 

@@ -73,7 +73,7 @@ namespace FENSALIX.Common.DomainObjects
 
         #region XmlTag Subclass
 
-        private static class XmlTag
+        internal static class XmlTag
         {
             public const string Root = "vendorName";
 

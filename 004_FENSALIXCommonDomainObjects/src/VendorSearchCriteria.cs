@@ -144,7 +144,7 @@ namespace FENSALIX.Common.DomainObjects
 
         #region XmlTag Subclass
 
-        private static class XmlTag
+        internal static class XmlTag
         {
             public const string Root = "vendorSearchCriteria";
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using FENSALIX.Framework;
 using FENSALIX.Framework.Xml;
 using System.Xml;
-using FENSALIX.Framework.Extensions;
 
 namespace FENSALIX.Common.DomainObjects
 {

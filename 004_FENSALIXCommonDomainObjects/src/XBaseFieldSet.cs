@@ -79,8 +79,8 @@ namespace FENSALIX.Common.DomainObjects
         /// <param name="name">The name.</param>
         /// <param name="type">The type.</param>
         /// <param name="length">The length.</param>
-        /// <param name="fractionDigits">The fraction digits.</param>
-        public void Add(string name, FieldType type, int length, int fractionDigits)
+        /// <param name="fractionDigits">The fraction digits (0 when left out).</param>
+        public void Add(string name, FieldType type, int length, int fractionDigits = 0)
         {
             // The field is built first, so an invalid name fails before the duplicate check.
             XBaseField newField = new XBaseField(name, type, length, fractionDigits);

@@ -91,7 +91,7 @@ namespace FENSALIX.Framework
         /// <summary>
         /// Trims the left and right of a string.
         /// </summary>
-        public static string GetTrimmedString(string value)
+        public static string GetTrimmedString(this string value)
         {
             return (value == null) ? value : value.Trim();
         }
@@ -155,7 +155,7 @@ namespace FENSALIX.Framework
         /// <param name="original">StringBuilder containing the original string</param>
         /// <param name="appendText">Text to append</param>
         /// <returns>True if a comma was appended to original.</returns>
-        public static bool AppendWithComma(StringBuilder original, string appendText)
+        public static bool AppendWithComma(this StringBuilder original, string appendText)
         {
             bool appendedWithComma = false;
 
@@ -225,7 +225,7 @@ namespace FENSALIX.Framework
         /// </summary>
         /// <param name="value">Input string</param>
         /// <returns>Replaced string</returns>
-        public static string ToASCII(string value)
+        public static string ToASCII(this string value)
         {
             if (string.IsNullOrEmpty(value))
             {

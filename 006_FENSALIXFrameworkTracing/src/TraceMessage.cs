@@ -75,6 +75,14 @@ namespace FENSALIX.Framework.Tracing
       get { return _message; }
     }
 
+    /// <summary>
+    /// One line for listings: time, event type, trace source and message.
+    /// </summary>
+    public string ShortString
+    {
+      get { return String.Format("{0} {1} {2}: {3}", _createDate, _eventType, _traceSourceName, _message); }
+    }
+
     #endregion
 
     #region Methods - Constructors

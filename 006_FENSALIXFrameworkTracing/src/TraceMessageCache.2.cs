@@ -8,7 +8,7 @@ namespace FENSALIX.Framework.Tracing {
 	/// Cache stores every individual TraceMessage as well as high level information for instance Info, Warning or Error as well as counter that hold the
 	/// number of times each category of message is posted.
 	/// </summary>
-	public class TraceMessageCache : TraceListener {
+	public partial class TraceMessageCache : TraceListener {
 
 		#region Constructors
 

@@ -1,7 +1,6 @@
 using System.Xml;
 
 using FENSALIX.Framework;
-using FENSALIX.Framework.DomainObjects;
 using FENSALIX.Framework.Xml;
 
 namespace FENSALIX.One.DomainObjects

@@ -4,10 +4,8 @@ namespace FENSALIX.One.DomainObjects
 
     using System.Xml;
 
-    using FENSALIX.Common.DomainObjects.Framework;
     using FENSALIX.Framework;
     using FENSALIX.Framework.Xml;
-    using FENSALIX.One.AppFramework;
 
     #endregion Imports...
 

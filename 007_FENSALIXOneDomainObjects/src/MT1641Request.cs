@@ -5,7 +5,7 @@ namespace FENSALIX.One.DomainObjects
     using System.Xml;
 
     using FENSALIX.Framework.Xml;
-    using FENSALIX.One.AppFramework;
+    using FENSALIX.Framework;
 
     #endregion
 

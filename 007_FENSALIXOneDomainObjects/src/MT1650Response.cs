@@ -7,7 +7,6 @@ namespace FENSALIX.One.DomainObjects
 
     using FENSALIX.Common.DomainObjects;
     using FENSALIX.Framework;
-    using FENSALIX.Framework.ExceptionHandling;
     using FENSALIX.Framework.Xml;
 
     #endregion

@@ -5,10 +5,8 @@ namespace FENSALIX.One.DomainObjects
     using System;
     using System.Xml;
     
-    using FENSALIX.Common.DomainObjects.Framework;
     using FENSALIX.Framework;
     using FENSALIX.Framework.Xml;
-    using FENSALIX.One.AppFramework;
 
     #endregion
 

@@ -8,7 +8,6 @@ namespace FENSALIX.One.DomainObjects
     
     using FENSALIX.Framework;
     using FENSALIX.Framework.Xml;
-    using FENSALIX.One.AppFramework;
 
     #endregion
 

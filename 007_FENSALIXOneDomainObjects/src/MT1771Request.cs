@@ -2,7 +2,6 @@ using System;
 using FENSALIX.Framework;
 using FENSALIX.Framework.Xml;
 using FENSALIX.Common.DomainObjects;
-using FENSALIX.Common.DomainObjects.Xml;
 using System.Xml;
 
 namespace FENSALIX.One.DomainObjects

@@ -1,7 +1,6 @@
 using FENSALIX.Framework;
 using FENSALIX.Framework.Xml;
 using FENSALIX.Common.DomainObjects;
-using FENSALIX.Common.DomainObjects.Xml;
 using System.Xml;
 
 namespace FENSALIX.One.DomainObjects

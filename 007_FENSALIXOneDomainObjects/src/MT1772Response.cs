@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 
 using FENSALIX.Common.DomainObjects;
-using FENSALIX.Common.DomainObjects.Xml;
 using FENSALIX.Framework;
 using FENSALIX.Framework.Xml;
 
@@ -50,7 +49,7 @@ namespace FENSALIX.One.DomainObjects
         {
 			// Paysheet success with pay period failure; pay period and paysheet stay null, so
 			// neither is serialized.
-			Asserter.Assert(payPeriodChangeResultCode != PayPeriodChangeResultCode.Success, "Successful pay period results must use another constructor.");
+			Asserter.Assert(payPeriodChangeResultCode != DomainObjects.PayPeriodChangeResultCode.Success, "Successful pay period results must use another constructor.");
 
             this.PaysheetChangeResultCode = PaysheetChangeResultCode.Success;
             this.PayPeriodChangeResultCode = payPeriodChangeResultCode;
@@ -64,7 +63,7 @@ namespace FENSALIX.One.DomainObjects
             // Both codes are Success only in this constructor, the one that also carries the
             // updated objects.
             this.PaysheetChangeResultCode = PaysheetChangeResultCode.Success;
-            this.PayPeriodChangeResultCode = PayPeriodChangeResultCode.Success;
+            this.PayPeriodChangeResultCode = DomainObjects.PayPeriodChangeResultCode.Success;
 		    this.PayPeriod = payPeriod;
 		    this.Paysheet = paysheet;
 	    }

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 
 using FENSALIX.Common.DomainObjects;
-using FENSALIX.Common.DomainObjects.Xml;
 using FENSALIX.Framework;
 using FENSALIX.Framework.Xml;
 

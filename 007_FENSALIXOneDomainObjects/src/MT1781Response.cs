@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 
 using FENSALIX.Common.DomainObjects;
-using FENSALIX.Common.DomainObjects.Xml;
 using FENSALIX.Framework;
 using FENSALIX.Framework.Xml;
 

@@ -1,6 +1,6 @@
 using System;
 using FENSALIX.Common.DomainObjects;
-using FENSALIX.Common.DomainObjects.Xml;
+using FENSALIX.Framework;
 using FENSALIX.Framework.Xml;
 using System.Xml;
 

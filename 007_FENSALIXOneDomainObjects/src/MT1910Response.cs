@@ -2,8 +2,6 @@ using System;
 using System.Xml;
 using FENSALIX.Common.DomainObjects;
 using FENSALIX.Framework.Xml;
-using FENSALIX.One.Xml;
-using FENSALIX.Common.DomainObjects.Xml;
 using FENSALIX.Framework;
 
 namespace FENSALIX.One.DomainObjects

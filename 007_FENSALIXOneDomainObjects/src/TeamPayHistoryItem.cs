@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 
 using FENSALIX.Framework;
-using FENSALIX.Framework.DomainObjects;
 using FENSALIX.Framework.Xml;
 
 namespace FENSALIX.One.DomainObjects

@@ -6,6 +6,7 @@ namespace FENSALIX.One.DomainObjects
 	public enum TimecardPayStatus
 	{
 		Paid		= 0,
-		Unpaid		= 1
+		Unpaid		= 1,
+		PostedForPayment	= 2
 	}
 }

@@ -7,15 +7,6 @@ using System.Linq;
 
 namespace FENSALIX.Common.DomainObjects.AdpDms
 {   
-    public enum ValidationResultEnum
-    {
-        Success,
-        RoNumberNotFound,
-        CustomerNotMatch,
-        VehicleNotMatch,
-        Other
-    }
-
     /// <summary>
     /// Message is null when built with the one-argument constructor.
     /// </summary>

@@ -1,4 +1,3 @@
-using FENSALIX.Framework.Web.IdM;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

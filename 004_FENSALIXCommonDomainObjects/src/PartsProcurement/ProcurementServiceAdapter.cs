@@ -2,10 +2,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FENSALIX.Common.DomainObjects.PartsProcurement.BeanConverter;
 using FENSALIX.Framework;
-using SIP = FENSALIX.Common.DomainObjects.PartsProcurement.SIP;
-using FENSALIX.Framework.Web.IdM;
+using SIP = FENSALIX.Common.DomainObjects.PartsProcurement;
 using System.Web.Services.Protocols;
 #endregion
 
@@ -384,7 +382,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement {
         /// least one item. The first item supplies the carrier code and, when needed, the quote
         /// reference.
         /// </summary>
-        public SIP.NewPOResponse CreateElectronicPurchaseOrder(RepairOrder repairOrder, PurchaseOrder rfPurchaseOrder,
+        public SIP.NewPOResponse CreateElectronicPurchaseOrder(RepairOrder repairOrder, DomainObjects.PurchaseOrder rfPurchaseOrder,
                                                          WorkerSimple creator, int externalMasterVendorID) {
             // The check comes first because Items[0] is read right after it. Its message also
             // reads ID.Value.

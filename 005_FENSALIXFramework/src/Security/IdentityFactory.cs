@@ -124,7 +124,7 @@ namespace FENSALIX.Framework.Security {
 					default:
 						// Reached only if IdentityType gains a member that this switch does not
 						// handle.
-						throw new FENSALIXEnumSwitchException(enumValue: identityType);
+						throw new FENSALIXEnumSwitchException(identityType);
 					#endregion
 				}
 
@@ -201,7 +201,7 @@ namespace FENSALIX.Framework.Security {
 					break;
 
 				default:
-					throw new FENSALIXEnumSwitchException(enumValue: identityType);
+					throw new FENSALIXEnumSwitchException(identityType);
 			}
 
 			// Return

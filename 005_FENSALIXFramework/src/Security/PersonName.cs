@@ -171,7 +171,7 @@ namespace FENSALIX.Framework.Security {
 		/// </summary>
 		public Stream Serialize(Encoding encoding, uint allocationBufferSize) {
 			SegmentedMemoryStream serializedStream
-				= new SegmentedMemoryStream(allocationSize: allocationBufferSize)
+				= new SegmentedMemoryStream(allocationBlockSize: allocationBufferSize)
 				;
 
 			using(StreamWriter streamWriter = new StreamWriter(stream: serializedStream, encoding: encoding)) {

@@ -7,7 +7,7 @@ namespace FENSALIX.Framework.Security {
 		/// <summary>
 		/// Name is always empty, and both XML hooks read and write nothing.
 		/// </summary>
-		public UnknownIdentity() : base(type: IdentityType.Unknown) { }
+		public UnknownIdentity() : base(identityType: IdentityType.Unknown) { }
 
 
 		public override string Name {

@@ -13,7 +13,7 @@ namespace FENSALIX.Framework.Xml {
 		/// node does not exist. If the node exists but has no value, this method will return an empty string
 		/// </summary>
 		/// <exception cref="FENSALIXXmlParseException"></exception>
-		public static string ReadRequiredElement(this XmlNode sourceNode, string xPath) => ReadRequiredElement(sourceNode, xPath, null);
+		public static string ReadRequiredElement(this XmlNode node, string tagName) => ReadRequiredElement(node, tagName, null);
 		/// <summary>
 		/// Read a required element from a SourceNode as text. This method will throw a FENSALIXXmlParseException if the
 		/// node does not exist. If the node exists but has no value, this method will return an empty string
@@ -122,7 +122,7 @@ namespace FENSALIX.Framework.Xml {
 
 
 		/// <exception cref="FENSALIXXmlParseException"></exception>
-		public static int ReadRequiredElementAsInt32(this XmlNode sourceNode, string xPath) => ReadRequiredElementAsInt32(sourceNode, xPath, null);
+		public static int ReadRequiredElementAsInt32(this XmlNode node, string tagName) => ReadRequiredElementAsInt32(node, tagName, null);
 		/// <exception cref="FENSALIXXmlParseException"></exception>
 		public static int ReadRequiredElementAsInt32(this XmlNode sourceNode, string xPath, XmlNamespaceManager namespaceManager) {
 			var node = sourceNode.SelectSingleNode(xPath, namespaceManager);
@@ -256,7 +256,7 @@ namespace FENSALIX.Framework.Xml {
 			return (node is null ? null : (System.DateTime?)XmlConvert.ToDateTime(node.InnerText, XmlDateTimeSerializationMode.Local));
 		}
 
-		public static bool? ReadOptionalElementAsBoolean(this XmlNode sourceNode, string xPath) => ReadOptionalElementAsBoolean(sourceNode, xPath, null);
+		public static bool? ReadOptionalElementAsBoolean(this XmlNode node, string tagName) => ReadOptionalElementAsBoolean(node, tagName, null);
 		public static bool? ReadOptionalElementAsBoolean(this XmlNode sourceNode, string xPath, XmlNamespaceManager namespaceManager) {
 			var node = sourceNode.SelectSingleNode(xPath, namespaceManager);
 			return (node is null ? null : (bool?)XmlConvert.ToBoolean(node.InnerText));

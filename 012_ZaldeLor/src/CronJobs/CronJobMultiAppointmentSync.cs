@@ -99,15 +99,11 @@ namespace ZaldeLor.CronJobs
                 foreach (var shopSetting in settings.ShopSettings)
                 {
                     new TracsClient(
-                        accountId: shopSetting.AccountId,
-                        shopNumber: shopSetting.ShopNumber,
-                        isInsertAppointmentOnly: shopSetting.IsInsertAppointmentOnly,
+                        bigId: shopSetting.AccountId,
+                        companyId: shopSetting.ShopNumber,
+                        createAppointmentOnly: shopSetting.IsInsertAppointmentOnly,
                         connectionString: settings.ConnectionString,
-                        isIncludeCancelled: true,
-                        isIncludeAppointments: true,
-                        isIncludeWalkins: true,
-                        isIncludeQuotes: true,
-                        syncLastHourFromNow: 2).SyncAppointments();
+                        lookbackDays: 2).SyncAppointments();
                 }
             }
         }

@@ -1,5 +1,3 @@
-using ZaldeLor.Models.Exceptions;
-
 namespace ZaldeLor.CronJobs
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using ZaldeLor.Models.Exceptions;
 using ELVIREN.MeldaZa.Core;
 using ELVIREN.MeldaZa.Services.Factories;
 using ELVIREN.MeldaZa.Data;

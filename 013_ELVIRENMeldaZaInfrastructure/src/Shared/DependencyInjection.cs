@@ -2,6 +2,8 @@ using Microsoft.Extensions.DependencyInjection;
 using ELVIREN.MeldaZa.Application.Shared.Services;
 using ELVIREN.MeldaZa.Domain.Options;
 using ELVIREN.MeldaZa.Infrastructure.Shared.Services;
+using ELVIREN.MeldaZa.Application.ShopManagement.Abstractions;
+using ELVIREN.MeldaZa.Infrastructure.ShopManagement.DataAccess;
 using System;
 using System.Text;
 
@@ -51,6 +53,11 @@ namespace ELVIREN.MeldaZa.Infrastructure.Shared
             services.AddTransient(sp => sp.GetRequiredService<IWebService>().Settings);
             services.AddTransient(sp => sp.GetRequiredService<IWebService>().Lookups);
             services.AddTransient(sp => sp.GetRequiredService<IWebService>().Vendors);
+
+            // Shop databases, keyed by the DatabaseType that IShopDbResolver looks up
+            services.AddKeyedSingleton<IShopDataAccess>(DatabaseType.MSSQL, new DbShopDataAccess(DatabaseType.MSSQL, System.Data.SqlClient.SqlClientFactory.Instance));
+            services.AddKeyedSingleton<IShopDataAccess>(DatabaseType.OleDb, new DbShopDataAccess(DatabaseType.OleDb, System.Data.OleDb.OleDbFactory.Instance));
+            services.AddKeyedSingleton<IShopDataAccess>(DatabaseType.ODBC, new DbShopDataAccess(DatabaseType.ODBC, System.Data.Odbc.OdbcFactory.Instance));
 
             return services;
         }

@@ -354,7 +354,7 @@ namespace FENSALIX.Common.DomainObjects.AdpDms.Converters
                 // Add the DealerManagementCustomer object.
                 DealerManagementCustomer fensalixDmsCustomer = new DealerManagementCustomer();
                 fensalixDmsCustomer.DealerManagementType = DealerManagementType.AdpDealerServices;
-                fensalixDmsCustomer.DealerManagementSource = DealerManagementSource.Dms;
+                fensalixDmsCustomer.DealerManagementSource = DealerManagementSource.AdpDms;
                 fensalixDmsCustomer.DmsCustomerID = customerNumber;
 
                 // The resulting customer always carries exactly one dealer management link, of the

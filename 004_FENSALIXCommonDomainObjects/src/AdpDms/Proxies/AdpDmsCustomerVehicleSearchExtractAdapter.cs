@@ -1,6 +1,5 @@
 using FENSALIX.Common.DomainObjects.AdpDms.Converters;
 using FENSALIX.Common.DomainObjects.AdpDms.Proxies.AdpDmsCustomerVehicleSearchExtractPIP;
-using FENSALIX.Common.DomainObjects.Dms.Utility;
 using FENSALIX.Framework;
 using FENSALIX.Framework.Tracing;
 using System;

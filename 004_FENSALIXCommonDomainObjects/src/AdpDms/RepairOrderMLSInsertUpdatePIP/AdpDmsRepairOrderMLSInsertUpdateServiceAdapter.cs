@@ -1,5 +1,4 @@
 using FENSALIX.Common.DomainObjects.AdpDms.Proxies;
-using FENSALIX.Common.DomainObjects.Dms.BusinessRules;
 namespace FENSALIX.Common.DomainObjects.AdpDms.RepairOrderMLSInsertUpdatePIP
 {
     public class AdpDmsRepairOrderMLSInsertUpdateServiceAdapter

@@ -26,10 +26,10 @@ public static class RepairOrderServiceFactory
     public static bool IsNotificationSupported(string appName) =>
         string.Equals(appName, nameof(SMSApp.Mitchel)) ||
         string.Equals(appName, nameof(SMSApp.TracsSQL)) ||
-        string.Equals(appName, nameof(SMSApp.Vast));
+        string.Equals(appName, nameof(SMSApp.Vast), System.StringComparison.OrdinalIgnoreCase);
 
     public static bool IsUpdateDatabaseSupported(string appName) =>
-        string.Equals(appName, nameof(SMSApp.Vast));
+        string.Equals(appName, nameof(SMSApp.Vast), System.StringComparison.OrdinalIgnoreCase);
 
     public static IRepairOrderService? Create(AlriVanSettings settings) =>
         Create(settings.ApplicationName, settings.GetSqlConnectionString());
@@ -73,7 +73,7 @@ public static class RepairOrderServiceFactory
             return notifyRepairOrderService;
         }
 
-        if (string.Equals(appName, nameof(SMSApp.Vast)))
+        if (string.Equals(appName, nameof(SMSApp.Vast), System.StringComparison.OrdinalIgnoreCase))
         {
             var notifyRepairOrderService = new NotifyAndUpdateDbRepairOrderService(
                 new VastRepairOrderRepository(connectionString), membershipApiRepository);

@@ -19,6 +19,9 @@ public class MembershipApiRepository : IMembershipApiRepository
     public MembershipApiRepository(RestClient client)
     {
         this.client = client;
+        // A 300 answer (several members match) must reach GetMembershipNumber, not be followed as a
+        // redirect: Mono's HttpWebRequest fails it as an ambiguous redirect.
+        this.client.FollowRedirects = false;
     }
 
     public async Task<string> GetShopMessage(string clientFacNum, string firstName, string lastName)

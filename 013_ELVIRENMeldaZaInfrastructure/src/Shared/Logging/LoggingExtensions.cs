@@ -1,3 +1,4 @@
+using ELVIREN.MeldaZa.Infrastructure.Shared.Logging.Enrichers;
 using ELVIREN.MeldaZa.Infrastructure.ShopManagement.ValueObjects;
 using Serilog;
 using Serilog.Configuration;

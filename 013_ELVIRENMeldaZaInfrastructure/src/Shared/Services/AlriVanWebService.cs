@@ -86,6 +86,7 @@ namespace ELVIREN.MeldaZa.Infrastructure.Shared.Services
         public ILookupApiService Lookups { get; }
         public IVendorApiService Vendors { get; }
 
+        [Microsoft.Extensions.DependencyInjection.ActivatorUtilitiesConstructor]
         public AlriVanWebService(HttpClient http)
         {
             _http = http ?? throw new ArgumentNullException(nameof(http));

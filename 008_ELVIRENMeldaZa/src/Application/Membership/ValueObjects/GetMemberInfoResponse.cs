@@ -1,3 +1,4 @@
+using ELVIREN.MeldaZa.Data.Responses;
 using Newtonsoft.Json;
 using ELVIREN.MeldaZa.Application.RepairShop.ValueObjects;
 

@@ -36,7 +36,7 @@ namespace ELVIREN.MeldaZa.Application.Shared.Services
         /// <summary>
         /// Returns a success flag paired with a text.
         /// </summary>
-        Task<(bool, string)> DeleteServerRecordBasedOnBigIdAsync(string tableName, string bigId, CancellationToken cancellationToken = default);
+        Task<(bool success, string message)> DeleteServerRecordBasedOnBigIdAsync(string tableName, string bigId, CancellationToken cancellationToken = default);
         /// <summary>
         /// The result can be null.
         /// </summary>

@@ -80,6 +80,11 @@ namespace ELVIREN.MeldaZa.Application.ShopManagement.Constants
         ReynoldsAndReynolds,
         DealerBuilt,
         IdentifixOnline,
-        QuarovelOnline
+        QuarovelOnline,
+        Mitchel,
+        Vast,
+        VAST,
+        Mango,
+        VAMA
     }
 }

@@ -177,7 +177,7 @@ namespace ELVIREN.MeldaZa.Infrastructure.Shared.Services.WebService
             return result;
         }
 
-        public async Task<(bool Success, string Response)> UpdateAppointmentsAsync(string appointmentId, CancellationToken cancellationToken = default)
+        public async Task<(bool success, string error)> UpdateAppointmentsAsync(string appointmentId, CancellationToken cancellationToken = default)
         {
             var uri = BuildUri("/api/AlriVanDataTransfer/UpdateAppointments", new Dictionary<string, string>
             {

@@ -1,3 +1,4 @@
+using ELVIREN.MeldaZa.Data.Responses;
 using System.Data;
 using System.Threading;
 using System.Threading.Tasks;

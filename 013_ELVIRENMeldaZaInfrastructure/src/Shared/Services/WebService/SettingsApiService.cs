@@ -22,7 +22,7 @@ namespace ELVIREN.MeldaZa.Infrastructure.Shared.Services.WebService;
 /// </summary>
 internal class SettingsApiService : BaseSubApiService, ISettingsApiService
 {
-    public SettingsApiService(HttpClient http) : base(http, Log.ForContext<SettingsApiService>()) { }
+    public SettingsApiService(HttpClient http) : base(http, Serilog.Log.ForContext<SettingsApiService>()) { }
 
     public async Task<bool> InsertRspScrapErrorLogIntoTableAsync(
         InsertRSPScrapErrorlogRequest body,

@@ -1,3 +1,4 @@
+using ELVIREN.MeldaZa.Data.Responses;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -16,7 +17,7 @@ namespace ELVIREN.MeldaZa.Infrastructure.Shared.Services.WebService;
 /// </summary>
 internal class SmsApiService : BaseSubApiService, ISmsApiService
 {
-    public SmsApiService(HttpClient http) : base(http, Log.ForContext<SmsApiService>()) { }
+    public SmsApiService(HttpClient http) : base(http, Serilog.Log.ForContext<SmsApiService>()) { }
 
     public async Task<RspCredentials?> GetRspCredentialsAsync(
         string bigId,

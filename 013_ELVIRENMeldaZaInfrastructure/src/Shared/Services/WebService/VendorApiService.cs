@@ -14,7 +14,7 @@ namespace ELVIREN.MeldaZa.Infrastructure.Shared.Services.WebService;
 /// </summary>
 internal class VendorApiService : BaseSubApiService, IVendorApiService
 {
-    public VendorApiService(HttpClient http) : base(http, Log.ForContext<VendorApiService>()) { }
+    public VendorApiService(HttpClient http) : base(http, Serilog.Log.ForContext<VendorApiService>()) { }
 
     public async Task<bool> SendCompaniesAsync(
         IEnumerable<VastCompany> data,
