@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using FENSALIX.Common.DomainObjects.Elements;
 
 namespace FENSALIX.Adapters.QuickBooks
 {

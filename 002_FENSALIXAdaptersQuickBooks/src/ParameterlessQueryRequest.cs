@@ -1,6 +1,5 @@
 using System.Xml;
 using System.Xml.XPath;
-using FENSALIX.Adapters.Accounting.QuickBooks;
 
 namespace FENSALIX.Adapters.QuickBooks
 {

@@ -393,7 +393,7 @@ namespace FENSALIX.Adapters.QuickBooks
             // repair order ID. Otherwise an owner is keyed by the customer ID, and an insurance
             // company is keyed by its external name.
             if (accountingRepairOrderPackage.AccountingGroup.CustomerFormatType ==
-                AccountingGroupCustomerFormatType.PerRepairOrder)
+                AccountingGroupCustomerFormatType.RepairOrderNumber)
             {
                 quickBooksCustomer.AccountNumber = accountingRepairOrder.RepairOrderID.ToString();
                 populateOwnerCustomer(accountingCustomer, quickBooksCustomer);
@@ -425,7 +425,7 @@ namespace FENSALIX.Adapters.QuickBooks
             // its ListID becomes the repair order's ID. In the other mode the order is exported as
             // a job under the customer.
             if (accountingRepairOrderPackage.AccountingGroup.CustomerFormatType ==
-                AccountingGroupCustomerFormatType.PerRepairOrder)
+                AccountingGroupCustomerFormatType.RepairOrderNumber)
             {
                 accountingRepairOrderPackage.AccountingRepairOrder.ExternalAccountingID = exportedQBCustomer.QuickBooksID;
             }
@@ -692,7 +692,7 @@ namespace FENSALIX.Adapters.QuickBooks
                     AccountsReceivableAccount = _accountingGroup.QuickBooksAccountsReceivableAccountName,
                     AdjustmentAmount = accountingRepairOrderPayment.Amount,
                     CustomerExtAccountingID = (_accountingGroup.CustomerFormatType
-                                               == AccountingGroupCustomerFormatType.PerCustomer
+                                               == AccountingGroupCustomerFormatType.VehicleOwner
                                 ? $"{accountingRepairOrder.Customer.ExternalAccountingID}:{accountingRepairOrder.RepairOrderNumber}"
                                 : accountingRepairOrder.Customer.ExternalAccountingID),
                     QuickBooksClassName = getQuickBooksClassName(accountingRepairOrder.RepairFacilityID) ?? string.Empty

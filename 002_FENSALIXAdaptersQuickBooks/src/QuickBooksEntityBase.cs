@@ -97,7 +97,7 @@ namespace FENSALIX.Adapters.QuickBooks
         /// Expects root, then a message set, then the payload as the first child at each level; any
         /// other nodes are ignored.
         /// </summary>
-        public void FromQBXml(string xml, decimal qbXmlVersion, bool isOnlineEdition)
+        public void FromQBXml(string xml, decimal qbXmlVersion, bool isOnlineEdition = false)
         {
             XmlDocument doc = new XmlDocument();
 

@@ -1,17 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FENSALIX.Adapters.Accounting.ExportData.V2011SP1;
-using FENSALIX.Adapters.Accounting.ExportMetadata;
-using FENSALIX.Adapters.Accounting.Settings;
-using FENSALIX.Adapters.Common;
 using FENSALIX.Common.DomainObjects;
-using FENSALIX.Common.Helpers;
-using FENSALIX.Common.Settings;
 using FENSALIX.Framework;
 using FENSALIX.Framework.Tracing;
 using FENSALIX.Adapters.Accounting;
-using FENSALIX.Common.DomainObjects.Accounting;
 
 namespace FENSALIX.Adapters.QuickBooks
 {

@@ -16,17 +16,26 @@ namespace FENSALIX.Adapters.QuickBooksOnline
 {
     internal class ConnectionContext : IDisposable
     {
-        private const string CustomerKey = "YOUR_CONSUMER_KEY";
-        private const string CustomerSecret = "YOUR_CONSUMER_SECRET";
+        private static readonly string CustomerKey = setting("ConsumerKey", "YOUR_CONSUMER_KEY");
+        private static readonly string CustomerSecret = setting("ConsumerSecret", "YOUR_CONSUMER_SECRET");
 
-        private const string IntuitOauthBaseUrl = "https://oauth.intuit.com/oauth/v1";
-        private const string IntuitOauthRequestTokenUrl = "https://oauth.intuit.com/oauth/v1/get_request_token";
-        private const string IntuitOauthAccessTokenUrl = "https://oauth.intuit.com/oauth/v1/get_access_token";
-        private const string IntuitAuthorizeUrl = "https://workplace.intuit.com/Connect/Begin";
-        private const string IntuitDisconnectUrl = "https://appcenter.intuit.com/api/v1/Connection/Disconnect";
-        private const string IntuitApiBaseUrl = "https://quickbooks.api.intuit.com/v3";
+        private static readonly string IntuitOauthBaseUrl = setting("OauthBaseUrl", "http://127.0.0.1:8731/oauth/v1");
+        private static readonly string IntuitOauthRequestTokenUrl = setting("OauthRequestTokenUrl", "http://127.0.0.1:8731/oauth/v1/get_request_token");
+        private static readonly string IntuitOauthAccessTokenUrl = setting("OauthAccessTokenUrl", "http://127.0.0.1:8731/oauth/v1/get_access_token");
+        private static readonly string IntuitAuthorizeUrl = setting("AuthorizeUrl", "http://127.0.0.1:8731/Connect/Begin");
+        private static readonly string IntuitDisconnectUrl = setting("DisconnectUrl", "http://127.0.0.1:8731/api/v1/Connection/Disconnect");
+        private static readonly string IntuitApiBaseUrl = setting("ApiBaseUrl", "http://127.0.0.1:8731/v3");
 
         private readonly XmlObjectSerializer _ippSerializer = new XmlObjectSerializer();
+
+        /// <summary>
+        /// The service addresses and the consumer key and secret are settings (appSettings
+        /// "QuickBooksOnline.<name>"); without one the default is used, which points at this machine.
+        /// </summary>
+        private static string setting(string name, string defaultValue)
+        {
+            return System.Configuration.ConfigurationManager.AppSettings["QuickBooksOnline." + name] ?? defaultValue;
+        }
 
         private bool _disposed;
 

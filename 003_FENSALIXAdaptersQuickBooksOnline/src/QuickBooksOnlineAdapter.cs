@@ -104,6 +104,7 @@ namespace FENSALIX.Adapters.QuickBooksOnline
 
                     // retrieve the TaxCode list from QuickBooks
                     _instance.AdapterContext.TaxCodeRefDictionary = _exporter.GetTaxCodeRefDictionary();
+                    _instance.AdapterContext.PaymentMethodRefDictionary = _exporter.GetPaymentMethodRefDictionary();
 
                     // Clear the Jobs Lookup so it will be repopulated on export
                     if (_instance.AdapterContext.JobCustomerDictionary.Count > 0)
@@ -312,7 +313,7 @@ namespace FENSALIX.Adapters.QuickBooksOnline
             Customer customerRequest = new Customer();
 
             // First export the customer/owner, and storing its ID, so we can export it's child Job (Repair Order) next.
-            if (roPackage.AccountingGroup.CustomerFormatType == AccountingGroupCustomerFormatType.AllROsCustomerJob)
+            if (roPackage.AccountingGroup.CustomerFormatType == AccountingGroupCustomerFormatType.RepairOrderNumber)
             {
                 string resaleNumber = accountingRepairOrder.RepairOrderID.ToString();
                 customerRequest.ResaleNum = resaleNumber;
@@ -342,7 +343,7 @@ namespace FENSALIX.Adapters.QuickBooksOnline
                 // The repair order below stores the Id.
                 accountingRepairOrder.Customer.ExternalAccountingID = exportedCustomer.DisplayName;
 
-                if (roPackage.AccountingGroup.CustomerFormatType == AccountingGroupCustomerFormatType.AllROsCustomerJob)
+                if (roPackage.AccountingGroup.CustomerFormatType == AccountingGroupCustomerFormatType.RepairOrderNumber)
                 {
                     // In this mode the customer record itself stands for the repair order, so no
                     // child job is created.

@@ -178,7 +178,7 @@ namespace FENSALIX.Common.DomainObjects
                                                                     Int32? primaryReferrerID,
                                                                     DateTime? callByDateTime)
         {
-            // Uses the same EstimateAppt action as CreateForEstimateAppt; what sets a reassignment
+            // Uses the same ScheduleEstimateAppointment action as CreateForEstimateAppt; what sets a reassignment
             // apart here is the NewRepairFacilityID, carrier code and claim number that are set.
             var request = new MT6210Request(DispatchAction.ScheduleEstimateAppointment);
             request.DispatchID = dispatchID;
@@ -293,7 +293,7 @@ namespace FENSALIX.Common.DomainObjects
                                                                   Int32? primaryReferrerID,
                                                                   DateTime? callByDateTime)
         {
-            // Uses the same RepairAppt action as CreateForRepairAppt; what sets a reassignment
+            // Uses the same ScheduleRepairAppointment action as CreateForRepairAppt; what sets a reassignment
             // apart here is the NewRepairFacilityID, carrier code and claim number that are set.
             var request = new MT6210Request(DispatchAction.ScheduleRepairAppointment);
             request.DispatchID = dispatchID;

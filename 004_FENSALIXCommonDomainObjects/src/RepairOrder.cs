@@ -272,14 +272,14 @@ namespace FENSALIX.Common.DomainObjects
 		/// <summary>
 		/// The getter of this property can add a contact. Reading it when no vehicle owner contact
 		/// exists appends a new one to Contacts. Setting null clears the owner type rather than
-		/// storing NotClaimant.
+		/// storing Insured.
 		/// </summary>
 		public bool? IsCustomerClaimant
 		{
 			get
 			{
 				// The comparison yields false, never null, whenever the owner type is unset or
-				// NotClaimant.
+				// Insured.
 				return vehicleOwnerContact.VehicleOwnerType == FENSALIX.Common.DomainObjects.ContactVehicleOwnerType.Claimant;
 			}
 			set

@@ -35,7 +35,7 @@ namespace FENSALIX.Common.DomainObjects
                 Asserter.Assert(parts.Length == 1,
                                 "Invalid value passed to TotalLossParameter: " + value);
                 // Text that does not convert to a boolean falls back to true.
-                Flag = parts[0].ToNullableBoolean() ?? true;
+                Flag = TextConverter.ToNullableBoolean(parts[0]) ?? true;
             }
             get { return string.Format("{0}", Flag); }
         }

@@ -80,9 +80,6 @@ static class Program
 
             // Create a SynchronizationContext for the UI thread to safely schedule UI updates from background services
             SynchronizationContext uiContext = SynchronizationContext.Current ?? new WindowsFormsSynchronizationContext();
-            // Installed before the host is built, so posts from background threads run on this
-            // thread once Application.Run pumps messages.
-            SynchronizationContext.SetSynchronizationContext(uiContext);
             // NotificationService takes this context from the container to move alerts onto the UI
             // thread.
             builder.Services.AddSingleton(uiContext);
@@ -96,6 +93,9 @@ static class Program
             // the settings prompt is open.
             using var host = builder.Build();
             await host.StartAsync();
+            // Installed only after the hosted services started, so their awaits do not wait for a
+            // message loop; the alerts reach this thread through the context NotificationService gets.
+            SynchronizationContext.SetSynchronizationContext(uiContext);
 
             // Prompt for WinForms configuration if settings are missing
             if (string.IsNullOrWhiteSpace(AlriVanSettings.Instance.ApplicationName) ||
@@ -114,7 +114,8 @@ static class Program
             System.Windows.Forms.Application.Run(trayContext);
 
             // When Application.Run exits (tray exit), stop hosted services cleanly
-            await host.StopAsync();
+            // The message loop has ended, so the rest must not wait to be posted to it.
+            await host.StopAsync().ConfigureAwait(false);
         }
         catch (Exception ex)
         {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Timers;
 using ZaldeLor.Utils;
 using ELVIREN.MeldaZa.Core;
+using Constants = ELVIREN.MeldaZa.Core.Constants;
 using ELVIREN.MeldaZa.Core.Utils;
 using ELVIREN.MeldaZa.Data;
 using ELVIREN.MeldaZa.Data.Responses;

@@ -2,6 +2,7 @@ using System;
 using ZaldeLor.CronJobs;
 using ZaldeLor.Utils;
 using ELVIREN.MeldaZa.Core;
+using Constants = ELVIREN.MeldaZa.Core.Constants;
 using Serilog;
 using Topshelf;
 

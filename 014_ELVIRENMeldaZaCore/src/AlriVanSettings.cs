@@ -17,7 +17,7 @@ namespace ELVIREN.MeldaZa.Core
     /// three-way merge with the file on disk. Open instances reload when another writer changes the
     /// file.
     /// </summary>
-    public class AlriVanSettings
+    public partial class AlriVanSettings
     {
         private const string MutexName = @"Global\AlriVanSettings_Mutex_3F92C1";
         private const int NumberOfRetries = 5;
@@ -313,6 +313,29 @@ namespace ELVIREN.MeldaZa.Core
         public static AlriVanSettings ReadFromFile()
         {
             return ReadFromFile<AlriVanSettings>();
+        }
+
+        private static AlriVanSettings _instance;
+
+        /// <summary>
+        /// The settings one process shares between its screens and jobs, read from the file on
+        /// first use (defaults when there is no file).
+        /// </summary>
+        public static AlriVanSettings Instance
+        {
+            get => _instance ?? (_instance = ReadFromFile() ?? new AlriVanSettings());
+            set => _instance = value;
+        }
+
+        /// <summary>
+        /// Reads the file again into this instance; a missing or empty file leaves it unchanged.
+        /// </summary>
+        public virtual void Reload()
+        {
+            if (!TryReadRawJson(out var json) || string.IsNullOrWhiteSpace(json))
+                return;
+            JsonConvert.PopulateObject(json, this);
+            CaptureSnapshot();
         }
 
         public static T ReadFromFile<T>()

@@ -59,21 +59,30 @@ namespace FENSALIX.Framework
         {
         }
 
+        private SymmetricAlgorithm _symmetricAlgorithm;
+
+        /// <summary>
+        /// Built from the settings on first use and kept.
+        /// </summary>
         public SymmetricAlgorithm SymmetricAlgorithm
         {
             get
             {
-                string key = ConfigurationManager.AppSettings["cryptoAlgorithmKey"];
-                string iv = ConfigurationManager.AppSettings["cryptoAlgorithmIV"];
-                if (string.IsNullOrEmpty(key) || string.IsNullOrEmpty(iv))
+                if (_symmetricAlgorithm == null)
                 {
-                    throw new FENSALIXConfigurationException(string.IsNullOrEmpty(key) ? "cryptoAlgorithmKey" : "cryptoAlgorithmIV");
-                }
+                    string key = ConfigurationManager.AppSettings["cryptoAlgorithmKey"];
+                    string iv = ConfigurationManager.AppSettings["cryptoAlgorithmIV"];
+                    if (string.IsNullOrEmpty(key) || string.IsNullOrEmpty(iv))
+                    {
+                        throw new FENSALIXConfigurationException(string.IsNullOrEmpty(key) ? "cryptoAlgorithmKey" : "cryptoAlgorithmIV");
+                    }
 
-                Aes aes = Aes.Create();
-                aes.Key = Convert.FromBase64String(key);
-                aes.IV = Convert.FromBase64String(iv);
-                return aes;
+                    Aes aes = Aes.Create();
+                    aes.Key = Convert.FromBase64String(key);
+                    aes.IV = Convert.FromBase64String(iv);
+                    _symmetricAlgorithm = aes;
+                }
+                return _symmetricAlgorithm;
             }
         }
     }

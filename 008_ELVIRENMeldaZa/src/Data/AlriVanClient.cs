@@ -68,6 +68,7 @@ namespace ELVIREN.MeldaZa.Data
             // Sms receives this instance, so it shares the same RestClient, authentication and
             // cookies.
             Sms = new AutoRepairSmsClient(this);
+            Kukui = new KukuiClient(this);
         }
 
         public AlriVanClient() : this(new AlriVanClientOptions())
@@ -1101,6 +1102,36 @@ namespace ELVIREN.MeldaZa.Data
         }
 
         public AutoRepairSmsClient Sms { get; }
+
+        public KukuiClient Kukui { get; }
+
+        /// <summary>
+        /// The review page address stored for the account and review site, or null when none is.
+        /// </summary>
+        public string GetSocialMediaScrapeURL(int accountId, string scrapType)
+        {
+            var request = new RestRequest(_alriVanControllerApi + "GetSocialMediaScrapeURL")
+                .AddQueryParameter("accountID", accountId.ToString())
+                .AddQueryParameter("scrapType", scrapType);
+            return Client.Get<string>(request).Data;
+        }
+
+        /// <summary>
+        /// True when the server stored the review; a review it already holds answers 0 and gives
+        /// false.
+        /// </summary>
+        public bool InsertGoogleRecord(InsertGoogleRecordRequest body) => InsertReview("InsertGoogleRecord", body);
+
+        public bool InsertYelpRecord(InsertYelpRecordRequest body) => InsertReview("InsertYelpRecord", body);
+
+        public bool InsertSureCriticRecord(InsertSureCriticRecordRequest body) => InsertReview("InsertSureCriticRecord", body);
+
+        private bool InsertReview(string route, object body)
+        {
+            var request = new RestRequest(_alriVanControllerApi + route).AddJsonBody(body);
+            var response = Client.Post<int>(request);
+            return response.IsSuccessful && response.Data > 0;
+        }
 
         /// <summary>
         /// async void means callers cannot await this call or see its errors. The try/catch is the

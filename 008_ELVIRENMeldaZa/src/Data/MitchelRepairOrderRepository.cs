@@ -1,5 +1,4 @@
 using ELVIREN.MeldaZa.Core.Contract.Data;
-using ELVIREN.MeldaZa.Core.Domain;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -42,8 +42,8 @@ namespace ELVIREN.MeldaZa.Data
 
         private IRestClient CreateNewClient()
         {
-            var restClient = new RestClient("https://rsp.national.aaa.com") {CookieContainer = new CookieContainer()};
-            restClient.AddDefaultHeader("Origin", "https://rsp.national.aaa.com");
+            var restClient = new RestClient(Host) {CookieContainer = new CookieContainer()};
+            restClient.AddDefaultHeader("Origin", Host);
             restClient.UseNewtonsoftJson(new JsonSerializerSettings
             {
                 ContractResolver = new CamelCasePropertyNamesContractResolver()
@@ -55,6 +55,11 @@ namespace ELVIREN.MeldaZa.Data
         #endregion
 
         public IRestClient Client { get; private set; }
+
+        /// <summary>
+        /// The portal's address, appSettings key Rsp:Host.
+        /// </summary>
+        public static string Host => System.Configuration.ConfigurationManager.AppSettings["Rsp:Host"] ?? "https://rsp.national.aaa.com";
 
         private ILogger Log { get; } = Serilog.Log.ForContext<RspClient>();
 

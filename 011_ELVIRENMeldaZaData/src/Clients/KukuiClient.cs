@@ -1,4 +1,3 @@
-using ELVIREN.MeldaZa.Core.Configuration;
 using ELVIREN.MeldaZa.Data.Models;
 using RestSharp;
 using System.Collections.Generic;

@@ -16,7 +16,7 @@ namespace ELVIREN.MeldaZa.Services.Factories
         public static IDataSyncService Create(AlriVanSettings settings, AlriVanClient client)
         {
             var vastRepo = new VastSqlRepository(settings.GetSqlConnectionString());
-            var apiClient = new VastApiClient(client);
+            var apiClient = new Data.Clients.VastApiClient(client);
 
             return new VastCompanySyncService(vastRepo, apiClient, settings.AccountID);
         }

@@ -1,3 +1,5 @@
+using ELVIREN.MeldaZa.Data.Models;
+using ELVIREN.MeldaZa.Data.Responses;
 using ELVIREN.MeldaZa.Application.RepairShop.ValueObjects;
 using System.Collections.Generic;
 using System.Data;

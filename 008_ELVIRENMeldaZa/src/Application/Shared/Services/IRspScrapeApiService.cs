@@ -1,3 +1,5 @@
+using ELVIREN.MeldaZa.Data.Requests;
+using ELVIREN.MeldaZa.Data.Responses;
 using ELVIREN.MeldaZa.Application.Membership.ValueObjects;
 using ELVIREN.MeldaZa.Application.RepairShop.ValueObjects;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using ELVIREN.MeldaZa.Data.Requests;
 using ELVIREN.MeldaZa.Application.RepairShop.ValueObjects;
 using ELVIREN.MeldaZa.Domain.Options;
 using System;

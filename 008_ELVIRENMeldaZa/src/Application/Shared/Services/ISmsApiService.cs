@@ -1,3 +1,4 @@
+using ELVIREN.MeldaZa.Data.Models;
 using ELVIREN.MeldaZa.Data.Responses;
 using ELVIREN.MeldaZa.Application.RepairShop.ValueObjects;
 using ELVIREN.MeldaZa.Domain.Options;

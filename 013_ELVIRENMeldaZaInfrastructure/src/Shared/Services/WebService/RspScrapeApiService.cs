@@ -1,3 +1,5 @@
+using ELVIREN.MeldaZa.Data.Requests;
+using ELVIREN.MeldaZa.Data.Responses;
 using System;
 using System.Collections.Generic;
 using System.Data;

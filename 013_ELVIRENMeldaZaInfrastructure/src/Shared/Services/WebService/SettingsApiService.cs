@@ -1,3 +1,4 @@
+using ELVIREN.MeldaZa.Data.Requests;
 using System;
 using System.Collections.Generic;
 using System.Data;

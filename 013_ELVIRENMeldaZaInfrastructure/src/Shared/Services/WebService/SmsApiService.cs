@@ -1,3 +1,4 @@
+using ELVIREN.MeldaZa.Data.Models;
 using ELVIREN.MeldaZa.Data.Responses;
 using System;
 using System.Collections.Generic;

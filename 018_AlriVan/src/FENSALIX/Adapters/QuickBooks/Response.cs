@@ -7,6 +7,8 @@ namespace FENSALIX.Adapters.QuickBooks
 {
 	public class Response<T> : ResponseBase where T : QuickBooksEntityBase, new()
 	{
+		public T Payload { get; set; }
+
 		#region methods
 		/// <summary>
 		/// Builds a full response document with one payload element; the QBXML root carries no

@@ -1,0 +1,33 @@
+using System;
+using System.Diagnostics;
+using Serilog;
+
+namespace ELVIREN.MeldaZa.Core.Utils
+{
+    public static class ProcessUtils
+    {
+        public static void StopAlriVan()
+        {
+            // Matches every running process named AlriVan for any user, without the .exe suffix.
+            Process[] pname = Process.GetProcessesByName("AlriVan");
+            foreach (var p in pname)
+            {
+                try
+                {
+                    // Asks the window to close first. If the process has not exited by the time of
+                    // the next check, it is killed.
+                    p.CloseMainWindow();
+                    // The HasExited check happens right after the close request with no wait, so a
+                    // process still shutting down is usually killed.
+                    if (!p.HasExited) p.Kill();
+                }
+                catch (Exception ex)
+                {
+                    // A failure is logged for that process only, and the loop goes on to the
+                    // others.
+                    Log.Error(ex, "Failed to close AlriVan app");
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using FENSALIX.Common.DomainObjects;
+using FENSALIX.Common.DomainObjects.ReportView;
+using FENSALIX.Framework;
+using Xunit;
+
+namespace FENSALIX.Common.DomainObjects.Tests
+{
+    public class DomainObjectXmlTests
+    {
+        private static readonly int Version = SerializationVersion.LatestVersion;
+
+        private static void Blank(ContactAddress address)
+        {
+            address.StreetAddress = address.StreetAddress2 = address.City = address.StateCode = address.Zip = address.ZipExtension = "";
+        }
+
+        // The strings a repair order requires hold text (as the program's forms give them).
+        private static RepairOrder NewRepairOrder()
+        {
+            var repairOrder = new RepairOrder
+            {
+                RepairOrderNumber = "RO-1001",
+                InsuranceAgent = "Acme Agency",
+                HatNumber = "H-7",
+                RepairFacilityID = 12,
+                CreatedDateTime = new DateTime(2024, 5, 6, 7, 8, 9),
+                ServiceWriter = new WorkerSimple { ID = 7, UserName = "jdoe", FirstName = "Jane", LastName = "Doe" },
+            };
+            repairOrder.Insurance.ClaimOffice = "Main";
+            repairOrder.Vehicle.Vin = "1FTRX18W1XKA12345";
+            Blank(repairOrder.Insurance.ClaimOfficeAddress);
+            Blank(repairOrder.Rental.CompanyAddress);
+            return repairOrder;
+        }
+
+        private static void AssertReadsBackEqual<T>(T written) where T : XmlVersionConvertableBase, new()
+        {
+            string xml = written.Serialize(Version);
+            var read = new T();
+            read.Deserialize(xml, Version);
+            Assert.Equal(xml, read.Serialize(Version));
+        }
+
+        [Fact]
+        public void MessageRepairOrderAndReportParameterReadBackEqual()
+        {
+            AssertReadsBackEqual(NewRepairOrder());
+            AssertReadsBackEqual(new MT0345Response(NewRepairOrder().ServiceWriter,
+                new LocationInformation(12, new List<WorkerSimple> { NewRepairOrder().ServiceWriter }, new CentralReview())));
+            AssertReadsBackEqual(new CreditMemoStatusReportViewParameter(5, 7, "Status", 1, true, false, false, ReportViewCreditMemoStatus.Acknowledged));
+        }
+
+        [Fact]
+        public void ReferenceDataCollectionReadsBackItsEntries()
+        {
+            var codes = new VoidPaymentCodeCollection(new List<VoidPaymentCode>
+            {
+                new VoidPaymentCode { ID = 3, Name = "Bounced", IsActive = true },
+                new VoidPaymentCode { ID = 9, Name = "Duplicate", IsActive = false },
+            }, DateTime.Now);
+            var read = new VoidPaymentCodeCollection();
+            read.Deserialize(codes.Serialize(Version), Version);
+            Assert.Equal(new[] { 3, 9 }, read.ValueList.ConvertAll(x => x.ID.Value));
+            Assert.Equal("Duplicate", read.Dictionary[9].Name);
+        }
+    }
+}
