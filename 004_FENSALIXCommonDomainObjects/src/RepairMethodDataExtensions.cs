@@ -9,7 +9,7 @@ namespace FENSALIX.Common.DomainObjects
     public static class RepairMethodDataExtensions
     {
         /// <summary>
-        /// DTC content shows only when the motor item type is null, Group or All; Part and SubGroup
+        /// DTC content shows only when the motor item type is null, Group or NotSpecified; Part and SubGroup
         /// hide it, and a null object or null motor data returns false.
         /// </summary>
         public static bool CanShowDtc(this RepairMethodData repairMethodData)

@@ -1,4 +1,3 @@
-using System.Configuration;
 using FENSALIX.Common.DomainObjects.AdpDms.Proxies.AdpDmsCustomerSavePIP;
 using Xunit;
 

@@ -1,4 +1,3 @@
-using System.Configuration;
 using System.Security;
 using FENSALIX.Common.DomainObjects.PartsProcurement;
 using FENSALIX.Framework;

@@ -1,0 +1,127 @@
+using ELVIREN.MeldaZa.Core;
+using ELVIREN.MeldaZa.Core.Constants;
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+using ZaldeLor.CronJobs;
+using ZaldeLor.Models;
+
+namespace ZaldeLor.Tests
+{
+    [Collection("service")]
+    public class ServiceTests
+    {
+        private readonly ServiceFixture _f;
+
+        public ServiceTests(ServiceFixture fixture) => _f = fixture;
+
+        private AlriVanSettings ShopSettings(string accountId, string day) => new AlriVanSettings
+        {
+            AccountID = accountId, IsStatusReady = true, PortalUserName = "shopuser", PortalPassword = _f.PortalPassword,
+            Sunday = day, Monday = day, Tuesday = day, Wednesday = day, Thursday = day, Friday = day, Saturday = day
+        };
+
+        [Fact]
+        public void ShopStatusTimer_ClosesTheShopOnThePortal()
+        {
+            ServiceFixture.WriteSettings(ShopSettings("1001", "Closed"));
+            ServiceFixture.Call(new AlriVanService(), "OnChangeStatus", null, null);
+            Assert.False((bool)_f.Store["rspShops"].Single(x => (string)x["ShopID"] == "4711")["AcceptingTows"]);
+        }
+
+        [Fact]
+        public void ShopStatusTimer_MakesNoChangeOnAHoliday()
+        {
+            ServiceFixture.WriteSettings(ShopSettings("2002", "Closed"));
+            ServiceFixture.Call(new AlriVanService(), "OnChangeStatus", null, null);
+            var log = _f.Store["rspScrapErrorLog"].Where(x => (string)x["AccountId"] == "2002").Select(x => (string)x["ErrorMessage"]).ToList();
+            Assert.Equal(new[] { "Shop on holiday. No Changes will be made", "No Change required" }, log);
+        }
+
+        [Fact]
+        public void ShopStatus_OpenAndCloseTimes()
+        {
+            var settings = ShopSettings("1001", "No Change");
+            settings.Monday = "Closed";
+            settings.Wednesday = "Custom Time";
+            settings.WednesdayTime = "9:30 PM";
+            settings.Thursday = "8:00 AM";
+            ServiceFixture.WriteSettings(settings);
+            var service = new AlriVanService();
+            object[] Parse(DateTime day)
+            {
+                var args = new object[] { day, null, null };
+                return new[] { ServiceFixture.Call(service, "TryParseSettings", args), args[1] };
+            }
+            var monday = new DateTime(2024, 6, 3);
+            Assert.Equal(new object[] { -1, monday }, Parse(monday));
+            Assert.Equal(new object[] { 0, monday.AddDays(2).AddHours(1) }, Parse(monday.AddDays(1)));
+            Assert.Equal(new object[] { 1, monday.AddDays(2).AddHours(21.5) }, Parse(monday.AddDays(2)));
+            Assert.Equal(new object[] { 1, monday.AddDays(3).AddHours(8) }, Parse(monday.AddDays(3)));
+        }
+
+        [Fact]
+        public void RspPasswordTimer_RenewsAPasswordNearExpiry()
+        {
+            var settings = ShopSettings("1001", "No Change");
+            settings.AutoChangeRspPassword = true;
+            var old = settings.PortalPassword;
+            ServiceFixture.WriteSettings(settings);
+            ServiceFixture.Call(new AlriVanService(), "AutoUpdateRspPasswordTimer_Elapsed", null, null);
+            var renewed = AlriVanSettings.ReadFromFile().PortalPassword;
+            Assert.NotEqual(old, renewed);
+            Assert.Equal(renewed, _f.PortalPassword);
+        }
+
+        [Fact]
+        public void StartupMe_MigratesTheLegacyUserConfig()
+        {
+            var legacy = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "AlriVan", "AlriVan.exe_Url_test");
+            Directory.CreateDirectory(Path.Combine(legacy, "1.0.0.0"));
+            File.WriteAllText(Path.Combine(legacy, "1.0.0.0", "user.config"),
+                "<configuration><userSettings><s><setting name=\"AccountID\"><value>1001</value></setting>" +
+                "<setting name=\"IsStatusReady\"><value>True</value></setting></s></userSettings></configuration>");
+            File.Delete(Paths.AlriVanSettingsPath);
+            try
+            {
+                new StartupMe().Start();
+                var settings = AlriVanSettings.ReadFromFile();
+                Assert.Equal("1001", settings.AccountID);
+                Assert.True(settings.IsStatusReady);
+            }
+            finally
+            {
+                Directory.Delete(legacy, true);
+            }
+        }
+
+        [Fact]
+        public void Commands128And129_RescheduleWithReloadedSettings()
+        {
+            ServiceFixture.WriteSettings(new AlriVanSettings { AccountID = "1001", ApplicationName = SMSApp.TracsClient.ToString(), SyncAppointmentDuration = "5 min" });
+            var sync = new SyncSettings { ApplicationName = SMSApp.Multi_ShopPlus_STANDCAP.ToString(), Schedule = "5 min" };
+            sync.Save();
+            var service = new CronJobWindowsService();
+            Assert.True(service.Start(null));
+            try
+            {
+                ServiceFixture.WriteSettings(new AlriVanSettings { AccountID = "1001", ApplicationName = SMSApp.TracsClient.ToString(), SyncAppointmentDuration = "2 hour" });
+                sync.Schedule = "3 hour";
+                sync.Save();
+                var before = _f.Events.Count;
+                service.CustomCommand(null, 128);
+                service.CustomCommand(null, 129);
+                var next = _f.Events.Skip(before).Where(e => e.MessageTemplate.Text == "Next Occurrence for {0} at: {1}")
+                    .ToDictionary(e => e.Properties["0"].ToString().Trim('"'), e => DateTimeOffset.Parse(e.Properties["1"].ToString()));
+                Assert.Equal(0, next["CronJobAppointmentSync"].Hour % 2);
+                Assert.Equal(0, next["CronJobMultiAppointmentSync"].Hour % 3);
+                Assert.Equal(0, next["CronJobMultiAppointmentSync"].Minute);
+            }
+            finally
+            {
+                service.Stop(null);
+            }
+        }
+    }
+}
