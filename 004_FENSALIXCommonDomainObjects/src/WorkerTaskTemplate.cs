@@ -131,7 +131,7 @@ namespace FENSALIX.Common.DomainObjects
             {
                 // Comments may be null or empty but is limited to 1000 characters; a longer value
                 // is rejected before the field changes.
-                Asserter.AssertIsValidString("Comments", value, 0, 1000, isRequired: false);
+                Asserter.AssertIsValidString("Comments", value, 0, 1000, allowNull: true);
                 _comments = value;
             }
         }

@@ -36,14 +36,14 @@ namespace FENSALIX.Framework
         }
 
         /// <summary>
-        /// A null string passes unless it is required; a string's length must lie within
+        /// A null string passes when allowNull is true; a string's length must lie within
         /// [minLength, maxLength].
         /// </summary>
-        public static void AssertIsValidString(string parameterName, string value, int minLength, int maxLength, bool isRequired = false)
+        public static void AssertIsValidString(string parameterName, string value, int minLength, int maxLength, bool allowNull = true)
         {
             if (value == null)
             {
-                if (isRequired)
+                if (!allowNull)
                     throw new ArgumentNullException(parameterName);
                 return;
             }
@@ -56,17 +56,17 @@ namespace FENSALIX.Framework
         /// </summary>
         public static void AssertIsValidString(string parameterName, string value, int length, bool isRequired)
         {
-            AssertIsValidString(parameterName, value, length, length, isRequired);
+            AssertIsValidString(parameterName, value, length, length, !isRequired);
         }
 
         /// <summary>
         /// A secure string is checked by its length only.
         /// </summary>
-        public static void AssertIsValidString(string parameterName, SecureString value, int minLength, int maxLength, bool isRequired)
+        public static void AssertIsValidString(string parameterName, SecureString value, int minLength, int maxLength, bool allowNull)
         {
             if (value == null)
             {
-                if (isRequired)
+                if (!allowNull)
                     throw new ArgumentNullException(parameterName);
                 return;
             }
@@ -76,7 +76,7 @@ namespace FENSALIX.Framework
 
         public static void AssertIsValidString(string parameterName, string value, bool required = false, int maxLength = int.MaxValue)
         {
-            AssertIsValidString(parameterName, value, 0, maxLength, required);
+            AssertIsValidString(parameterName, value, 0, maxLength, !required);
         }
 
         public static void AssertRange<T>(string parameterName, T minimum, T maximum, T value) where T : IComparable<T>

@@ -85,7 +85,8 @@ namespace FENSALIX.Framework.Tests
             Assert.Throws<ArgumentNullException>(() => Asserter.AssertIsValidString("VIN", null, required: true, maxLength: 25));
             Assert.Throws<ArgumentOutOfRangeException>(() => Asserter.AssertRange("hours", 0.0m, 999.9m, 1000m));
             Assert.Throws<FENSALIXException>(() => Asserter.Assert(false, "Invalid root XML node detected."));
-            Asserter.AssertIsValidString("Comments", (string)null, 0, 1000, isRequired: false);
+            Asserter.AssertIsValidString("Comments", (string)null, 0, 1000, allowNull: true);
+            Assert.Throws<ArgumentNullException>(() => Asserter.AssertIsValidString("Username", (string)null, 1, 100, false));
         }
 
         [Fact]

@@ -1,66 +1,59 @@
 using ELVIREN.ReviewsSync.WindowsService.CronJobs;
 using ELVIREN.ReviewsSync.WindowsService.DatabaseAccess;
 using ELVIREN.ReviewsSync.WindowsService.Models;
-using ELVIREN.ReviewsSync.WindowsService.Models.Requests;
-using ELVIREN.ReviewsSync.WindowsService.Models.Responses;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Text;
 using System.Threading;
 using Xunit;
 
 namespace ReviewsSync.Tests
 {
-    /// <summary>Serves the review summary and details on API:Host of the test config.</summary>
+    /// <summary>
+    /// Starts the web API replacement (stubs/WebApiServer) on API:Host of the test config, with
+    /// reviews 1, 2 and 3 of account 1001.
+    /// </summary>
     public sealed class ReviewApi : IDisposable
     {
-        private readonly HttpListener _listener = new HttpListener();
-        public List<GetSummaryDetailResponseModel> Rows { get; } = new List<GetSummaryDetailResponseModel>();
+        private readonly Process _server;
+        private readonly string _seed = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
 
         public ReviewApi()
         {
-            _listener.Prefixes.Add("http://127.0.0.1:5081/");
-            _listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        private void Serve()
-        {
-            while (_listener.IsListening)
+            var root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+            var seed = JObject.Parse(File.ReadAllText(Path.Combine(root, "stubs/WebApiServer/seed.json")));
+            seed["reviews"] = new JArray(new[] { 1, 2, 3 }.Select(x => new JObject
             {
-                HttpListenerContext context;
-                try { context = _listener.GetContext(); } catch { return; }
-                var request = JsonConvert.DeserializeObject<GetSummaryRequestModel>(new StreamReader(context.Request.InputStream).ReadToEnd());
-                object body = context.Request.Url.AbsolutePath.EndsWith("summary")
-                    ? (object)new[] { new GetSummaryResponseModel { ReviewedBy = "Google", Acnm = "Shop" } }
-                    : Rows.Skip((request.PageNumber - 1) * request.PageSize).Take(request.PageSize).ToList();
-                var bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(body));
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
-            }
-        }
-
-        public void Dispose() => _listener.Close();
-    }
-
-    public class ReviewSyncTests : IDisposable
-    {
-        private readonly ReviewApi _api = new ReviewApi();
-        private readonly string _db = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db3");
-
-        public ReviewSyncTests()
-        {
-            Settings.Instance = new Settings { AccountID = "7", PageSize = "2", DatabasePath = _db };
-            _api.Rows.AddRange(new[] { 1, 2, 3 }.Select(x => new GetSummaryDetailResponseModel { Row = x, FirstName = "Server" + x, Date = DateTime.Today }));
+                ["Id"] = x, ["AccountId"] = 1001, ["Name"] = "Server " + x, ["Date"] = DateTime.Today.AddDays(-x).ToString("s"), ["RatingVal"] = "5"
+            }));
+            File.WriteAllText(_seed, seed.ToString());
+            _server = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(root, "stubs/WebApiServer/bin/Debug/WebApiServer.exe")}\" 5092 \"{_seed}\"")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            _server.StandardOutput.ReadLine();
         }
 
         public void Dispose()
         {
-            _api.Dispose();
+            _server.Kill();
+            File.Delete(_seed);
+        }
+    }
+
+    public class ReviewSyncTests : IClassFixture<ReviewApi>, IDisposable
+    {
+        private readonly string _db = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db3");
+
+        public ReviewSyncTests(ReviewApi api)
+        {
+            Settings.Instance = new Settings { AccountID = "1001", PageSize = "2", DatabasePath = _db };
+        }
+
+        public void Dispose()
+        {
             File.Delete(_db);
         }
 
@@ -81,9 +74,9 @@ namespace ReviewsSync.Tests
             var stored = Stored();
             Assert.Equal(new[] { 1, 2, 3 }, stored.Select(x => x.ID));
             Assert.Equal("Seen", stored[0].FirstName);
-            Assert.Equal("Server3", stored[2].FirstName);
-            Assert.Equal("Google", stored[2].ReviewedBy);
-            Assert.Equal(DateTime.Today, stored[2].Date);
+            Assert.Equal("3", stored[2].LastName);
+            Assert.Equal("Main Street Auto", stored[2].ReviewedBy);
+            Assert.Equal(DateTime.Today.AddDays(-3), stored[2].Date);
         }
 
         [Fact]
@@ -103,7 +96,7 @@ namespace ReviewsSync.Tests
             Directory.CreateDirectory(Settings.ReviewsDataPath);
             var saved = File.Exists(Settings.SettingsPath) ? File.ReadAllText(Settings.SettingsPath) : null;
             File.WriteAllText(Settings.SettingsPath, JsonConvert.SerializeObject(
-                new Settings { AccountID = "7", PageSize = "2", DatabasePath = _db, Expression = "* * * * * *" }));
+                new Settings { AccountID = "1001", PageSize = "2", DatabasePath = _db, Expression = "* * * * * *" }));
             var service = new CronJobWindowsService();
             try
             {

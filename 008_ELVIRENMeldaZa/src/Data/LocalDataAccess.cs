@@ -46,6 +46,19 @@ namespace ELVIREN.MeldaZa.Data
 
         public void EnsureELVIRENApptTableCreated()
         {
+            using (var cnn = GetConnection())
+            {
+                cnn.Execute(@"CREATE TABLE IF NOT EXISTS ELVIRENAppt (
+	[UniqueId] [varchar](10) NULL
+	,[ESTIMATE_NUMBER] [varchar](10) NULL
+	,[ClientApptID] [varchar](500) NULL
+	,ELVIRENAppt [datetime] NULL
+	,VastAppt [datetime] NULL
+	,[ApptOriginated] [varchar](10) NULL
+	,[accountid] [varchar](10)
+	,ChangedInSMS [bit]
+	)");
+            }
         }
 
         /// <summary>

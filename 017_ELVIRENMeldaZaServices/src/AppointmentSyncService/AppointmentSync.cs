@@ -47,6 +47,7 @@ namespace ELVIREN.MeldaZa.Services.AppointmentSyncService
 		{
 			_sms = smsName;
 			_local = new LocalDataAccess(bigId);
+			_local.EnsureELVIRENApptTableCreated();
 			// The ELVIREN account id is looked up once, here, and reused for every pass.
 			var accountId = AlriVanClient.Instance.GetAccountId(bigId);
 
