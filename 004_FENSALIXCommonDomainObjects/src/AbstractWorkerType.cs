@@ -15,6 +15,11 @@ namespace FENSALIX.Common.DomainObjects
         /// <summary>
         /// Multiple employees grouped together
         /// </summary>
-        Team = 2
+        Team = 2,
+
+        /// <summary>
+        /// The principal of a timecard
+        /// </summary>
+        Principal = 3
     }
 }

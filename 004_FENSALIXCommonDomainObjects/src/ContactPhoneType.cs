@@ -26,7 +26,11 @@ namespace FENSALIX.Common.DomainObjects
         [System.ComponentModel.Description("Other")]
         Other      = 8,
         [System.ComponentModel.Description("Pager")]
-        Pager      = 9
+        Pager      = 9,
+        [System.ComponentModel.Description("Telephone")]
+        Telephone  = 10,
+        [System.ComponentModel.Description("Unknown")]
+        Unknown    = 11
 
     }
 }

@@ -7,6 +7,8 @@ namespace FENSALIX.Common.DomainObjects {
 
         DataHasBeenModified,
 
-        DuplicateData
+        DuplicateData,
+
+        Deleted
     }
 }

@@ -48,6 +48,16 @@ namespace FENSALIX.Common.DomainObjects
         /// <summary>
         /// All orphan items must have zero in quantity and dollar amount before an invoice may be completed.
         /// </summary>
-        NonZeroOrphanItemsExist = 8
+        NonZeroOrphanItemsExist = 8,
+
+        /// <summary>
+        /// The change was approved.
+        /// </summary>
+        ChangeApproved = 9,
+
+        /// <summary>
+        /// The invoice was changed without updating its repair order.
+        /// </summary>
+        ChangedWithoutRepairOrderUpdate = 10
 	}
 }

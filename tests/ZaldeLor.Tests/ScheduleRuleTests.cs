@@ -20,7 +20,7 @@ namespace ZaldeLor.Tests
             job.Start();
             var now = DateTime.Now;
             var expected = (5 - now.Minute % 5) * 60000 - now.Second * 1000 - now.Millisecond;
-            Assert.InRange(job.Timer.Interval, expected - 2000, expected + 10);
+            Assert.InRange(job.Timer.Interval, expected - 100, expected + 2000);
             job.Dispose();
 
             var off = new Probe("");

@@ -12,9 +12,7 @@ namespace AlriVan
     using ELVIREN.MeldaZa.Data;
     using ELVIREN.MeldaZa.Services;
     using ELVIREN.MeldaZa.Utils;
-    using AlriVan.Commons.Extensions;
     using AlriVan.Models;
-    using AlriVan.Models.Extensions;
     using AlriVan.Services;
 
     using Serilog;
@@ -23,7 +21,6 @@ namespace AlriVan
     using Serilog.Core;
     using Serilog.Enrichers;
 
-    using ELVIREN.MeldaZa.WebAutomation.AAA;
     using ELVIREN.MeldaZa.Data.Responses;
     using System.Net.Security;
     using System.Net.Http;

@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using AlriVan.App_Code;
 using AlriVan.Extensions;
 using ELVIREN.MeldaZa.Core;
 using ELVIREN.MeldaZa.Data;
@@ -260,26 +261,15 @@ namespace AlriVan
         }
 
         /// <summary>
-        /// Completes on the portal every loaded order that the auto-complete rules accept.
+        /// Completes on the portal every loaded order that the auto-complete rules accept
+        /// (frmInitial.Portal.cs).
         /// </summary>
         public void UpdateRSPExternally()
         {
-            FormRSPScrapeExtensions.LoadFieldMappings();
-            foreach (DataRow row in Common.AAAAllRecordTable.Rows)
-            {
-                try
-                {
-                    if (FormRSPScrapeExtensions.CanAutoCompleteRecord(row))
-                    {
-                        FormRSPScrapeExtensions.MatchAndCompleteRecord(row);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Common.InsertRSPScrapErrorlog(ex, AlriVanSettings.Instance.AccountID);
-                }
-            }
+            CompleteMatchedOrders();
         }
+
+        partial void CompleteMatchedOrders();
 
         /// <summary>
         /// Reports a watched shop file (or database) and its last change to the web API.

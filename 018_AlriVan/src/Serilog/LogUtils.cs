@@ -1,15 +1,12 @@
 using FirebirdSql.Data.FirebirdClient;
 using AlriVan.Models;
 using ELVIREN.MeldaZa.Core.Enrichers;
-using ELVIREN.MeldaZa.Core.Enums;
-using ELVIREN.MeldaZa.Core.Helpers;
 using Serilog;
 using System;
 using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
-using static ELVIREN.MeldaZa.Core.Enums.FormValues;
 
 namespace Serilog
 {

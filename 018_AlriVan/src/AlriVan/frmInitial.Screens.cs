@@ -1,0 +1,15 @@
+namespace AlriVan
+{
+    public partial class frmInitial
+    {
+        partial void OpenSettings()
+        {
+            using (var form = new frmSettings())
+            {
+                form.ShowDialog(this);
+            }
+
+            ShowStatus();
+        }
+    }
+}

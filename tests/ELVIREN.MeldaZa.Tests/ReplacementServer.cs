@@ -1,0 +1,65 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Threading;
+using ELVIREN.MeldaZa.Core.Constants;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace ELVIREN.MeldaZa.Tests
+{
+    /// <summary>
+    /// Starts the web API / portal replacement (stubs/WebApiServer) on the port App.config names,
+    /// with seed.json, keeping its store in a file the tests read back.
+    /// </summary>
+    public sealed class ReplacementServer : IDisposable
+    {
+        public const string Url = "http://127.0.0.1:5191";
+        private readonly Process _process;
+        private readonly string _dataFile = Path.Combine(Path.GetTempPath(), "meldaza-tests-store.json");
+
+        public ReplacementServer()
+        {
+            Directory.CreateDirectory(Paths.BaseDataDirectory);
+            File.Delete(_dataFile);
+            var baseDir = AppDomain.CurrentDomain.BaseDirectory;
+            var exe = Path.GetFullPath(Path.Combine(baseDir, "../../../../stubs/WebApiServer/bin/Debug/WebApiServer.exe"));
+            _process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" 5191 \"{Path.Combine(baseDir, "seed.json")}\" --data \"{_dataFile}\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            for (var i = 0; i < 100; i++)
+            {
+                try
+                {
+                    using (new WebClient().OpenRead(Url + "/healthz")) break;
+                }
+                catch (WebException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The records the server holds under one name.
+        /// </summary>
+        public JArray Stored(string collection)
+        {
+            return File.Exists(_dataFile) ? JObject.Parse(File.ReadAllText(_dataFile))[collection] as JArray ?? new JArray() : new JArray();
+        }
+
+        public void Dispose()
+        {
+            if (!_process.HasExited) _process.Kill();
+            _process.Dispose();
+        }
+    }
+
+    [CollectionDefinition("server")]
+    public class ServerCollection : ICollectionFixture<ReplacementServer>
+    {
+    }
+}
