@@ -178,9 +178,7 @@ namespace FENSALIX.Adapters.QuickBooksOnline
 
         private string getValueOrNull(Dictionary<string, string> dictionary, string key)
         {
-            if (dictionary == null) return null;
-            // A null key throws ArgumentNullException from ContainsKey, unlike the item and
-            // account lookups which return null for an empty name.
+            if (dictionary == null || key == null) return null;
             if (!dictionary.ContainsKey(key)) return null;
             return dictionary[key];
         }

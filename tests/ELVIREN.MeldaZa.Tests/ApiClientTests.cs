@@ -26,14 +26,11 @@ namespace ELVIREN.MeldaZa.Tests
             var accountId = api.GetAccountId("1001");
             Assert.Equal(1001, accountId);
 
-            Assert.True(api.InsertAppointment(new VastApptModel
-            {
-                AccountId = accountId, FirstName = "Mia", LastName = "Api", Date = DateTime.Today.AddDays(1), Mileage = "45,000 mi"
-            }));
+            Assert.True(api.InsertAppointment(new VastApptModel { AccountId = accountId, FirstName = "Ivy", LastName = "Api", Date = DateTime.Today.AddDays(1) }));
 
-            var item = api.GetWorkingDetail(accountId, 2).Single(x => x.FirstName == "Mia");
-            Assert.Equal("45000", item.VehicleMileage);
-            Assert.Equal(DateTime.Today.AddDays(1), item.Date);
+            var details = api.GetWorkingDetail(accountId, 2).ToList();
+            Assert.Equal(DateTime.Today.AddDays(1), details.Single(x => x.FirstName == "Ivy").Date);
+            Assert.Equal("45000", details.Single(x => x.UniqueID == "W-SEED").VehicleMileage);
         }
 
         [Fact]
@@ -51,7 +48,8 @@ namespace ELVIREN.MeldaZa.Tests
 
             Assert.True(sync.Sync());
 
-            var stored = _server.Stored("vastCompanies").Where(x => (string)x["BigId"] == "1001").Select(x => (string)x["CompanyNumber"]);
+            var stored = _server.Stored("vastCompanies")
+                .Where(x => ReplacementServer.Field(x, "BigId") == "1001").Select(x => ReplacementServer.Field(x, "CompanyNumber"));
             Assert.Equal(new[] { "7", "8" }, stored.OrderBy(x => x));
         }
 

@@ -51,6 +51,14 @@ namespace ELVIREN.MeldaZa.Tests
             return File.Exists(_dataFile) ? JObject.Parse(File.ReadAllText(_dataFile))[collection] as JArray ?? new JArray() : new JArray();
         }
 
+        /// <summary>
+        /// A field of a stored record, whatever the case of its name.
+        /// </summary>
+        public static string Field(JToken record, string name)
+        {
+            return (string)((JObject)record).GetValue(name, StringComparison.OrdinalIgnoreCase);
+        }
+
         public void Dispose()
         {
             if (!_process.HasExited) _process.Kill();

@@ -176,6 +176,7 @@ namespace QuickBooksOnlineServer
                 write(response, 200, "text/plain", answer);
                 return;
             }
+            response.KeepAlive = false;
             response.Redirect(requestToken.Callback + (requestToken.Callback.Contains("?") ? "&" : "?") + answer);
             response.Close();
         }
@@ -329,6 +330,7 @@ namespace QuickBooksOnlineServer
         {
             byte[] bytes = Encoding.UTF8.GetBytes(text);
             response.StatusCode = status;
+            response.KeepAlive = false;
             response.ContentType = contentType + "; charset=utf-8";
             response.ContentLength64 = bytes.Length;
             response.OutputStream.Write(bytes, 0, bytes.Length);

@@ -1,6 +1,7 @@
 // Stand-in for the RestSharp.Serializers.NewtonsoftJson package: lets a RestSharp 106 client
 // serialize request bodies and read responses with Json.NET.
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 using RestSharp.Serialization;
 
 namespace RestSharp.Serializers.NewtonsoftJson
@@ -22,13 +23,27 @@ namespace RestSharp.Serializers.NewtonsoftJson
     {
         private readonly JsonSerializerSettings _settings;
 
-        public JsonNetSerializer() : this(new JsonSerializerSettings())
+        /// <summary>
+        /// The package's defaults: camel-case names, nulls left out, non-public constructors
+        /// allowed.
+        /// </summary>
+        public static readonly JsonSerializerSettings DefaultSettings = new JsonSerializerSettings
+        {
+            ContractResolver = new CamelCasePropertyNamesContractResolver(),
+            DefaultValueHandling = DefaultValueHandling.Include,
+            TypeNameHandling = TypeNameHandling.None,
+            NullValueHandling = NullValueHandling.Ignore,
+            Formatting = Formatting.None,
+            ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor
+        };
+
+        public JsonNetSerializer() : this(DefaultSettings)
         {
         }
 
         public JsonNetSerializer(JsonSerializerSettings settings)
         {
-            _settings = settings ?? new JsonSerializerSettings();
+            _settings = settings ?? DefaultSettings;
         }
 
         public string ContentType { get; set; } = "application/json";
