@@ -2,7 +2,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using ELVIREN.MeldaZa.Application;
 using ELVIREN.MeldaZa.Application.Membership.Options;
-using ELVIREN.MeldaZa.Application.RepairShop.ValueObjects;
+using ELVIREN.MeldaZa.Data.Responses;
 using ELVIREN.MeldaZa.Application.Shared.Services;
 using ELVIREN.MeldaZa.Application.ShopManagement.ValueObjects;
 using ELVIREN.MeldaZa.Infrastructure.Membership.Repositories;

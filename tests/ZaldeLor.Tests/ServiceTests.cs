@@ -35,7 +35,9 @@ namespace ZaldeLor.Tests
         {
             ServiceFixture.WriteSettings(ShopSettings("2002", "Closed"));
             ServiceFixture.Call(new AlriVanService(), "OnChangeStatus", null, null);
-            var log = _f.Store["rspScrapErrorLog"].Where(x => (string)x["AccountId"] == "2002").Select(x => (string)x["ErrorMessage"]).ToList();
+            var log = _f.Store["rspScrapErrorLog"].Cast<Newtonsoft.Json.Linq.JObject>()
+                .Where(x => (string)x.GetValue("AccountId", StringComparison.OrdinalIgnoreCase) == "2002")
+                .Select(x => (string)x.GetValue("ErrorMessage", StringComparison.OrdinalIgnoreCase)).ToList();
             Assert.Equal(new[] { "Shop on holiday. No Changes will be made", "No Change required" }, log);
         }
 

@@ -18,6 +18,17 @@ namespace ELVIREN.MeldaZa.Data
     {
         private readonly string _connectionString;
 
+        static LocalDataAccess()
+        {
+            // System.Data.SQLite 2 matches parameter names with their case unless told not to; the
+            // SQL here names @accountid for the model's AccountId.
+            SQLiteConnection.Changed += (sender, e) =>
+            {
+                if (e.EventType == SQLiteConnectionEventType.NewCommand && e.Command is SQLiteCommand command)
+                    command.Parameters.NoCase = true;
+            };
+        }
+
         public LocalDataAccess(string accountID)
         {
 

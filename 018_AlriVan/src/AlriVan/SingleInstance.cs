@@ -28,7 +28,16 @@ namespace AlriVan
         public static bool Start(string[] args)
         {
             var listener = new TcpListener(IPAddress.Loopback, Port);
-            listener.ExclusiveAddressUse = true;
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                // There it only lets the port be taken again while closed connections linger;
+                // a port that is listened on still refuses.
+                listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            }
+            else
+            {
+                listener.ExclusiveAddressUse = true;
+            }
             try
             {
                 listener.Start();

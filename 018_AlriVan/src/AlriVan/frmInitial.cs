@@ -73,6 +73,11 @@ namespace AlriVan
             WindowState = FormWindowState.Minimized;
             ShowInTaskbar = false;
             Hide();
+            // Called from Load, before the form is made visible: hidden again once it is.
+            if (IsHandleCreated)
+            {
+                BeginInvoke(new Action(Hide));
+            }
         }
 
         /// <summary>Brings the window back from the tray.</summary>
