@@ -35,7 +35,8 @@ namespace ELVIREN.MeldaZa.Tests
 
             var sent = _server.Stored("navexCustinvt").Where(x => ReplacementServer.Field(x, "BigID") == "3003").ToList();
             Assert.Equal(new[] { "11", "13", "14" }, sent.Select(x => ReplacementServer.Field(x, "PRIUNID")));
-            Assert.Equal("40.0", sent[1]["purcost"]?.ToString() ?? ReplacementServer.Field(sent[1], "PURCOST"));
+            Assert.Equal("C-3", ReplacementServer.Field(sent[1], "CUSTNO"));
+            Assert.Equal(40m, decimal.Parse(ReplacementServer.Field(sent[1], "PURCOST")));
             Assert.Equal(new long[] { 11, 13, 11, 13, 14 }, new LocalDataAccess("3003").Query<long>("SELECT PRIUNID FROM NavexV2_custinvt"));
         }
 
