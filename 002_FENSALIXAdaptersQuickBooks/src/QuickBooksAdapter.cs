@@ -912,10 +912,10 @@ namespace FENSALIX.Adapters.QuickBooks
             accountingVendor.Address.TryParseZip(quickBooksVendor.VendorAddress.PostalCode);
 
             accountingVendor.Phone.TryParse(quickBooksVendor.Phone);
-            accountingVendor.Phone.Type = Common.DomainObjects.ContactPhoneType.Home;
+            accountingVendor.Phone.Type = Common.DomainObjects.ContactPhoneType.Telephone;
 
             accountingVendor.Phone2.TryParse(quickBooksVendor.AltPhone);
-            accountingVendor.Phone2.Type = Common.DomainObjects.ContactPhoneType.Home;
+            accountingVendor.Phone2.Type = Common.DomainObjects.ContactPhoneType.Telephone;
 
             accountingVendor.Fax.TryParse(quickBooksVendor.Fax);
             accountingVendor.Fax.Type = Common.DomainObjects.ContactPhoneType.Fax;

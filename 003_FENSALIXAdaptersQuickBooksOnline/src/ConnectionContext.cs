@@ -30,7 +30,7 @@ namespace FENSALIX.Adapters.QuickBooksOnline
 
         /// <summary>
         /// The service addresses and the consumer key and secret are settings (appSettings
-        /// "QuickBooksOnline.<name>"); without one the default is used, which points at this machine.
+        /// "QuickBooksOnline." and the name); without one the default is used, which points at this machine.
         /// </summary>
         private static string setting(string name, string defaultValue)
         {
@@ -67,8 +67,8 @@ namespace FENSALIX.Adapters.QuickBooksOnline
                 return;
 
             var endpoint = new MessageReceivingEndpoint(IntuitDisconnectUrl, getWithHeader);
-            // The response is not disposed here. If the request throws, _accessToken stays set.
-            IncomingWebResponse response = _consumer.PrepareAuthorizedRequestAndSend(endpoint, _accessToken);            
+            // If the request throws, _accessToken stays set.
+            using (IncomingWebResponse response = _consumer.PrepareAuthorizedRequestAndSend(endpoint, _accessToken))
             Tracer.RaiseVerbose("FENSALIX.Adapters.QuickBooksOnline", string.Format("Following response received on QuickBooks Online disconnect request: {0}", response.GetResponseReader().ReadToEnd()));
 
             // The token is cleared only after the disconnect call returns, so a failed disconnect

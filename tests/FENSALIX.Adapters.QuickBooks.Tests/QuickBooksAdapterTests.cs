@@ -152,7 +152,7 @@ namespace FENSALIX.Adapters.QuickBooks.Tests
 
         private static AccountingVendor vendor(string name)
         {
-            var result = new AccountingVendor { Name = name, AccountNumber = "A-1", EmailAddress = "ap@example.com", Contact = "Pat", AlternateContact = "Sam" };
+            var result = new AccountingVendor { Name = name };
             result.Address.StreetAddress = "12 Main St";
             result.Address.City = "Springfield";
             result.Address.StateCode = "IL";

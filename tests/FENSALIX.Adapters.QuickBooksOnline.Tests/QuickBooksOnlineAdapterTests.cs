@@ -62,6 +62,17 @@ namespace FENSALIX.Adapters.QuickBooksOnline.Tests
         }
 
         [Fact]
+        public void ExportVendor_NameHeldByCustomer_GetsNumberedName()
+        {
+            _adapter.ExportRepairOrder(new AccountingRepairOrderPackage(_group, repairOrder("Acme Glass", "RO100")));
+            var package = new AccountingVendorPackage(vendor("Acme Glass"));
+
+            _adapter.ExportVendor(package);
+
+            Assert.Equal("Acme Glass 1", package.ExportedName);
+        }
+
+        [Fact]
         public void ExportVendorBill_IsStoredOnceForVendorAndJob()
         {
             var vendorPackage = new AccountingVendorPackage(vendor("Lakeside Supply"));
@@ -109,7 +120,7 @@ namespace FENSALIX.Adapters.QuickBooksOnline.Tests
 
         private static AccountingVendor vendor(string name)
         {
-            var result = new AccountingVendor { Name = name, AccountNumber = "A-1", EmailAddress = "ap@example.com", Contact = "Pat", AlternateContact = "Sam" };
+            var result = new AccountingVendor { Name = name };
             result.Address.StreetAddress = "12 Main St";
             result.Address.City = "Springfield";
             result.Address.StateCode = "IL";

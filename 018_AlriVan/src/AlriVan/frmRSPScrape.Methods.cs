@@ -1,6 +1,7 @@
 using ELVIREN.MeldaZa.Services;
 using System;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -8,8 +9,10 @@ using AlriVan.Extensions;
 using ELVIREN.MeldaZa.Core;
 using ELVIREN.MeldaZa.Core.Extensions;
 using ELVIREN.MeldaZa.Data;
+using ELVIREN.MeldaZa.Data.Responses;
 using ELVIREN.MeldaZa.Utils;
 using DevLib.ModernUI.Forms;
+using AlriVan.Forms;
 
 namespace AlriVan
 {
@@ -717,6 +720,413 @@ namespace AlriVan
                 MessageBox.Show(ex.Message, "Failed to navigate");
             }
         }
+        #endregion
+
+        #region Data and display
+
+        #region State
+
+        /// <summary>Portal orders, one row each (the columns of InProgressOrders, plus ID and UserID).</summary>
+        private DataTable dt = new DataTable();
+
+        /// <summary>Shop records matched to portal orders (GetMatchRSPScrapData's first table), keyed by RSPID.</summary>
+        private DataTable dtRSPMatch = new DataTable();
+
+        /// <summary>The shop records of dtRSPMatch for the portal order shown.</summary>
+        private DataTable dtfinal = new DataTable();
+
+        /// <summary>0-based index of the shown portal order in dt.</summary>
+        private int rownumber;
+
+        /// <summary>1-based counters of the shown portal order and shop record.</summary>
+        private int rspcurrentrow;
+        private int rsptotal;
+        private int smscurrentrow;
+
+        private FormSelectCategory _formSelectCategory;
+
+        private readonly Common common = new Common();
+
+        private static readonly Color DefaultColor = SystemColors.Window;
+        private static readonly Color OrangeColor = Color.Orange;
+        private static readonly Color MatchInfoColor = Color.LightGreen;
+        private static readonly Color MatchLabelColor = Color.Green;
+        private static readonly Color NotMatchedLabelColor = Color.Red;
+
+        /// <summary>The columns a queued update row carries (chkRSPUpdate_CheckedChanged, UpdateOrders).</summary>
+        private static readonly string[] UpdateColumns =
+        {
+            "RSPId", "SMSMemberNumber", "SMSMemberPhoneNumber", "SMSEmail", "SMSFirstname", "SMSLastname", "Firstname", "Lastname",
+            "SMSVin", "ACESMake", "ACESModel", "SMSYear", "ACESTrim", "SMSOdometer", "SMSRONumber", "SMSCategory", "SMSSubCategory",
+            "SMSTotal", "SMSDisc", "UserId", "Status", "IsComplete", "RecordCountNumber", "VehLicenseST", "VehLicenseNum"
+        };
+
+        #endregion
+
+        public frmRSPScrape()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Logs in to the portal, reads its orders and the matched shop records, and shows the
+        /// first order.
+        /// </summary>
+        private void frmRSPScrape_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                Cursor = Cursors.WaitCursor;
+                var settings = AlriVanSettings.Instance;
+                if (!new RspService(RspClient.Instance, AlriVanClient.Instance).Login(settings))
+                {
+                    MessageBox.Show("Could not log in to the repair shop portal. Check the portal credentials in the settings.", "Portal login failed", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+
+                cmbCategory.DataSource = RspClient.Instance.CategoryToDataTable();
+                cmbCategory.DisplayMember = "Name";
+                cmbCategory.ValueMember = "Id";
+                cmbCategory.SelectedIndex = -1;
+                cmblicensestate.DataSource = RspClient.Instance.VehicleStates.Select(x => x.Value).ToList();
+
+                LoadData(settings.AccountID);
+            }
+            catch (Exception ex)
+            {
+                Serilog.Log.Error(ex, "Failed to load the portal orders");
+                MessageBox.Show(ex.Message, "Failed to load the portal orders");
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
+        }
+
+        /// <summary>
+        /// Reads the open portal orders into dt (each also sent to the web API as scraped), the
+        /// matched shop records into dtRSPMatch and Common.SMSRecentRecord, and shows the first
+        /// order.
+        /// </summary>
+        private void LoadData(string accountId)
+        {
+            dt = new DataTable();
+            foreach (var name in new[] { "ID", "UserID", "MemberNumber", "Phone", "Email", "FirstName", "LastName", "Vin", "Make", "Model", "Year", "Trim", "Odometer",
+                "RoNumber", "ServiceCategory", "Servicesubcategory", "InvoiceTotal", "AAAMemberDiscount", "Total", "Date", "Status", "Type" })
+            {
+                dt.Columns.Add(name, typeof(string));
+            }
+
+            foreach (var order in RspClient.Instance.GetOrders() ?? new RspOrderResponse[0])
+            {
+                if (string.Equals(order.Status?.Status, "Completed", StringComparison.OrdinalIgnoreCase))
+                    continue;
+                var row = InProgressOrders.From(order);
+                AlriVanClient.Instance.InsertRSPScrapeDataForUpdate(row);
+                dt.Rows.Add(order.OrderID, row.UserId, row.MemberNumber, row.Phone, row.Email, row.FirstName, row.LastName, row.Vin, row.Make, row.Model, row.Year, row.Trim,
+                    row.Odometer, row.RoNumber, row.ServiceCategory, row.ServiceSubCategory, row.InvoiceTotal, row.AAAMemberDiscount, row.Total, row.Date, row.Status.Trim(), row.Type);
+            }
+
+            var data = AlriVanClient.Instance.GetMatchRSPScrapData(accountId);
+            dtRSPMatch = data?.Tables.Contains("Table") == true ? data.Tables["Table"] : new DataTable();
+            Common.SMSRecentRecord = data?.Tables.Contains("Table1") == true ? data.Tables["Table1"] : new DataTable();
+            AddMissingColumns(Common.AllUpdateDataTable.Columns);
+            lblupdatecount.Text = Common.AllUpdateDataTable.Rows.Count.ToString();
+
+            rownumber = 0;
+            rspcurrentrow = 0;
+            rsptotal = dt.Rows.Count;
+            if (dt.Rows.Count == 0)
+            {
+                lblrsptotal.Text = "0  Of  0";
+                ResetSmsField();
+                return;
+            }
+
+            ShowRspRecord();
+        }
+
+        /// <summary>Shows the portal order at rownumber and its first shop record.</summary>
+        private void ShowRspRecord()
+        {
+            rspcurrentrow = rownumber + 1;
+            var row = dt.Rows[rownumber];
+            lblrsptotal.Text = $"{rspcurrentrow}  Of  {rsptotal}";
+            chkRspComplete.Visible = row["Status"].ToString().Trim() == "In Progress";
+            lblRSPId.Text = row["ID"].ToString();
+            lblRspLink.Text = row["UserID"].ToString();
+            txtmembernumber.Text = row["MemberNumber"].ToString();
+            txtphone.Text = row["Phone"].ToString();
+            txtemail.Text = row["Email"].ToString();
+            txtfirstname.Text = row["FirstName"].ToString();
+            txtlastname.Text = row["LastName"].ToString();
+            UpdateRspVehicleField(row);
+            txtronumber.Text = row["RoNumber"].ToString();
+            txtservicecategory.Text = row["ServiceCategory"].ToString();
+            txtservicesubcategory.Text = row["Servicesubcategory"].ToString();
+            txtinvoice.Text = row["InvoiceTotal"].ToString();
+            txtdiscount.Text = row["AAAMemberDiscount"].ToString();
+            txttotal.Text = row["Total"].ToString();
+            txtrspdate.Text = row["Date"].ToString();
+            lblStatus.Text = row["Status"].ToString();
+            lblType.Text = "Type:" + row["Type"].ToString();
+
+            ImportSmsTables(row["ID"].ToString());
+            lblmatchedcount.Text = Convert.ToString(dtfinal.Rows.Count);
+            smscurrentrow = 1;
+            ShowSmsRecord();
+            UpdateRSPSelectedRecord();
+            MatchingValueColorChange(rownumber);
+            CheckForAutoMatch();
+        }
+
+        /// <summary>Shows the shop record at smscurrentrow (1-based) of dtfinal, or clears the shop side.</summary>
+        private void ShowSmsRecord()
+        {
+            if (dtfinal.Rows.Count == 0)
+            {
+                ResetSmsField();
+                return;
+            }
+
+            var row = dtfinal.Rows[smscurrentrow - 1];
+            lblsmstotal.Text = smscurrentrow + "  Of  " + dtfinal.Rows.Count;
+            lblRecordNumber.Text = smscurrentrow.ToString();
+            pnlsmspagination.Visible = true;
+            chkRSPUpdate.Visible = true;
+            txtsmsmembernumber.Text = row["SMSMemberNumber"].ToString();
+            txtsmsphone.Text = row["SMSMemberPhoneNumber"].ToString();
+            txtsmsemail.Text = row["SMSEmail"].ToString();
+            txtsmsfirstname.Text = row["SMSFirstname"].ToString();
+            txtsmslastname.Text = row["SMSLastname"].ToString();
+            txtsmsvin.Text = row["SMSVin"].ToString();
+            BindDropDown(row);
+            txtsmsodometer.Text = row["SMSOdometer"].ToString();
+            txtsmsronumber.Text = row["SMSRONumber"].ToString();
+            txtsmsinvoice.Text = row["SMSTotal"].ToString();
+            txtsmsdiscount.Text = row["SMSDisc"].ToString();
+            txtinvoicedate.Text = row["SMSRODate"].ToString();
+            txtsmstotal.Text = row["SMSTotalAfterDisc"].ToString();
+            txtsmslicensenumber.Text = row["VehLicenseNum"].ToString();
+            cmblicensestate.SelectedItem = row["VehLicenseST"].ToString();
+        }
+
+        private void btnsmsnext_Click(object sender, EventArgs e) => MoveSmsRecord(1);
+
+        private void btnsmsprev_Click(object sender, EventArgs e) => MoveSmsRecord(-1);
+
+        /// <summary>Keeps the edits of the shown shop record, then shows the next or previous one.</summary>
+        private void MoveSmsRecord(int step)
+        {
+            var next = smscurrentrow + step;
+            if (next < 1 || next > dtfinal.Rows.Count)
+                return;
+            CheckAndUpdateSmsValuesLocally();
+            smscurrentrow = next;
+            ShowSmsRecord();
+            MatchingValueColorChange(rownumber);
+        }
+
+        /// <summary>dtfinal becomes the shop records of dtRSPMatch whose RSPID is the given portal order id.</summary>
+        private void ImportSmsTables(string Id)
+        {
+            dtfinal = dtRSPMatch.Clone();
+            if (!dtRSPMatch.Columns.Contains("RSPID"))
+                return;
+            foreach (DataRow row in dtRSPMatch.Rows)
+            {
+                if (string.Equals(row["RSPID"].ToString(), Id, StringComparison.OrdinalIgnoreCase))
+                    dtfinal.ImportRow(row);
+            }
+        }
+
+        /// <summary>Clears the shop side when the portal order has no matched shop record.</summary>
+        private void ResetSmsField()
+        {
+            dtfinal = dtRSPMatch.Clone();
+            lblmatchedcount.Text = "0";
+            lblsmstotal.Text = "0  Of  0";
+            lblRecordNumber.Text = "0";
+            pnlsmspagination.Visible = false;
+            chkRSPUpdate.Visible = false;
+            foreach (var box in new[] { txtsmsmembernumber, txtsmsphone, txtsmsemail, txtsmsfirstname, txtsmslastname, txtsmsvin, txtsmsodometer,
+                txtsmsronumber, txtsmsinvoice, txtsmsdiscount, txtinvoicedate, txtsmstotal, txtsmslicensenumber })
+            {
+                box.Text = string.Empty;
+            }
+
+            foreach (var combo in new[] { cmbYear, cmbMake, cmbModel, cmbTrim })
+            {
+                combo.DataSource = null;
+                combo.Text = string.Empty;
+            }
+
+            cmblicensestate.SelectedIndex = cmblicensestate.Items.Count > 0 ? 0 : -1;
+            cmbCategory.SelectedIndex = -1;
+            cmbSubCategory.DataSource = null;
+        }
+
+        /// <summary>
+        /// Fills the vehicle lists (year, make, model, trim) from the web API's lookups and selects
+        /// the shop record's values (a value the lookup lacks is added so it stays shown), then
+        /// its category and subcategory.
+        /// </summary>
+        private void BindDropDown(DataRow row)
+        {
+            var year = row["ACESYear"].ToString();
+            var make = row["ACESMake"].ToString();
+            var model = row["ACESModel"].ToString();
+            int.TryParse(year, out var yearId);
+            BindCombo(cmbYear, () => common.GetYears(), year);
+            BindCombo(cmbMake, () => common.GetMakeNameByYearId(yearId), make);
+            BindCombo(cmbModel, () => common.GetModelNameByMakeName(yearId, make), model);
+            BindCombo(cmbTrim, () => common.GetSubModelNameByParents(yearId, make, model), row["ACESTrim"].ToString());
+            UpdateCategories(row);
+        }
+
+        private static void BindCombo(ComboBox combo, Func<DataTable> lookup, string value)
+        {
+            DataTable table;
+            try
+            {
+                table = lookup();
+            }
+            catch (Exception ex)
+            {
+                Serilog.Log.Warning(ex, "Failed to read the {Combo} list", combo.Name);
+                table = null;
+            }
+
+            if (table == null || !table.Columns.Contains("Id"))
+            {
+                table = new DataTable();
+                table.Columns.Add("Id");
+                table.Columns.Add("Name");
+            }
+
+            if (!string.IsNullOrEmpty(value) && !table.AsEnumerable().Any(x => string.Equals(x["Id"].ToString(), value, StringComparison.OrdinalIgnoreCase)))
+            {
+                var added = table.NewRow();
+                added["Id"] = value;
+                added["Name"] = value;
+                table.Rows.Add(added);
+            }
+
+            combo.DataSource = table;
+            combo.DisplayMember = "Name";
+            combo.ValueMember = "Id";
+            if (string.IsNullOrEmpty(value))
+                combo.SelectedIndex = -1;
+            else
+                combo.SelectedValue = table.AsEnumerable().First(x => string.Equals(x["Id"].ToString(), value, StringComparison.OrdinalIgnoreCase))["Id"];
+        }
+
+        /// <summary>Adds each column a queued update row carries that the table lacks.</summary>
+        private static void AddMissingColumns(DataColumnCollection columns)
+        {
+            foreach (var name in UpdateColumns)
+            {
+                if (!columns.Contains(name))
+                    columns.Add(name, typeof(string));
+            }
+        }
+
+        /// <summary>
+        /// Ticks the update box when the shown pair passes the auto-match rules; ticking queues it
+        /// (chkRSPUpdate_CheckedChanged).
+        /// </summary>
+        private void CheckForAutoMatch()
+        {
+            if (chkRSPUpdate.Visible && !chkRSPUpdate.Checked && CanAutoMatchRecord())
+                chkRSPUpdate.Checked = true;
+        }
+
+        /// <summary>
+        /// Shows whether the portal order is already queued: ticks the boxes without queuing again
+        /// and restores the complete flag of the queued row.
+        /// </summary>
+        private void UpdateRSPSelectedRecord()
+        {
+            var queued = Common.AllUpdateDataTable.Columns.Contains("RSPId")
+                ? Common.AllUpdateDataTable.Select("RSPId = '" + lblRSPId.Text.Replace("'", "''") + "'").FirstOrDefault()
+                : null;
+
+            chkRSPUpdate.CheckedChanged -= chkRSPUpdate_CheckedChanged;
+            chkRSPUpdate.Checked = queued != null;
+            chkRSPUpdate.CheckedChanged += chkRSPUpdate_CheckedChanged;
+
+            chkRspComplete.CheckedChanged -= chkRspComplete_CheckedChanged;
+            chkRspComplete.Checked = queued != null && bool.TryParse(queued["IsComplete"].ToString(), out var complete) && complete;
+            chkRspComplete.CheckedChanged += chkRspComplete_CheckedChanged;
+        }
+
+        /// <summary>
+        /// Colours each portal field that equals its shop field, and the name fields that share a
+        /// word (or a mapping); the others get the default colour.
+        /// </summary>
+        private void MatchingValueColorChange(int rownumber)
+        {
+            void Paint(Control rsp, Control sms, bool equal) => rsp.BackColor = equal ? MatchInfoColor : DefaultColor;
+
+            Paint(txtmembernumber, txtsmsmembernumber, AreEqual(txtmembernumber.Text.Trim(), txtsmsmembernumber.Text.Trim()));
+            Paint(txtphone, txtsmsphone, AreEqual(txtphone.Text.Trim(), txtsmsphone.Text.Trim()));
+            Paint(txtemail, txtsmsemail, AreEqual(txtemail.Text.Trim(), txtsmsemail.Text.Trim()));
+            Paint(txtfirstname, txtsmsfirstname, AreFirstNameEqual(txtfirstname.Text.Trim(), txtsmsfirstname.Text.Trim()));
+            Paint(txtlastname, txtsmslastname, AreLastNameEqual(txtlastname.Text.Trim(), txtsmslastname.Text.Trim()));
+            Paint(txtvin, txtsmsvin, AreEqual(txtvin.Text.Trim(), txtsmsvin.Text.Trim()));
+            Paint(txtyear, cmbYear, AreEqual(txtyear.Text.Trim(), cmbYear.Text.Trim()));
+            Paint(txtmake, cmbMake, AreEqual(txtmake.Text.Trim(), cmbMake.Text.Trim()));
+            Paint(txtmodel, cmbModel, AreEqual(txtmodel.Text.Trim(), cmbModel.Text.Trim()));
+            Paint(txttrim, cmbTrim, AreEqual(txttrim.Text.Trim(), cmbTrim.Text.Trim()));
+            Paint(txtodometer, txtsmsodometer, AreEqual(txtodometer.Text.Trim(), txtsmsodometer.Text.Trim()));
+            Paint(txtronumber, txtsmsronumber, AreEqual(txtronumber.Text.Trim(), txtsmsronumber.Text.Trim()));
+            Paint(txtinvoice, txtsmsinvoice, AreEqual(txtinvoice.Text.Trim(), txtsmsinvoice.Text.Trim()));
+            Paint(txtdiscount, txtsmsdiscount, AreEqual(txtdiscount.Text.Trim(), txtsmsdiscount.Text.Trim()));
+            Paint(txttotal, txtsmstotal, AreEqual(txttotal.Text.Trim(), txtsmstotal.Text.Trim()));
+            Paint(txtlicensenumber, txtsmslicensenumber, AreEqual(txtlicensenumber.Text.Trim(), txtsmslicensenumber.Text.Trim()));
+        }
+
+        /// <summary>Lists the subcategories of the chosen category.</summary>
+        private void cmbCategory_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            cmbSubCategory.DataSource = RspClient.Instance.SubCategoryToDataTable(cmbCategory.SelectedValue?.ToString());
+            cmbSubCategory.DisplayMember = "Name";
+            cmbSubCategory.ValueMember = "Id";
+            cmbSubCategory.SelectedIndex = -1;
+        }
+
+        /// <summary>A chosen subcategory completes what the auto-match rules need, so they run again.</summary>
+        private void cmbSubCategory_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CheckForAutoMatch();
+        }
+
+        /// <summary>
+        /// Sends the queued updates (and completions) to the portal, then creates portal orders
+        /// for the AAA members picked in the member list.
+        /// </summary>
+        private void btnUpdate_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Cursor = Cursors.WaitCursor;
+                CheckAndUpdateSmsValuesLocally();
+                this.UpdateOrders();
+                if (Common.AAAAllRecordTable.Columns.Contains("Add to RSP"))
+                    this.CreateOrders(false, false);
+                lblupdatecount.Text = Common.AllUpdateDataTable.Rows.Count.ToString();
+                LoadData(AlriVanSettings.Instance.AccountID);
+            }
+            catch (Exception ex)
+            {
+                Serilog.Log.Error(ex, "Failed to send the updates");
+                MessageBox.Show(ex.Message, "Failed to send the updates");
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
+        }
+
         #endregion
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using AlriVan.Forms;
 using AlriVan.Queries;
+using ELVIREN.MeldaZa.SimpleDB;
 
 namespace AlriVan
 {

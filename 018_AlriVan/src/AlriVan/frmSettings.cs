@@ -108,22 +108,22 @@ namespace AlriVan
                         isValidConn = CheckAlriVanQuarovel5_9Connection(false);
 
                     else if(cmbAppName.Text == SMSApp.GBMS.ToString())
-                        isValidConn = CheckGBMSConnection(connectionUsingFile: false);
+                        isValidConn = CheckGBMSConnection(false);
 
                     else if (cmbAppName.Text == SMSApp.FENSALIXOnine.ToString())
-                        isValidConn = CheckFENSALIXOneFileConnection(connectionUsingFile: false);
+                        isValidConn = CheckFENSALIXOneFileConnection(false);
 
                     // SimplyGenius
                     else if (cmbAppName.Text == SMSApp.SimplyGenius.ToString())
-                        isValidConn = CheckSimplyGeniusConnection(connectionUsingFile: false);
+                        isValidConn = CheckSimplyGeniusConnection(false);
 
                     // ShopPro
                     else if (cmbAppName.Text == SMSApp.ShopPro.ToString())
-                        isValidConn = CheckShopProConnection(connectionUsingFile: false);
+                        isValidConn = CheckShopProConnection(false);
 
                     // Transam Demo / Transam, MicrobizQA
                     else if (cmbAppName.Text == SMSApp.TransamDemo.ToString() || cmbAppName.Text == SMSApp.Transam.ToString() || cmbAppName.Text == SMSApp.MicrobizQA.ToString())
-                        isValidConn = CheckConnectionForMySQL(connectionUsingFile: false);
+                        isValidConn = CheckConnectionForMySQL(false);
 
                     // EasyRO
                     else if (cmbAppName.Text == SMSApp.EasyRO.ToString())
@@ -282,7 +282,7 @@ namespace AlriVan
                                     AlriVan.App_Code.SQL sqldata = new AlriVan.App_Code.SQL(chkConnectionString.Checked, txtServer.Text.Trim(), chkWindowAuth.Checked, txtUsername.Text, txtPassword.Text.Trim(), cmbDBs.Text);
                                     // This reassigns isValidConn, and the steps below do not check
                                     // the new value.
-                                    isValidConn = sqldata.ValidateConnection(cmbAppName.Text, txtAccountId.Text, connectionUsingFile: false);
+                                    isValidConn = sqldata.ValidateConnection(cmbAppName.Text, txtAccountId.Text, false);
 
                                     AlriVanSettings.Instance.FilePathIsConnectionString = chkFilePathConn.Checked;
                                     // When the box is ticked but the text is blank, the file path,

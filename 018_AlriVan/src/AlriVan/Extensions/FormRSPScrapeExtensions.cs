@@ -40,7 +40,7 @@ namespace AlriVan.Extensions
 
         public static void CreateOrders(this frmRSPScrape a, bool isAutomatic = false, bool scraping = true)
         {
-            var allData = Common.AAAAllRecordTable.Rows.Cast<DataRow>();
+            var allData = Common.AAAAllRecordTable.Rows.Cast<DataRow>().Where(r => !r.Table.Columns.Contains("Add to RSP") || Convert.ToBoolean(r["Add to RSP"]));
 
             // Tags every log entry of this run, e.g. scraping false and isAutomatic true give
             // "AddAAAMemberRspAuto".
@@ -657,14 +657,14 @@ namespace AlriVan.Extensions
             return false;
         }
 
-        public static bool AreEqual(string first, string second)
+        public static bool AreEqual(this string first, string second)
         {
             // A null or empty first value never matches, so two blank fields do not count as
             // agreement.
             return !string.IsNullOrEmpty(first) && first.Equals(second, StringComparison.OrdinalIgnoreCase);
         }
 
-        public static bool AreLike(string first, string second)
+        public static bool AreLike(this string first, string second)
         {
             if (string.IsNullOrEmpty(first)) { return false; }
             // Prefix match in either direction, e.g. "Civic" and "Civic Hybrid". An empty second
@@ -703,7 +703,7 @@ namespace AlriVan.Extensions
         /// Same as AreFieldEqual, but every comparison, including against mapped values, is a
         /// shared-word match.
         /// </summary>
-        public static bool ArePartialFieldEqual(string first, string second, string field)
+        public static bool ArePartialFieldEqual(this string first, string second, string field)
         {
             var isEqual = ArePartialNameMatch(first, second);
             if (isEqual) return isEqual;
@@ -728,8 +728,8 @@ namespace AlriVan.Extensions
         /// <summary>
         /// "FirstName" and "LastName" are the field keys looked up in the mappings.
         /// </summary>
-        public static bool AreFirstNameEqual(string first, string second) => ArePartialFieldEqual(first, second, "FirstName");
-        public static bool AreLastNameEqual(string first, string second) => ArePartialFieldEqual(first, second, "LastName");
+        public static bool AreFirstNameEqual(this string first, string second) => ArePartialFieldEqual(first, second, "FirstName");
+        public static bool AreLastNameEqual(this string first, string second) => ArePartialFieldEqual(first, second, "LastName");
 
         /// <summary>
         /// Matches when any word is shared after splitting on spaces and punctuation, e.g.

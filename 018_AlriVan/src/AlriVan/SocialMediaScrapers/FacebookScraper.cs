@@ -26,6 +26,8 @@ namespace AlriVan.SocialMediaScrapers
         private readonly ISocialMediaExportHelper _common;
         private Action<string, int> ShowProgress { get; }
         private Action<int> ShowProgressOnly { get; }
+        // Scheme and host of the page loaded, which the reviews tab and pager are asked of.
+        private string _host;
         public FacebookScraper(ISocialMediaExportHelper common, Action<string, int> showProgress, Action<int> showProgressOnly)
         {
             _common = common;
@@ -93,11 +95,12 @@ namespace AlriVan.SocialMediaScrapers
                         HtmlDocument doc = new HtmlDocument();
 
                         string UrlTOAccess;
-                        UrlTOAccess = response.ResponseUri.AbsoluteUri.ToString().Replace("http://", "https://");
+                        UrlTOAccess = response.ResponseUri.AbsoluteUri.ToString();
 
                         // ToLower applies to the whole URL, including path and query, before the
                         // host is switched to en-gb.facebook.
                         doc = htmlWeb.Load(UrlTOAccess.ToLower().Replace("www.facebook", "en-gb.facebook"));
+                        _host = htmlWeb.ResponseUri.GetLeftPart(UriPartial.Authority);
                         FetchFacebookData(doc, RequestURL, AccountID, dtScrapeParameters);
                     }
                     else
@@ -200,7 +203,7 @@ namespace AlriVan.SocialMediaScrapers
                     string facebookURL = string.Empty;
                     // FBLink is expected to be a site-relative path, because it is appended
                     // directly to the host.
-                    facebookURL = "https://en-gb.facebook.com" + FBLink;
+                    facebookURL = _host + FBLink;
                     HtmlDocument docReviews = htmlWeb.Load(facebookURL);
                     int iCountReview = 0;
                     var htmlScript = docReviews.DocumentNode.SelectNodes(dr_FaceBookHead["ScrapeValue"].ToString());
@@ -289,7 +292,7 @@ namespace AlriVan.SocialMediaScrapers
                 }
                 strGetLink = dr_Link["ScrapeValue"].ToString();
                 string strGetReviewNoToFetch = dr_Linksuffix["ScrapeValue"].ToString();
-                strGetLink = "https://en-gb.facebook.com" + strGetLink.Replace(dr_LinkReplace["ScrapeValue"].ToString(), dr_LinkReplaceWith["ScrapeValue"].ToString()) + strGetReviewNoToFetch;
+                strGetLink = _host + strGetLink.Replace(dr_LinkReplace["ScrapeValue"].ToString(), dr_LinkReplaceWith["ScrapeValue"].ToString()) + strGetReviewNoToFetch;
                 // The configured link must contain a '?'. Without one, strParaList[1] throws. Text
                 // after a second '?' is dropped.
                 string[] strParaList = strGetLink.Split('?');

@@ -87,7 +87,8 @@ namespace AlriVan.SocialMediaScrapers
                     string Id = RowContent1.Substring(0, RowContent1.IndexOf(','));
                     // The place Id is inserted into the feature_id of the review dialog request.
                     // Results are newest first, from index 0, up to 20 per page.
-                    var postUrl = "https://www.google.co.in/async/reviewDialog?ei=AK-CWoS-H4f4vATi1ZfgDQ&async=feature_id:0x0%3A0x" + Id + ",review_source:All%20reviews,sort_by:newestFirst,start_index:0,partner_start_index:0,is_owner:false,filter_text:,async_id_prefix:,_pms:s,_fmt:pc,max_num:20";
+                    var host = new Uri(Url).GetLeftPart(UriPartial.Authority);
+                    var postUrl = host + "/async/reviewDialog?ei=AK-CWoS-H4f4vATi1ZfgDQ&async=feature_id:0x0%3A0x" + Id + ",review_source:All%20reviews,sort_by:newestFirst,start_index:0,partner_start_index:0,is_owner:false,filter_text:,async_id_prefix:,_pms:s,_fmt:pc,max_num:20";
                     var webRequest = (HttpWebRequest)WebRequest.Create(postUrl);
                     webRequest.Method = "GET";
                     webRequest.Accept = "*/*";
@@ -128,7 +129,7 @@ namespace AlriVan.SocialMediaScrapers
 
                         // The same request as the first page, except that next_page_token replaces
                         // start_index.
-                        var nextpostUrl = "https://www.google.co.in/async/reviewDialog?ei=AK-CWoS-H4f4vATi1ZfgDQ&async=feature_id:0x0%3A0x" + Id + ",review_source:All%20reviews,sort_by:newestFirst,next_page_token:" + datatoken + ",partner_start_index:0,is_owner:false,filter_text:,async_id_prefix:,_pms:s,_fmt:pc,max_num:20";
+                        var nextpostUrl = host + "/async/reviewDialog?ei=AK-CWoS-H4f4vATi1ZfgDQ&async=feature_id:0x0%3A0x" + Id + ",review_source:All%20reviews,sort_by:newestFirst,next_page_token:" + datatoken + ",partner_start_index:0,is_owner:false,filter_text:,async_id_prefix:,_pms:s,_fmt:pc,max_num:20";
                         webRequest.Headers.Add("Accept-Language:en-US");
                         webRequest = (HttpWebRequest)WebRequest.Create(nextpostUrl);
                         webRequest.Method = "GET";

@@ -84,7 +84,7 @@ namespace AlriVan.SocialMediaScrapers
             catch (Exception ex)
             {
                 Log.Error(ex, "Failed to insert sure critic records");
-                _common.InsertScrapErrorLogs("FetchGoogleReviews :" + ex.Message);
+                _common.InsertScrapErrorLogs("FetchSureCriticReviews :" + ex.Message);
             }
             return 0;
         }

@@ -122,8 +122,8 @@ namespace AlriVan.SocialMediaScrapers
         public static IEnumerable<InsertYelpRecordRequest> ParseYelpReview(string url, int accountId)
         {
             // One cookie container is shared by the page load and every feed request, so cookies
-            // set by the business page go along with the review feed calls.
-            var client = new RestClient("https://www.yelp.com")
+            // set by the business page go along with the review feed calls, on the page's host.
+            var client = new RestClient(new Uri(url).GetLeftPart(UriPartial.Authority))
             {
                 CookieContainer = new CookieContainer()
             }.UseNewtonsoftJson();

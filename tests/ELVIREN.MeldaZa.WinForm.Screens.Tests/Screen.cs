@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+
+namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
+{
+    /// <summary>Reaches a form's designer controls and private members, as its own handlers do.</summary>
+    internal static class Screen
+    {
+        public static T Get<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+
+        public static void Set(object form, string name, object value) =>
+            form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(form, value);
+
+        public static object Call(object form, string name, params object[] args) =>
+            form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(form, args);
+
+        /// <summary>
+        /// Runs action while every message box that opens is answered with answer; returns the
+        /// texts the boxes showed.
+        /// </summary>
+        public static List<string> AnsweringDialogs(Form owner, DialogResult answer, Action action)
+        {
+            var texts = new List<string>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f != owner && f.Modal).ToList())
+                    {
+                        texts.Add(string.Join(" ", dialog.Controls.Cast<Control>().Select(c => c.Text)) + " " + dialog.Text);
+                        dialog.DialogResult = answer;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+
+            return texts;
+        }
+    }
+
+    /// <summary>Starts the web API / portal replacement (stubs/WebApiServer) on the port App.config names.</summary>
+    public sealed class ReplacementServer : IDisposable
+    {
+        public const string Url = "http://127.0.0.1:5193";
+        private readonly Process _process;
+        private readonly string _dataFile = Path.Combine(Path.GetTempPath(), "winform-screens-store.json");
+
+        public ReplacementServer()
+        {
+            File.Delete(_dataFile);
+            Serilog.Log.Logger = new Serilog.LoggerConfiguration().MinimumLevel.Debug().WriteTo.Sink(new DebugSink()).CreateLogger();
+            var stub = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/WebApiServer"));
+            _process = Process.Start(new ProcessStartInfo("mono", $"\"{stub}/bin/Debug/WebApiServer.exe\" 5193 \"{AppDomain.CurrentDomain.BaseDirectory}seed.json\" --data \"{_dataFile}\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            for (var i = 0; i < 100; i++)
+            {
+                try { using (new WebClient().OpenRead(Url + "/healthz")) break; }
+                catch (WebException) { Thread.Sleep(100); }
+            }
+        }
+
+        public JArray Stored(string collection) =>
+            File.Exists(_dataFile) ? JObject.Parse(File.ReadAllText(_dataFile))[collection] as JArray ?? new JArray() : new JArray();
+
+        public void Dispose()
+        {
+            if (!_process.HasExited) _process.Kill();
+            _process.Dispose();
+        }
+    }
+}
+
+namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
+{
+    class DebugSink : Serilog.Core.ILogEventSink
+    {
+        public void Emit(Serilog.Events.LogEvent e) => System.IO.File.AppendAllText("/tmp/screens-tests.log", e.RenderMessage() + " " + e.Exception + "\n");
+    }
+}
