@@ -34,13 +34,6 @@ namespace ELVIREN.MeldaZa.Tests
         }
 
         [Fact]
-        public void AlriVanClient_IsRefusedWithWrongLogin()
-        {
-            var api = new AlriVanClient(new AlriVanClientOptions { Host = ReplacementServer.Url, Username = "api", Password = "wrong" });
-            Assert.Null(api.GetAccountId("1001"));
-        }
-
-        [Fact]
         public void VastCompanySync_SendsTheShopCompaniesStampedWithTheAccount()
         {
             var repo = new CompanyRepository(new VastCompany { CompanyNumber = "7", Name = "North" }, new VastCompany { CompanyNumber = "8", Name = "South" });

@@ -51,6 +51,27 @@ namespace ELVIREN.MeldaZa.Tests
             Assert.Equal(new[] { "500" }, new LocalDataAccess("1002").GetELVIRENAppts().Select(x => x.EstimateNumber));
         }
 
+        [Fact]
+        public void AppointmentSync_CarriesDateChangesEachWay()
+        {
+            File.Delete(Paths.LocalDbPath("1003"));
+            var api = AlriVanClient.Instance;
+            var tomorrow = DateTime.Today.AddDays(1);
+            api.InsertAppointment(new VastApptModel { AccountId = 1003, FirstName = "Web", LastName = "Moved", Date = tomorrow.AddHours(10) });
+            var sms = new ShopSystem("1003");
+            sms.Appointments.Add(new AppointmentCompareItem { ESTIMATE_NUMBER = "800", ARRIVAL_TIME = tomorrow.AddHours(14) });
+            sms.SyncAppointments();
+
+            var booking = api.GetWorkingDetail(1003, 2).Single(x => x.LastName == "Moved");
+            api.UpdateAppointment(new VastApptModel { Id = booking.Id, Date = tomorrow.AddHours(11) });
+            sms.Appointments.Single(x => x.ESTIMATE_NUMBER == "800").ARRIVAL_TIME = tomorrow.AddHours(15);
+            sms.SyncAppointments();
+
+            Assert.Equal(tomorrow.AddHours(11), sms.Appointments.Single(x => x.ESTIMATE_NUMBER == "500").ARRIVAL_TIME);
+            Assert.Equal(tomorrow.AddHours(15), api.GetWorkingDetail(1003, 2).Single(x => x.LastName == "Shop800").Date);
+            Assert.Equal(tomorrow.AddHours(11), new LocalDataAccess("1003").GetELVIRENAppts().Single(x => x.EstimateNumber == "500").ELVIRENAppt);
+        }
+
         /// <summary>
         /// A shop system held in memory: its appointments by estimate number.
         /// </summary>
@@ -82,9 +103,8 @@ namespace ELVIREN.MeldaZa.Tests
                 return new VastApptModel { AccountId = _settings.AccountId, FirstName = "Sam", LastName = "Shop" + id, Date = appointment.ARRIVAL_TIME, TransactionID = id };
             }
 
-            protected override void UpdateAppointment(WorkingDetailJoinedModel elvirenItem, ELVIRENApptModel item)
-            {
-            }
+            protected override void UpdateAppointment(WorkingDetailJoinedModel elvirenItem, ELVIRENApptModel item) =>
+                Appointments.Single(x => x.ESTIMATE_NUMBER == item.EstimateNumber).ARRIVAL_TIME = elvirenItem.Date;
 
             protected override void DeleteAppointment(string id) => Appointments.RemoveAll(x => x.ESTIMATE_NUMBER == id);
         }

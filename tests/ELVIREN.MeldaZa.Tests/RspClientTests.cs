@@ -1,5 +1,7 @@
 using System.Linq;
+using ELVIREN.MeldaZa.Core;
 using ELVIREN.MeldaZa.Data;
+using ELVIREN.MeldaZa.Services;
 using Xunit;
 
 namespace ELVIREN.MeldaZa.Tests
@@ -31,6 +33,19 @@ namespace ELVIREN.MeldaZa.Tests
             order = rsp.CompleteOrder(order);
             Assert.Equal("Completed", order.Status.Status);
             Assert.Equal("Completed", rsp.GetOrderById("100001").Status.Status);
+        }
+
+        [Fact]
+        public void RspService_ClosesTheShopOnlyWhenItIsOpen()
+        {
+            var settings = new AlriVanSettings { AccountID = "1001", PortalUserName = "shopuser", PortalPassword = "Secret#2024" };
+            var service = new RspService(RspClient.Instance, AlriVanClient.Instance);
+
+            Assert.True(service.ChangeShopStatus(settings, -1, out var label));
+            Assert.Equal("Status of Shop is Closed", label);
+            Assert.False(service.ChangeShopStatus(settings, -1, out label));
+            Assert.True(service.ChangeShopStatus(settings, 1, out label));
+            Assert.Equal("Status of Shop is Open", label);
         }
 
         [Fact]

@@ -50,6 +50,7 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
             cmbCategory.SelectedIndex = -1;
             Common.AllUpdateDataTable = new DataTable();
             Common.SMSRecentRecord = new DataTable();
+            Common.AAAAllRecordTable = new DataTable();
             Screen.Call(form, "ShowRspRecord");
             return form;
         }
@@ -99,9 +100,52 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
                 Screen.AnsweringDialogs(form, DialogResult.OK, () => Screen.Call(form, "btnUpdate_Click", form, EventArgs.Empty));
             }
 
+            // A referred order is first set arrived, with the shop's RO number and category.
             var order = RspClient.Instance.GetOrderById("100001");
             Assert.Equal("RO-55", order.OrderNumber);
-            Assert.Equal("Completed", order.Status.Status);
+            Assert.Equal("In Progress", order.Status.Status);
+            Assert.Equal(0, Common.AllUpdateDataTable.Rows.Count);
+        }
+
+        [Fact]
+        public void Opening_reads_the_portal_orders_and_reports_them_as_scraped()
+        {
+            AlriVanSettings.Instance.AccountID = "1001";
+            using (var form = new frmRSPScrape())
+            {
+                Screen.AnsweringDialogs(form, DialogResult.OK, form.Show);
+                Assert.Equal("100001", Screen.Get<Label>(form, "lblRSPId").Text);
+                Assert.Equal("Ann", Screen.Get<TextBox>(form, "txtfirstname").Text);
+                Assert.StartsWith("1  Of  ", Screen.Get<Label>(form, "lblrsptotal").Text);
+            }
+
+            Assert.Contains(_server.Stored("rspScrapData"), x => x.ToString().Contains("4290001234567890"));
+        }
+
+        [Fact]
+        public void Members_picked_in_the_member_list_get_a_new_portal_order_on_send()
+        {
+            RspClient.Instance.Login("shopuser", "Secret#2024");
+            var before = RspClient.Instance.GetOrders().Length;
+            using (var form = Screen2())
+            {
+                var members = new DataTable();
+                foreach (var c in new[] { "MembershipNumber", "MemberFirstname", "MemberLastname", "Phone1", "Cust_Email_Address", "vin", "Year", "ACESMake", "ACESModel",
+                    "ACESSubModel", "mileage", "ro", "TotalBeforeDiscount", "AAAMemberDiscount", "InvoiceTotal", "SMSCategory", "SMSSubCategory", "VehLicenseST", "VehLicenseNum" })
+                    members.Columns.Add(c);
+                members.Rows.Add("4290001234567890", "Ann", "Lee", "5551234567", "", "", "2003", "Honda", "Accord", "", "1000", "RO-77", "200", "20", "180", "Brakes", "Pads", "", "");
+                members.Rows.Add("4290009999999999", "Not", "Picked", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "");
+                Common.AAAAllRecordTable = members;
+                Screen.AnsweringDialogs(form, DialogResult.OK, () => Screen.Call(form, "lblAAACount_Click", form, EventArgs.Empty));
+                Assert.Equal("AAA Mem Found 2", Screen.Get<Label>(form, "lblAAACount").Text);
+                members.Rows[1][FrmAAAMember.AddToRspColumn] = false;
+
+                Screen.AnsweringDialogs(form, DialogResult.OK, () => Screen.Call(form, "btnUpdate_Click", form, EventArgs.Empty));
+            }
+
+            var orders = RspClient.Instance.GetOrders();
+            Assert.Equal(before + 1, orders.Length);
+            Assert.Contains(orders, o => o.OrderNumber == "RO-77" && o.Member.MemberNumber == "4290001234567890");
         }
 
         [Fact]
@@ -137,12 +181,16 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
         public void Dialogs_pick_a_category_list_members_and_refuse_an_estimate()
         {
             RspClient.Instance.Login("shopuser", "Secret#2024");
-            using (var pick = new FormSelectCategory(null))
+            using (var form = Screen2())
             {
-                pick.Show();
+                Screen.Call(form, "FindCategory_Click", form, EventArgs.Empty);
+                var pick = Screen.Get<FormSelectCategory>(form, "_formSelectCategory");
                 Screen.Get<ComboBox>(pick, "cmbCategory").SelectedValue = "Brakes";
-                Assert.Equal("PADS", Screen.Get<ComboBox>(pick, "cmbSubCategory").SelectedValue);
-                Assert.Equal("Brakes", pick.SelectedCategory);
+                Assert.Equal("PADS", pick.SelectedSubCategory);
+                Screen.Get<Button>(pick, "btnOk").PerformClick();
+                Assert.Equal("Brakes", Screen.Get<ComboBox>(form, "cmbCategory").SelectedValue);
+                Assert.Equal("PADS", Screen.Get<ComboBox>(form, "cmbSubCategory").SelectedValue);
+                Assert.Null(Screen.Get<FormSelectCategory>(form, "_formSelectCategory"));
             }
 
             Common.AAAAllRecordTable = new DataTable();

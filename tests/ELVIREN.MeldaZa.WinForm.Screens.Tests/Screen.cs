@@ -7,6 +7,7 @@ using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using ELVIREN.MeldaZa.Core;
 using Newtonsoft.Json.Linq;
 
 namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
@@ -48,19 +49,23 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
         }
     }
 
-    /// <summary>Starts the web API / portal replacement (stubs/WebApiServer) on the port App.config names.</summary>
+    /// <summary>
+    /// Starts the web API / portal replacement (stubs/WebApiServer) on the port App.config names,
+    /// and puts back the machine's settings file the screens save.
+    /// </summary>
     public sealed class ReplacementServer : IDisposable
     {
-        public const string Url = "http://127.0.0.1:5193";
+        public const string Url = "http://127.0.0.1:5377";
         private readonly Process _process;
         private readonly string _dataFile = Path.Combine(Path.GetTempPath(), "winform-screens-store.json");
+
+        private readonly string _settings = File.Exists(AlriVanSettings.SettingsPath) ? File.ReadAllText(AlriVanSettings.SettingsPath) : null;
 
         public ReplacementServer()
         {
             File.Delete(_dataFile);
-            Serilog.Log.Logger = new Serilog.LoggerConfiguration().MinimumLevel.Debug().WriteTo.Sink(new DebugSink()).CreateLogger();
             var stub = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/WebApiServer"));
-            _process = Process.Start(new ProcessStartInfo("mono", $"\"{stub}/bin/Debug/WebApiServer.exe\" 5193 \"{AppDomain.CurrentDomain.BaseDirectory}seed.json\" --data \"{_dataFile}\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            _process = Process.Start(new ProcessStartInfo("mono", $"\"{stub}/bin/Debug/WebApiServer.exe\" 5377 \"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json")}\" --data \"{_dataFile}\"") { UseShellExecute = false, RedirectStandardOutput = true });
             for (var i = 0; i < 100; i++)
             {
                 try { using (new WebClient().OpenRead(Url + "/healthz")) break; }
@@ -73,16 +78,10 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
 
         public void Dispose()
         {
+            if (_settings == null) File.Delete(AlriVanSettings.SettingsPath);
+            else File.WriteAllText(AlriVanSettings.SettingsPath, _settings);
             if (!_process.HasExited) _process.Kill();
             _process.Dispose();
         }
-    }
-}
-
-namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
-{
-    class DebugSink : Serilog.Core.ILogEventSink
-    {
-        public void Emit(Serilog.Events.LogEvent e) => System.IO.File.AppendAllText("/tmp/screens-tests.log", e.RenderMessage() + " " + e.Exception + "\n");
     }
 }

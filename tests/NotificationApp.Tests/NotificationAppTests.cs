@@ -124,10 +124,10 @@ namespace NotificationApp.Tests
                 var doWork = typeof(MemberNotificationBackgroundService).GetMethod("DoWorkAsync", BindingFlags.Instance | BindingFlags.NonPublic);
                 Func<Task> tick = () => ((ValueTask)doWork.Invoke(service, new object[] { CancellationToken.None })).AsTask();
 
-                await tick();
+                await tick().ConfigureAwait(false);
                 AddOrder(shop.Table, "101", "Bo", "Ray");
-                await tick();
-                await tick();
+                await tick().ConfigureAwait(false);
+                await tick().ConfigureAwait(false);
 
                 Assert.Equal(new[] { "Bo Ray is a member (FAC1)" }, alerts.Shown.ToArray());
             }
@@ -155,7 +155,7 @@ namespace NotificationApp.Tests
 
             Assert.True(loopEnded);
             Assert.True(host.Services.GetRequiredService<IHostApplicationLifetime>().ApplicationStopping.IsCancellationRequested);
-            await host.StopAsync();
+            await host.StopAsync().ConfigureAwait(false);
         }
     }
 }

@@ -58,6 +58,7 @@ namespace ELVIREN.MeldaZa.Infrastructure.Shared
             services.AddKeyedSingleton<IShopDataAccess>(DatabaseType.MSSQL, new DbShopDataAccess(DatabaseType.MSSQL, System.Data.SqlClient.SqlClientFactory.Instance));
             services.AddKeyedSingleton<IShopDataAccess>(DatabaseType.OleDb, new DbShopDataAccess(DatabaseType.OleDb, System.Data.OleDb.OleDbFactory.Instance));
             services.AddKeyedSingleton<IShopDataAccess>(DatabaseType.ODBC, new DbShopDataAccess(DatabaseType.ODBC, System.Data.Odbc.OdbcFactory.Instance));
+            services.AddKeyedSingleton<IShopDataAccess>(DatabaseType.Firebird, new DbShopDataAccess(DatabaseType.Firebird, FirebirdSql.Data.FirebirdClient.FirebirdClientFactory.Instance));
 
             return services;
         }

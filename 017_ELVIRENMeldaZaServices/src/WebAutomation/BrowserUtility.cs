@@ -1,18 +1,18 @@
 using System;
-using System.Configuration;
 using System.Diagnostics;
+using ELVIREN.MeldaZa.Data;
 using Serilog;
 
 namespace ELVIREN.MeldaZa.WebAutomation
 {
     /// <summary>
-    /// Opens the repair-shop portal (appSettings Rsp:Host) in the default browser for the user.
+    /// Opens the repair-shop portal (RspClient.Host) in the default browser for the user.
     /// </summary>
     public static class BrowserUtility
     {
         public static void LoginToRSP(string username, string password)
         {
-            var host = ConfigurationManager.AppSettings["Rsp:Host"] ?? "https://rsp.national.aaa.com";
+            var host = RspClient.Host;
             try
             {
                 Process.Start(new ProcessStartInfo(host.TrimEnd('/') + "/login") { UseShellExecute = true });

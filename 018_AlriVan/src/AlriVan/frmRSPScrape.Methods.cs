@@ -803,7 +803,7 @@ namespace AlriVan
         }
 
         /// <summary>
-        /// Reads the open portal orders into dt (each also sent to the web API as scraped), the
+        /// Reads the open portal orders into dt (and sends them to the web API as scraped), the
         /// matched shop records into dtRSPMatch and Common.SMSRecentRecord, and shows the first
         /// order.
         /// </summary>
@@ -816,6 +816,8 @@ namespace AlriVan
                 dt.Columns.Add(name, typeof(string));
             }
 
+            // The web API's copy of the scraped orders is replaced by this read.
+            AlriVanClient.Instance.DeleteRSPScrapeData(accountId);
             foreach (var order in RspClient.Instance.GetOrders() ?? new RspOrderResponse[0])
             {
                 if (string.Equals(order.Status?.Status, "Completed", StringComparison.OrdinalIgnoreCase))

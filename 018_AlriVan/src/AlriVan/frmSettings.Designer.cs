@@ -438,7 +438,7 @@ namespace AlriVan
             // txtPortalUserName
             // 
             this.txtPortalUserName.Location = new System.Drawing.Point(610, 12);
-            this.txtPortalUserName.Size = new System.Drawing.Size(200, 20);
+            this.txtPortalUserName.Size = new System.Drawing.Size(150, 20);
             this.txtPortalUserName.Name = "txtPortalUserName";
             this.txtPortalUserName.TabIndex = 39;
             // 
@@ -454,7 +454,7 @@ namespace AlriVan
             // txtPortalPassword
             // 
             this.txtPortalPassword.Location = new System.Drawing.Point(610, 39);
-            this.txtPortalPassword.Size = new System.Drawing.Size(200, 20);
+            this.txtPortalPassword.Size = new System.Drawing.Size(150, 20);
             this.txtPortalPassword.PasswordChar = '*';
             this.txtPortalPassword.Name = "txtPortalPassword";
             this.txtPortalPassword.TabIndex = 41;

@@ -1,14 +1,15 @@
 using System.Configuration;
+using ELVIREN.MeldaZa.Core.Constants;
 
 namespace ELVIREN.MeldaZa.Data.Models
 {
     /// <summary>
-    /// Host and basic-auth login of the web API, read from the appSettings keys API:Host,
-    /// API:Username and API:Password.
+    /// Host and basic-auth login of the web API, read from the appSettings keys API:Host (default
+    /// AppConstants.DefaultApiBaseUrl), API:Username and API:Password.
     /// </summary>
     public class AlriVanClientOptions
     {
-        public string Host { get; set; } = ConfigurationManager.AppSettings["API:Host"];
+        public string Host { get; set; } = ConfigurationManager.AppSettings["API:Host"] ?? AppConstants.DefaultApiBaseUrl;
         public string Username { get; set; } = ConfigurationManager.AppSettings["API:Username"];
         public string Password { get; set; } = ConfigurationManager.AppSettings["API:Password"];
     }

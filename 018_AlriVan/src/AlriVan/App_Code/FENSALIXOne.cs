@@ -1,3 +1,4 @@
+using ELVIREN.MeldaZa.Data;
 using FENSALIX.Adapters.QuickBooks;
 using Interop.QBXMLRP2;
 using System;

@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Linq;
-using static AlriVan.AccessExceptionParser;
 using System.Data.OleDb;
 using ELVIREN.MeldaZa.Core.Models;
-using ELVIREN.MeldaZa.Core.SQLCommon;
 using System.Net.Http;
 using RestSharp;
 using Newtonsoft.Json;

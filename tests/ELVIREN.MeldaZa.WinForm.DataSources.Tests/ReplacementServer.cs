@@ -1,0 +1,95 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using ELVIREN.MeldaZa.Core;
+using ELVIREN.MeldaZa.Core.Constants;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
+{
+    /// <summary>
+    /// Starts the web API replacement (stubs/WebApiServer) on the port App.config names, with
+    /// seed.json, keeping its store in a file the tests read back; gives each test a fresh folder
+    /// and the settings of account 1001.
+    /// </summary>
+    public sealed class ReplacementServer : IDisposable
+    {
+        private readonly Process _process;
+        private readonly string _dataFile = Path.Combine(Path.GetTempPath(), "meldaza-datasources-store.json");
+
+        public ReplacementServer()
+        {
+            // The main app reports its version from the entry assembly, which a test domain lacks:
+            // running the test runner's own exe (no arguments: it prints its usage) gives it one.
+            if (Assembly.GetEntryAssembly() == null)
+            {
+                var console = Console.Out;
+                Console.SetOut(TextWriter.Null);
+                AppDomain.CurrentDomain.ExecuteAssembly(Environment.GetCommandLineArgs()[0]);
+                Console.SetOut(console);
+            }
+            Directory.CreateDirectory(Paths.BaseDataDirectory);
+            File.Delete(_dataFile);
+            var exe = Path.GetFullPath(Path.Combine(BaseDir, "../../../../stubs/WebApiServer/bin/Debug/WebApiServer.exe"));
+            _process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" 5196 \"{Path.Combine(BaseDir, "seed.json")}\" --data \"{_dataFile}\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            for (var i = 0; i < 100; i++)
+            {
+                try
+                {
+                    using (new WebClient().OpenRead("http://127.0.0.1:5196/healthz")) break;
+                }
+                catch (WebException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+        }
+
+        public static string BaseDir => AppDomain.CurrentDomain.BaseDirectory;
+
+        /// <summary>
+        /// A new empty folder and settings for account 1001 using the named shop system.
+        /// </summary>
+        public string Prepare(string applicationName)
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "meldaza-ds-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            AlriVanSettings.Instance = new AlriVanSettings { ApplicationName = applicationName, AccountID = "1001" };
+            return folder;
+        }
+
+        /// <summary>
+        /// The records the server holds under one name (liveData, errorLog, errorLogInformation...).
+        /// </summary>
+        public JObject[] Stored(string collection)
+        {
+            var store = File.Exists(_dataFile) ? JObject.Parse(File.ReadAllText(_dataFile)) : new JObject();
+            return (store[collection] as JArray ?? new JArray()).OfType<JObject>().ToArray();
+        }
+
+        public static string Field(JObject record, string name)
+        {
+            return (string)record.GetValue(name, StringComparison.OrdinalIgnoreCase);
+        }
+
+        public void Dispose()
+        {
+            if (!_process.HasExited) _process.Kill();
+            _process.Dispose();
+        }
+    }
+
+    [CollectionDefinition("server")]
+    public class ServerCollection : ICollectionFixture<ReplacementServer>
+    {
+    }
+}
