@@ -103,7 +103,7 @@ namespace ELVIREN.MeldaZa.Infrastructure.Tests
             Assert.IsType<NotifyRepairOrderService>(RepairOrderServiceFactory.Create("Mitchel", cs));
             Assert.IsType<NotifyRepairOrderService>(RepairOrderServiceFactory.Create("TracsSQL", cs));
             Assert.IsType<NotifyAndUpdateDbRepairOrderService>(RepairOrderServiceFactory.Create("VAST", cs));
-            Assert.IsType<EmptyRepairOrderService>(RepairOrderServiceFactory.Create("Mango", cs));
+            Assert.IsType<EmptyRepairOrderService>(RepairOrderServiceFactory.Create("YesSoftware", cs));
             Assert.Null(RepairOrderServiceFactory.Create("", cs));
             Assert.True(RepairOrderServiceFactory.IsUpdateDatabaseSupported("VAST"));
 

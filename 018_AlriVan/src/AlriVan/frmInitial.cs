@@ -71,7 +71,6 @@ namespace AlriVan
         public void OpenAsMinimized()
         {
             WindowState = FormWindowState.Minimized;
-            ShowInTaskbar = false;
             Hide();
             // Called from Load, before the form is made visible: hidden again once it is.
             if (IsHandleCreated)
@@ -84,7 +83,6 @@ namespace AlriVan
         public void ShowFromTray()
         {
             Show();
-            ShowInTaskbar = true;
             WindowState = FormWindowState.Normal;
             Activate();
         }

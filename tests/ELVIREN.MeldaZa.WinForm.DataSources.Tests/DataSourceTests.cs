@@ -1,0 +1,204 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using AlriVan.App_Code;
+using ELVIREN.MeldaZa.Core;
+using NPOI.HSSF.UserModel;
+using Xunit;
+
+namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
+{
+    /// <summary>
+    /// One shop system of each kind that runs here, read through ShopData as AutoSendRecords reads
+    /// it: the requested columns of each record, with the account's BigID.
+    /// </summary>
+    [Collection("server")]
+    public class DataSourceTests
+    {
+        private const string Customers = "SELECT [CUSTNO],[NAME],@BigID FROM CUSTOMER";
+        private readonly ReplacementServer _server;
+
+        public DataSourceTests(ReplacementServer server)
+        {
+            _server = server;
+        }
+
+        private static DataTable Read(string query, string table)
+        {
+            return ShopData.GetRecords(AlriVanSettings.Instance, query, table, table);
+        }
+
+        private static void AssertCustomers(DataTable records, params string[] columns)
+        {
+            Assert.Equal(new[] { "Ann Lee", "Bob Stone" }, records.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["NAME"]).Trim()).OrderBy(x => x));
+            Assert.All(records.Rows.Cast<DataRow>(), r => Assert.Equal("1001", r["BigID"]));
+            Assert.Equal(columns.Concat(new[] { "BigID" }).OrderBy(x => x), records.Columns.Cast<DataColumn>().Select(c => c.ColumnName).OrderBy(x => x));
+        }
+
+        private static string SqliteCustomers(string file)
+        {
+            using (var connection = new SQLiteConnection("Data Source=" + file))
+            {
+                connection.Open();
+                new SQLiteCommand("CREATE TABLE CUSTOMER (CUSTNO TEXT, NAME TEXT, NOTES TEXT); INSERT INTO CUSTOMER VALUES ('C1', 'Ann Lee', 'x'), ('C2', 'Bob Stone', 'y');", connection).ExecuteNonQuery();
+            }
+            return file;
+        }
+
+        [Fact]
+        public void SqlAnywhere_reads_the_columns_that_exist_and_reports_a_missing_one()
+        {
+            var folder = _server.Prepare("TireMaster");
+            AlriVanSettings.Instance.SourceConnectionString = "DBF=" + SqliteCustomers(Path.Combine(folder, "tm.db")) + ";UID=dba;PWD=sql";
+
+            AssertCustomers(Read("SELECT [CUSTNO],[NAME],[FAX],@BigID FROM CUSTOMER", "CUSTOMER"), "CUSTNO", "NAME");
+            Assert.Contains(_server.Stored("errorLogInformation"), r => ReplacementServer.Field(r, "Message") == "No FAX column exist in CUSTOMER");
+        }
+
+        [Fact]
+        public void Dbf_files_are_read_by_the_AutoTracker_reader()
+        {
+            var folder = _server.Prepare("AutoTracker");
+            AlriVanSettings.Instance.SourceConnectionString = folder;
+            AlriVanSettings.Instance.FilePath = folder;
+            WriteDbf(Path.Combine(folder, "CUSTOMER.DBF"), new[] { "CUSTNO", "NAME", "NOTES" }, new[] { "C1", "Ann Lee", "x" }, new[] { "C2", "Bob Stone", "y" });
+
+            AssertCustomers(Read(Customers, "CUSTOMER"), "CUSTNO", "NAME");
+        }
+
+        [Fact]
+        public void Tps_files_are_read_through_the_converter()
+        {
+            var folder = _server.Prepare("TPS");
+            File.WriteAllText(Path.Combine(folder, "CUSTOMER.TPS"), "CUS:CUSTNO\tCUS:NAME\tCUS:NOTES\nC1\tAnn Lee\tx\nC2\tBob Stone\ty\n");
+            AlriVanSettings.Instance.ConnectionString = folder;
+            AlriVanSettings.Instance.FileUserName = Path.GetFullPath(Path.Combine(ReplacementServer.BaseDir, "../../../../stubs/TpsConverter/bin/tps-to-csv.jar"));
+            // Java where the program looks for it (under Mono, relative to the working folder).
+            var java = Path.Combine(folder, "Java", "jre1.8.0_181", "bin");
+            Directory.CreateDirectory(java);
+            Process.Start("ln", "-s /usr/bin/java \"" + Path.Combine(java, "java.exe") + "\"").WaitForExit();
+            var current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                var records = Read("SELECT [CUS:CUSTNO],[CUS:NAME],@BigID FROM CUSTOMER", "CUSTOMER");
+                records.Columns["CUS:NAME"].ColumnName = "NAME";
+                AssertCustomers(records, "CUS:CUSTNO", "NAME");
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
+        }
+
+        [Fact]
+        public void Xml_export_is_read_and_trimmed()
+        {
+            var folder = _server.Prepare("CIS");
+            AlriVanSettings.Instance.ConnectionString = Path.Combine(folder, "export.xml");
+            File.WriteAllText(AlriVanSettings.Instance.ConnectionString, "<Export><CUSTOMER><CUSTNO>C1</CUSTNO><NAME>Ann Lee</NAME><NOTES>x</NOTES></CUSTOMER>"
+                + "<CUSTOMER><CUSTNO>C2</CUSTNO><NAME>Bob Stone</NAME><NOTES>y</NOTES></CUSTOMER></Export>");
+
+            AssertCustomers(Read(Customers, "CUSTOMER"), "CUSTNO", "NAME");
+        }
+
+        [Fact]
+        public void Xls_report_gives_one_record_per_customer_and_address_row()
+        {
+            var folder = _server.Prepare("MeimekeCRM");
+            AlriVanSettings.Instance.FilePath = Path.Combine(folder, "report.xls");
+            var workbook = new HSSFWorkbook();
+            var sheet = workbook.CreateSheet("Report");
+            var rowNumber = 0;
+            foreach (var customer in new[] { "Lee,Ann", "Stone,Bob" })
+            {
+                var row = sheet.CreateRow(rowNumber++);
+                foreach (var (column, value) in new[] { (0, customer), (7, "a@example.com"), (10, "5551234567"), (12, "2024-05-01"), (15, "3"), (17, "120.50") })
+                {
+                    row.CreateCell(column).SetCellValue(value);
+                }
+                sheet.CreateRow(rowNumber++).CreateCell(1).SetCellValue("12 Main St,Springfield, IL 62704");
+            }
+            using (var file = File.Create(AlriVanSettings.Instance.FilePath))
+            {
+                workbook.Write(file);
+            }
+
+            var records = Read("", "Customers");
+
+            Assert.Equal(new[] { "Ann", "Bob" }, records.Rows.Cast<DataRow>().Select(r => (string)r["LastName"]));
+            Assert.All(records.Rows.Cast<DataRow>(), r => Assert.Equal("IL", r["State"]));
+            Assert.All(records.Rows.Cast<DataRow>(), r => Assert.Equal("1001", r["BigID"]));
+        }
+
+        [Fact]
+        public void QuickBooks_customers_are_read_from_the_company_file()
+        {
+            var folder = _server.Prepare("QuickBook");
+            AlriVanSettings.Instance.ConnectionString = WriteCompanyFile(Path.Combine(folder, "shop.qbw"));
+
+            var records = Read("SELECT [ListID],[NAME],@BigID FROM CustomerRet", "CustomerRet");
+
+            AssertCustomers(records, "ListID", "NAME");
+        }
+
+        [Fact]
+        public void FENSALIXOne_adds_the_vdb3_vehicles_to_the_QuickBooks_tables()
+        {
+            var folder = _server.Prepare("FENSALIXOne");
+            AlriVanSettings.Instance.ConnectionString = WriteCompanyFile(Path.Combine(folder, "shop.qbw"));
+            AlriVanSettings.Instance.DatabaseName = "FENSALIX One";
+            AlriVanSettings.Instance.FilePathVdb3 = Path.Combine(folder, "recall.vdb3");
+            using (var connection = new SQLiteConnection("Data Source=" + AlriVanSettings.Instance.FilePathVdb3))
+            {
+                connection.Open();
+                new SQLiteCommand("CREATE TABLE stdveh3 (VIN TEXT, NAME TEXT); INSERT INTO stdveh3 VALUES ('V1', 'Ann Lee'), ('V2', 'Bob Stone');", connection).ExecuteNonQuery();
+            }
+
+            // The vehicle table is loaded unnamed, so the DataSet calls it Table1.
+            AssertCustomers(Read("SELECT [VIN],[NAME],@BigID FROM stdveh3", "Table1"), "VIN", "NAME");
+        }
+
+        private static string WriteCompanyFile(string path)
+        {
+            File.WriteAllText(path, "<QBCompanyFile NextID=\"3\"><CompanyRet><CompanyName>Shop</CompanyName></CompanyRet>"
+                + "<CustomerRet><ListID>1-1</ListID><Name>Ann Lee</Name><IsActive>true</IsActive></CustomerRet>"
+                + "<CustomerRet><ListID>2-1</ListID><Name>Bob Stone</Name><IsActive>true</IsActive></CustomerRet></QBCompanyFile>");
+            return path;
+        }
+
+        /// <summary>
+        /// A dBASE III table of character columns, 20 wide.
+        /// </summary>
+        private static void WriteDbf(string path, string[] columns, params string[][] rows)
+        {
+            using (var writer = new BinaryWriter(File.Create(path), Encoding.ASCII))
+            {
+                writer.Write(new byte[] { 3, 124, 1, 1 });
+                writer.Write(rows.Length);
+                writer.Write((short)(32 + 32 * columns.Length + 1));
+                writer.Write((short)(1 + 20 * columns.Length));
+                writer.Write(new byte[20]);
+                foreach (var column in columns)
+                {
+                    writer.Write(Encoding.ASCII.GetBytes(column.PadRight(11, '\0')));
+                    writer.Write((byte)'C');
+                    writer.Write(new byte[4]);
+                    writer.Write((byte)20);
+                    writer.Write(new byte[15]);
+                }
+                writer.Write((byte)0x0D);
+                foreach (var row in rows)
+                {
+                    writer.Write((byte)' ');
+                    writer.Write(Encoding.ASCII.GetBytes(string.Concat(row.Select(v => v.PadRight(20)))));
+                }
+                writer.Write((byte)0x1A);
+            }
+        }
+    }
+}
