@@ -34,7 +34,8 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
 
         private static void AssertCustomers(DataTable records, params string[] columns)
         {
-            Assert.Equal(new[] { "Ann Lee", "Bob Stone" }, records.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["NAME"]).Trim()).OrderBy(x => x));
+            var name = records.Columns.Cast<DataColumn>().First(c => c.ColumnName.EndsWith("NAME", StringComparison.OrdinalIgnoreCase));
+            Assert.Equal(new[] { "Ann Lee", "Bob Stone" }, records.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[name]).Trim()).OrderBy(x => x));
             Assert.All(records.Rows.Cast<DataRow>(), r => Assert.Equal("1001", r["BigID"]));
             Assert.Equal(columns.Concat(new[] { "BigID" }).OrderBy(x => x), records.Columns.Cast<DataColumn>().Select(c => c.ColumnName).OrderBy(x => x));
         }
@@ -85,9 +86,7 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
             Environment.CurrentDirectory = folder;
             try
             {
-                var records = Read("SELECT [CUS:CUSTNO],[CUS:NAME],@BigID FROM CUSTOMER", "CUSTOMER");
-                records.Columns["CUS:NAME"].ColumnName = "NAME";
-                AssertCustomers(records, "CUS:CUSTNO", "NAME");
+                AssertCustomers(Read("SELECT [CUS:CUSTNO],[CUS:NAME],@BigID FROM CUSTOMER", "CUSTOMER"), "CUS:CUSTNO", "CUS:NAME");
             }
             finally
             {
@@ -141,9 +140,7 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
             var folder = _server.Prepare("QuickBook");
             AlriVanSettings.Instance.ConnectionString = WriteCompanyFile(Path.Combine(folder, "shop.qbw"));
 
-            var records = Read("SELECT [ListID],[NAME],@BigID FROM CustomerRet", "CustomerRet");
-
-            AssertCustomers(records, "ListID", "NAME");
+            AssertCustomers(Read("SELECT [ListID],[Name],@BigID FROM CustomerRet", "CustomerRet"), "ListID", "Name");
         }
 
         [Fact]
@@ -167,7 +164,8 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
         {
             File.WriteAllText(path, "<QBCompanyFile NextID=\"3\"><CompanyRet><CompanyName>Shop</CompanyName></CompanyRet>"
                 + "<CustomerRet><ListID>1-1</ListID><Name>Ann Lee</Name><IsActive>true</IsActive></CustomerRet>"
-                + "<CustomerRet><ListID>2-1</ListID><Name>Bob Stone</Name><IsActive>true</IsActive></CustomerRet></QBCompanyFile>");
+                + "<CustomerRet><ListID>2-1</ListID><Name>Bob Stone</Name><IsActive>true</IsActive></CustomerRet>"
+                + "<InvoiceRet><TxnID>T-1</TxnID><RefNumber>1</RefNumber><CustomerRef><ListID>1-1</ListID></CustomerRef></InvoiceRet></QBCompanyFile>");
             return path;
         }
 

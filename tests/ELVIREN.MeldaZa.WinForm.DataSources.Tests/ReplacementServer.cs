@@ -25,13 +25,14 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
         public ReplacementServer()
         {
             // The main app reports its version from the entry assembly, which a test domain lacks:
-            // running the test runner's own exe (no arguments: it prints its usage) gives it one.
+            // running an empty program in it gives it one.
             if (Assembly.GetEntryAssembly() == null)
             {
-                var console = Console.Out;
-                Console.SetOut(TextWriter.Null);
-                AppDomain.CurrentDomain.ExecuteAssembly(Environment.GetCommandLineArgs()[0]);
-                Console.SetOut(console);
+                var entry = Path.Combine(Path.GetTempPath(), "meldaza-entry.exe");
+                new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(
+                    new System.CodeDom.Compiler.CompilerParameters { GenerateExecutable = true, OutputAssembly = entry },
+                    "static class Entry { static void Main() { } }");
+                AppDomain.CurrentDomain.ExecuteAssembly(entry);
             }
             Directory.CreateDirectory(Paths.BaseDataDirectory);
             File.Delete(_dataFile);

@@ -28,16 +28,7 @@ namespace AlriVan
         public static bool Start(string[] args)
         {
             var listener = new TcpListener(IPAddress.Loopback, Port);
-            if (Environment.OSVersion.Platform == PlatformID.Unix)
-            {
-                // There it only lets the port be taken again while closed connections linger;
-                // a port that is listened on still refuses.
-                listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            }
-            else
-            {
-                listener.ExclusiveAddressUse = true;
-            }
+            listener.ExclusiveAddressUse = true;
             try
             {
                 listener.Start();
@@ -96,7 +87,11 @@ namespace AlriVan
                     using (var client = listener.AcceptTcpClient())
                     using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
                     {
+                        client.ReceiveTimeout = 5000;
                         message = reader.ReadLine();
+                        // The sender closes first, so no closed connection keeps the port from
+                        // the next first instance.
+                        reader.ReadToEnd();
                     }
                 }
                 catch (Exception)

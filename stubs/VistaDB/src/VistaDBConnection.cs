@@ -12,8 +12,8 @@ namespace VistaDB.Provider
     public sealed class VistaDBConnection : DbConnection
     {
         private const string SchemaView = "CREATE TEMP VIEW IF NOT EXISTS [database schema] AS"
-            + " SELECT name AS objectId, 1 AS typeid, name, NULL AS foreignReference FROM sqlite_master WHERE type = 'table'"
-            + " UNION ALL SELECT m.name || '.' || c.name, 3, c.name, m.name FROM sqlite_master m, pragma_table_info(m.name) c WHERE m.type = 'table'";
+            + " SELECT name AS objectId, 1 AS typeid, name, NULL AS foreignReference FROM main.sqlite_master WHERE type = 'table'"
+            + " UNION ALL SELECT m.name || '.' || c.name, 3, c.name, m.name FROM main.sqlite_master m, pragma_table_info(m.name) c WHERE m.type = 'table'";
 
         private string _connectionString;
 
