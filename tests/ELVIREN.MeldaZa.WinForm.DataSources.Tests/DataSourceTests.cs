@@ -156,8 +156,8 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
                 new SQLiteCommand("CREATE TABLE stdveh3 (VIN TEXT, NAME TEXT); INSERT INTO stdveh3 VALUES ('V1', 'Ann Lee'), ('V2', 'Bob Stone');", connection).ExecuteNonQuery();
             }
 
-            // The vehicle table is loaded unnamed, so the DataSet calls it Table1.
-            AssertCustomers(Read("SELECT [VIN],[NAME],@BigID FROM stdveh3", "Table1"), "VIN", "NAME");
+            // This reader takes a plain column list.
+            AssertCustomers(Read("[VIN],[NAME]", "stdveh3"), "VIN", "NAME");
         }
 
         private static string WriteCompanyFile(string path)
