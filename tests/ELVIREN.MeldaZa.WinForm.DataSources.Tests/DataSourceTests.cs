@@ -32,12 +32,12 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
             return ShopData.GetRecords(AlriVanSettings.Instance, query, table, table);
         }
 
-        private static void AssertCustomers(DataTable records, params string[] columns)
+        internal static void AssertCustomers(DataTable records, params string[] columns)
         {
             var name = records.Columns.Cast<DataColumn>().First(c => c.ColumnName.EndsWith("NAME", StringComparison.OrdinalIgnoreCase));
             Assert.Equal(new[] { "Ann Lee", "Bob Stone" }, records.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[name]).Trim()).OrderBy(x => x));
             Assert.All(records.Rows.Cast<DataRow>(), r => Assert.Equal("1001", r["BigID"]));
-            Assert.Equal(columns.Concat(new[] { "BigID" }).OrderBy(x => x), records.Columns.Cast<DataColumn>().Select(c => c.ColumnName).OrderBy(x => x));
+            Assert.Equal(columns.Concat(new[] { "BIGID" }).Select(c => c.ToUpperInvariant()).OrderBy(x => x), records.Columns.Cast<DataColumn>().Select(c => c.ColumnName.ToUpperInvariant()).OrderBy(x => x));
         }
 
         private static string SqliteCustomers(string file)

@@ -248,6 +248,11 @@ namespace AlriVan
 
         private static string KeepExistingColumns(string tableName, string columns, DataTable schema)
         {
+            // The callers hand in their whole statement, "SELECT a,b,@BigID FROM t": the list is
+            // what stands between SELECT and ,@BigID.
+            var select = columns.IndexOf("SELECT", StringComparison.OrdinalIgnoreCase);
+            var bigId = columns.IndexOf(",@BigID", StringComparison.OrdinalIgnoreCase);
+            if (select >= 0 && bigId > select) columns = columns.Substring(select + 6, bigId - select - 6);
             var kept = columns.Split(',').Select(c => c.Trim()).Where(c => c.Length > 0).Where(column =>
             {
                 if (schema.Columns.Contains(column))
