@@ -95,14 +95,25 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
         }
 
         [Fact]
-        public void Xml_export_is_read_and_trimmed()
+        public void Xml_export_is_read_and_trimmed_to_the_requested_columns()
         {
             var folder = _server.Prepare("CIS");
             AlriVanSettings.Instance.ConnectionString = Path.Combine(folder, "export.xml");
             File.WriteAllText(AlriVanSettings.Instance.ConnectionString, "<Export><CUSTOMER><CUSTNO>C1</CUSTNO><NAME>Ann Lee</NAME><NOTES>x</NOTES></CUSTOMER>"
                 + "<CUSTOMER><CUSTNO>C2</CUSTNO><NAME>Bob Stone</NAME><NOTES>y</NOTES></CUSTOMER></Export>");
 
-            AssertCustomers(Read(Customers, "CUSTOMER"), "CUSTNO", "NAME");
+            // Unlike a database source, a requested column the file lacks comes back empty.
+            AssertCustomers(Read("SELECT [CUSTNO],[NAME],[FAX],@BigID FROM CUSTOMER", "CUSTOMER"), "CUSTNO", "NAME", "FAX");
+        }
+
+        [Fact]
+        public void Csv_export_is_read_whole()
+        {
+            var folder = _server.Prepare("ShopPro");
+            AlriVanSettings.Instance.ConnectionString = Path.Combine(folder, "customers.csv");
+            File.WriteAllText(AlriVanSettings.Instance.ConnectionString, "\"CUSTNO\",\"NAME\"\nC1,\"Ann Lee\"\nC2,Bob Stone\n");
+
+            AssertCustomers(Read("", "customers"), "CUSTNO", "NAME");
         }
 
         [Fact]

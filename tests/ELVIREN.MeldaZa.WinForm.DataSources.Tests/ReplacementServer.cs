@@ -25,15 +25,18 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
         public ReplacementServer()
         {
             // The main app reports its version from the entry assembly, which a test domain lacks:
-            // running an empty program in it gives it one.
+            // running an empty program in it gives it one (with this assembly's settings, which
+            // are then read from the program's config file).
             if (Assembly.GetEntryAssembly() == null)
             {
-                var entry = Path.Combine(Path.GetTempPath(), "meldaza-entry.exe");
+                var entry = Path.Combine(BaseDir, "meldaza-entry.exe");
                 new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(
                     new System.CodeDom.Compiler.CompilerParameters { GenerateExecutable = true, OutputAssembly = entry },
                     "static class Entry { static void Main() { } }");
+                File.Copy(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, entry + ".config", true);
                 AppDomain.CurrentDomain.ExecuteAssembly(entry);
             }
+
             Directory.CreateDirectory(Paths.BaseDataDirectory);
             File.Delete(_dataFile);
             var exe = Path.GetFullPath(Path.Combine(BaseDir, "../../../../stubs/WebApiServer/bin/Debug/WebApiServer.exe"));

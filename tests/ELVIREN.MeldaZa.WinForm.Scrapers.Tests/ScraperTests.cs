@@ -107,9 +107,11 @@ namespace ELVIREN.MeldaZa.WinForm.Scrapers.Tests
         {
             var store = File.Exists(_dataFile) ? JObject.Parse(File.ReadAllText(_dataFile)) : new JObject();
             return (store["reviews"] ?? new JArray()).Cast<JObject>()
-                .Where(x => (string)x["Source"] == site && ((string)x["AccountId"] ?? (string)x["AccountID"]) == accountId.ToString())
-                .Select(x => (string)x["Name"] ?? (string)x["Author"]).OrderBy(n => n).ToArray();
+                .Where(x => Field(x, "Source") == site && Field(x, "AccountId") == accountId.ToString())
+                .Select(x => Field(x, "Name") ?? Field(x, "Author")).OrderBy(n => n).ToArray();
         }
+
+        private static string Field(JObject record, string name) => (string)record.GetValue(name, StringComparison.OrdinalIgnoreCase);
 
         /// <summary>Reviews of the site sent so far; a marker request makes sure every earlier line is read.</summary>
         public int Posts(string site)

@@ -42,6 +42,7 @@ namespace AlriVan
             notifyIcon.Visible = true;
             Load += frmInitial_Load;
             FormClosed += frmInitial_FormClosed;
+            Disposed += (s, e) => SingleInstance.ShowRequested -= SingleInstance_ShowRequested;
             SingleInstance.ShowRequested += SingleInstance_ShowRequested;
         }
 
