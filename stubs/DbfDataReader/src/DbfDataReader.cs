@@ -26,7 +26,7 @@ namespace DbfDataReader
 
     public class DbfColumn
     {
-        public string Name { get; internal set; }
+        public string ColumnName { get; internal set; }
         public char ColumnType { get; internal set; }
         public int Length { get; internal set; }
         public int DecimalCount { get; internal set; }
@@ -79,7 +79,7 @@ namespace DbfDataReader
                 var nameLength = Array.IndexOf(descriptor, (byte)0, 0, 11);
                 var column = new DbfColumn
                 {
-                    Name = Encoding.ASCII.GetString(descriptor, 0, nameLength < 0 ? 11 : nameLength).Trim(),
+                    ColumnName = Encoding.ASCII.GetString(descriptor, 0, nameLength < 0 ? 11 : nameLength).Trim(),
                     ColumnType = (char)descriptor[11],
                     Length = descriptor[16],
                     DecimalCount = descriptor[17],
@@ -186,14 +186,14 @@ namespace DbfDataReader
         }
 
         public override int FieldCount => DbfTable.Columns.Count;
-        public override string GetName(int ordinal) => DbfTable.Columns[ordinal].Name;
+        public override string GetName(int ordinal) => DbfTable.Columns[ordinal].ColumnName;
         public override Type GetFieldType(int ordinal) => DbfTable.Columns[ordinal].DataType;
         public override string GetDataTypeName(int ordinal) => GetFieldType(ordinal).Name;
 
         public override int GetOrdinal(string name)
         {
             for (var i = 0; i < DbfTable.Columns.Count; i++)
-                if (string.Equals(DbfTable.Columns[i].Name, name, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(DbfTable.Columns[i].ColumnName, name, StringComparison.OrdinalIgnoreCase))
                     return i;
             throw new IndexOutOfRangeException(name);
         }

@@ -30,6 +30,56 @@ namespace AlriVan.App_Code
                 return EasyRO.GetEasyROData(query, settings.SourceConnectionString, tableName);
             }
 
+            if (Is(app, SMSApp.AllSystemsMax))
+            {
+                return AllSystemsMax.GetAllSystemsMaxData(query, settings.SourceConnectionString, tableName);
+            }
+
+            if (Is(app, SMSApp.TireMaster))
+            {
+                return TireMaster.GetTireMasterData(query, settings.SourceConnectionString, tableName);
+            }
+
+            if (Is(app, SMSApp.AutoTracker))
+            {
+                return AutoTracker.GetAutoTrackerData(query, settings.SourceConnectionString, tableName);
+            }
+
+            if (Is(app, SMSApp.Yes, SMSApp.YesSoftware, SMSApp.CarsDpcMS))
+            {
+                return Yes.GetYesSoftwareData(query, Yes.GetYesSoftwareConnection(), tableName);
+            }
+
+            if (Is(app, SMSApp.TPS, SMSApp.Eagle, SMSApp.EvoHS, SMSApp.AutoRepairBoss, SMSApp.GaragePartnerPro))
+            {
+                return TPSData.GetTPSData(settings.ConnectionString, tableName, query);
+            }
+
+            if (Is(app, SMSApp.CIS))
+            {
+                return CIS.GetCISData(query, tableName, settings.ConnectionString);
+            }
+
+            if (Is(app, SMSApp.FENSALIXOne))
+            {
+                return FENSALIXOne.GetFENSALIXOneData(settings.ConnectionString, query, tableName);
+            }
+
+            if (Is(app, SMSApp.QuickBook, SMSApp.CASECrm))
+            {
+                return QuickBook.GetQuickBookData(settings.ConnectionString, query, tableName);
+            }
+
+            if (Is(app, SMSApp.ShopPro))
+            {
+                return ShopPro.GetShopProData(settings.ConnectionString);
+            }
+
+            if (Is(app, SMSApp.MeimekeCRM))
+            {
+                return MeinekeMKey.GetMeinekeMKeyData(settings.FilePath);
+            }
+
             // The SQL Server systems, one or several databases.
             return SQLDataAccess.GetDataFromServer(query, settings.GetSqlConnectionString());
         }
