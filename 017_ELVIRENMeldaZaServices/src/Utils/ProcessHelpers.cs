@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
 using System.Security.Principal;
 using System.ServiceProcess;
 using ELVIREN.MeldaZa.Core.Constants;
@@ -69,9 +71,36 @@ namespace ELVIREN.MeldaZa.Utils
 
                 return true;
             }
+            catch (Exception ex) when (SendToConsoleHost(command))
+            {
+                Log.Debug(ex, "No service manager; command {Command} went to the console host of {Service}", command, ServiceName);
+                return true;
+            }
             catch (Exception ex)
             {
                 Log.Warning(ex, "Failed to send command {Command} to {Service}", command, ServiceName);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Where there is no service manager (Mono), the service runs in a console host that takes
+        /// commands on the port it writes to &lt;temp&gt;/AlriVanService.commands.
+        /// </summary>
+        private static bool SendToConsoleHost(int command)
+        {
+            try
+            {
+                var port = int.Parse(File.ReadAllText(Path.Combine(Path.GetTempPath(), ServiceName + ".commands")));
+                using (var client = new TcpClient("127.0.0.1", port))
+                using (var writer = new StreamWriter(client.GetStream()))
+                {
+                    writer.WriteLine(command);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
                 return false;
             }
         }
