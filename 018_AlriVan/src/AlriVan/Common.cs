@@ -175,7 +175,7 @@ namespace AlriVan
 
         /// <summary>
         /// Reads the proxy the web API holds for the scrapers, "address[;username;password]". An
-        /// empty answer leaves both as they are.
+        /// empty answer gives a proxy with no address (a direct connection).
         /// </summary>
         public static void GetProxySetting(ref WebProxy proxy, ref NetworkCredential credential)
         {
@@ -184,6 +184,7 @@ namespace AlriVan
                 var value = Client.Get<string>(new RestRequest(DataTransferApi + "GetProxySettings")).Data?.Trim('"', ' ');
                 if (string.IsNullOrEmpty(value))
                 {
+                    proxy = new WebProxy();
                     return;
                 }
 

@@ -437,8 +437,8 @@ namespace WebApiServer
             Set(record, "Source", site);
             var account = S(record, "AccountId", "AccountID");
             var exists = q.Store.Get("reviews").Any(x => Is(x, site, "Source") && Is(x, account, "AccountId", "AccountID")
-                && Eq(S(x, "Name", "authorName"), S(record, "Name", "authorName")) && Eq(S(x, "Date", "dateTime"), S(record, "Date", "dateTime"))
-                && Eq(S(x, "Comments", "authorText"), S(record, "Comments", "authorText")));
+                && Eq(S(x, "Name", "authorName", "Author"), S(record, "Name", "authorName", "Author")) && Eq(S(x, "Date", "dateTime"), S(record, "Date", "dateTime"))
+                && Eq(S(x, "Comments", "authorText", "Description", "ReviewComment"), S(record, "Comments", "authorText", "Description", "ReviewComment")));
             if (exists) return Reply.Json(0);
             q.Store.Add("reviews", record);
             return Reply.Json(1);
@@ -469,7 +469,7 @@ namespace WebApiServer
             var page = Math.Max(1, Int(S(q.Obj, "PageNumber"), 1));
             var rows = all.Skip((page - 1) * size).Take(size).Select(x =>
             {
-                var name = (S(x, "Name", "authorName") ?? "").Trim();
+                var name = (S(x, "Name", "authorName", "Author") ?? "").Trim();
                 var space = name.IndexOf(' ');
                 return new JObject
                 {
@@ -479,8 +479,8 @@ namespace WebApiServer
                     ["NumberOfReviews"] = all.Count, ["NewIndex"] = all.IndexOf(x) + 1,
                     ["Date"] = Date(S(x, "Date", "dateTime")) ?? DateTime.MinValue,
                     ["FirstName"] = space < 0 ? name : name.Substring(0, space), ["LastName"] = space < 0 ? "" : name.Substring(space + 1),
-                    ["Notes"] = S(x, "Comments", "authorText"),
-                    ["Stars"] = (int)Math.Round(double.TryParse(S(x, "RatingVal", "Ratingval", "authorRating", "Rating"), NumberStyles.Any, CultureInfo.InvariantCulture, out var stars) ? stars : 0),
+                    ["Notes"] = S(x, "Comments", "authorText", "Description", "ReviewComment"),
+                    ["Stars"] = (int)Math.Round(double.TryParse(S(x, "RatingVal", "Ratingval", "authorRating", "Rating", "StarRating"), NumberStyles.Any, CultureInfo.InvariantCulture, out var stars) ? stars : 0),
                     ["AccountId"] = Int(accountId), ["ReviewUserID"] = S(x, "CommentUrl", "userReviewLink") ?? S(x, "Id")
                 };
             });

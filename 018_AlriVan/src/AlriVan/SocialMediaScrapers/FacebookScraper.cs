@@ -96,6 +96,7 @@ namespace AlriVan.SocialMediaScrapers
 
                         string UrlTOAccess;
                         UrlTOAccess = response.ResponseUri.AbsoluteUri.ToString();
+                        response.Close();
 
                         // ToLower applies to the whole URL, including path and query, before the
                         // host is switched to en-gb.facebook.

@@ -97,7 +97,8 @@ namespace AlriVan.SocialMediaScrapers
                     webRequest.Proxy.Credentials = credential;
                     // The body is decoded as ASCII, so any non-ASCII character in the response is
                     // not kept as sent.
-                    var webResponse = new StreamReader(webRequest.GetResponse().GetResponseStream(), Encoding.ASCII).ReadToEnd();
+                    using var responseReader = new StreamReader(webRequest.GetResponse().GetResponseStream(), Encoding.ASCII);
+                    var webResponse = responseReader.ReadToEnd();
 
                     HtmlAgilityPack.HtmlDocument doc = new HtmlDocument();
                     int firstTab = webResponse.IndexOf(drFirstTabIndex["ScrapeValue"].ToString());
@@ -137,7 +138,8 @@ namespace AlriVan.SocialMediaScrapers
                         webRequest.UserAgent = "Mozilla/5.0 (Windows NT 6.3; Win64; x64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/65.0.3325.162 Safari/537.36";
                         webRequest.Proxy = proxy;
                         webRequest.Proxy.Credentials = credential;
-                        var nextwebResponse = new StreamReader(webRequest.GetResponse().GetResponseStream(), Encoding.ASCII).ReadToEnd();
+                        using var nextResponseReader = new StreamReader(webRequest.GetResponse().GetResponseStream(), Encoding.ASCII);
+                        var nextwebResponse = nextResponseReader.ReadToEnd();
 
                         doc = new HtmlDocument();
                         firstTab = nextwebResponse.IndexOf(drFirstTabIndex["ScrapeValue"].ToString());
