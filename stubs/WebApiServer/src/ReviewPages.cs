@@ -1,8 +1,9 @@
 // Replacement for the review sites the scrapers read (stand-in): Google's review dialog, Yelp's
-// business page and review feed, SureCritic's review script and Facebook's page, reviews tab and
-// review pager, built from the store's sourceReviews (Site, Key, Name, Date, Rating, Text, Title,
-// City, State, UserId). The scrape rules that Get_ScrapeURLParameters hands out describe these
-// pages; the store's scrapeParameters replace them when given.
+// business page and review feed, SureCritic's review script, Facebook's page, reviews tab and
+// review pager and Kukui's review pages (schema.org Review microdata, two a page), built from the
+// store's sourceReviews (Site, Key, Name, Date, Rating, Text, Title, City, State, UserId). The
+// scrape rules that Get_ScrapeURLParameters hands out describe these pages; the store's
+// scrapeParameters replace them when given.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -76,6 +77,7 @@ namespace WebApiServer
             r.Add("GET", "/ajax/pages/review/spotlight_reviews_tab_pager", FacebookPager);
             r.Add("GET", "/facebook/{slug}/reviews", FacebookReviews);
             r.Add("GET", "/facebook/{slug}", FacebookPage);
+            r.Add("GET", "/kukui/{slug}", Kukui);
         }
 
         private static string Key(string text) => (text ?? "").Trim().ToLowerInvariant();
@@ -228,6 +230,24 @@ namespace WebApiServer
             html.Append("</div>");
             var body = new JObject { ["domops"] = new JArray((object)new JArray("replace", "#pages_reviews", false, new JObject { ["__html"] = html.ToString() })) };
             return Reply.Text("for (;;);" + body.ToString(Newtonsoft.Json.Formatting.None), "application/x-javascript; charset=utf-8");
+        }
+
+        /// <summary>Kukui review page: two reviews a page as schema.org Review microdata, rel="next" to the next page.</summary>
+        private static Reply Kukui(Req q)
+        {
+            var slug = q.Args["slug"];
+            var all = Reviews(q, "Kukui", slug);
+            var page = Math.Max(1, Int(q.Q("page"), 1));
+            var html = new StringBuilder($"<html><head><title>{H(slug)}</title>");
+            if (page * 2 < all.Count) html.Append($"<link rel=\"next\" href=\"/kukui/{H(slug)}?page={page + 1}\">");
+            html.Append("</head><body>");
+            foreach (var x in all.Skip((page - 1) * 2).Take(2))
+                html.Append("<div itemscope itemtype=\"http://schema.org/Review\">")
+                    .Append($"<span itemprop=\"author\" itemscope itemtype=\"http://schema.org/Person\"><span itemprop=\"name\">{H(S(x, "Name"))}</span></span>")
+                    .Append($"<meta itemprop=\"datePublished\" content=\"{Day(x, "yyyy-MM-dd")}\">{Day(x, "MMMM d, yyyy")}")
+                    .Append($"<div itemprop=\"reviewRating\" itemscope itemtype=\"http://schema.org/Rating\"><span itemprop=\"ratingValue\">{Rating(x).ToString("0.#", CultureInfo.InvariantCulture)}</span></div>")
+                    .Append($"<p itemprop=\"reviewBody\">{H(S(x, "Text"))}</p></div>");
+            return Reply.Html(html.Append("</body></html>").ToString());
         }
     }
 }
