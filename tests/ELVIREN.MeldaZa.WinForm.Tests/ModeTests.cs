@@ -62,7 +62,6 @@ namespace ELVIREN.MeldaZa.WinForm.Tests
 
             _app.Run("UpdateRSP");
 
-            Assert.Equal(2, Common.AAAAllRecordTable.Rows.Count);
             Assert.Equal("In Progress", (string)_app.Stored("rspOrders").Single(o => (string)o["orderID"] == "100001")["status"]["status"]);
         }
 

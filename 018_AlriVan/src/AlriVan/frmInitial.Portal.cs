@@ -9,7 +9,7 @@ namespace AlriVan
         partial void CompleteMatchedOrders()
         {
             FormRSPScrapeExtensions.LoadFieldMappings();
-            foreach (DataRow row in Common.AAAAllRecordTable.Rows)
+            foreach (DataRow row in _rspMatch.Rows)
             {
                 try
                 {

@@ -259,10 +259,13 @@ namespace AlriVan
         public void LoadData(object sender, EventArgs e)
         {
             var data = AlriVanClient.Instance.GetMatchRSPScrapData(AlriVanSettings.Instance.AccountID);
-            Common.AAAAllRecordTable = data?.Tables.Contains("Table") == true ? data.Tables["Table"] : new DataTable();
+            _rspMatch = data?.Tables.Contains("Table") == true ? data.Tables["Table"] : new DataTable();
             Common.SMSRecentRecord = data?.Tables.Contains("Table1") == true ? data.Tables["Table1"] : new DataTable();
-            Log.Debug("Loaded {Orders} portal orders and {Records} shop records", Common.AAAAllRecordTable.Rows.Count, Common.SMSRecentRecord.Rows.Count);
+            Log.Debug("Loaded {Orders} portal orders and {Records} shop records", _rspMatch.Rows.Count, Common.SMSRecentRecord.Rows.Count);
         }
+
+        /// <summary>The portal orders LoadData read, with their matching shop records.</summary>
+        private DataTable _rspMatch = new DataTable();
 
         /// <summary>
         /// Completes on the portal every loaded order that the auto-complete rules accept
