@@ -110,9 +110,9 @@ namespace AlriVan
         /// Copies the portal status schedule and the portal options from the form into the
         /// settings (the save writes them to disk afterwards).
         /// </summary>
-        private void LoadToSettings()
+        private void LoadToSettings(AlriVanSettings settings = null)
         {
-            var settings = AlriVanSettings.Instance;
+            settings = settings ?? AlriVanSettings.Instance;
             settings.PortalUserName = txtPortalUserName.Text;
             settings.PortalPassword = txtPortalPassword.Text;
             settings.IsStatusReady = chkStateReady.Checked;
@@ -141,9 +141,12 @@ namespace AlriVan
         {
             try
             {
-                LoadToSettings();
+                // The form's values go out on a copy: the settings themselves take them only once
+                // the source passes (btnSave_Click), so a failing source leaves them as they were.
+                var settings = AlriVanSettings.ReadFromFile();
+                LoadToSettings(settings);
                 var message = isAppSelected ? "Scraping settings saved with " + cmbAppName.Text : "Scraping settings saved";
-                return AlriVanClient.Instance.InsertIntoRspScrapSetting(message, AlriVanSettings.Instance);
+                return AlriVanClient.Instance.InsertIntoRspScrapSetting(message, settings);
             }
             catch (Exception ex)
             {
