@@ -349,12 +349,60 @@ namespace WebApiServer
                 return copy;
             }
             var id = Guid.NewGuid().ToString("N");
+            var rows = MatchRows(q.Store.Get("rspScrapData").Where(x => Is(x, bigId, "BigId")), q.Store.Get("liveData").Where(x => Is(x, bigId, "AccountID")).ToList());
             Jobs[id] = new JObject
             {
-                ["Table"] = new JArray(q.Store.Get("rspScrapData").Where(x => Is(x, bigId, "BigId")).Select(WithRoDate)),
-                ["Table1"] = new JArray(q.Store.Get("rspMatch").Where(x => Is(x, bigId, "BigId")).Select(WithRoDate))
+                ["Table"] = new JArray(rows.Select(WithRoDate)),
+                ["Table1"] = new JArray(rows.Select(WithRoDate))
             };
             return Reply.Json(id);
+        }
+
+        /// <summary>Portal row fields the screen reads, each from the scraped order's field.</summary>
+        private static readonly string[][] PortalFields =
+        {
+            new[] { "RSPFirstname", "FirstName" }, new[] { "RSPLastname", "LastName" }, new[] { "RSPPhoneNumber", "Phone" }, new[] { "RSPEmail", "Email" },
+            new[] { "RSPMake", "Make" }, new[] { "RSPModel", "Model" }, new[] { "RSPYear", "Year" }, new[] { "RSPRODate", "Date" },
+            new[] { "RSPRepairOrder", "RoNumber" }, new[] { "RSPCategory", "ServiceCategory" }, new[] { "RSPSubCategory", "ServiceSubCategory" }
+        };
+
+        /// <summary>Shop row fields the screen reads, each from the first of the shop record's fields that it has.</summary>
+        private static readonly string[][] ShopFields =
+        {
+            new[] { "SMSFirstname", "FirstName" }, new[] { "SMSLastname", "LastName" }, new[] { "SMSMemberNumber", "MemberNumber" },
+            new[] { "SMSMemberPhoneNumber", "Phone" }, new[] { "SMSEmail", "Email" }, new[] { "SMSVin", "Vin" }, new[] { "SMSOdometer", "Odometer", "Mileage" },
+            new[] { "SMSRODate", "RODate" }, new[] { "SMSRONumber", "RONumber" }, new[] { "SMSCategory", "Category" }, new[] { "SMSSubCategory", "SubCategory" },
+            new[] { "SMSTotal", "Total" }, new[] { "SMSDisc", "Discount" }, new[] { "SMSTotalAfterDisc", "TotalAfterDisc" }, new[] { "SMSYear", "ACESYear", "Year" },
+            new[] { "smsMake", "ACESMake", "Make" }, new[] { "SMSModel", "ACESModel", "Model" }, new[] { "ACESYear", "SMSYear", "Year" },
+            new[] { "ACESMake", "smsMake", "Make" }, new[] { "ACESModel", "SMSModel", "Model" }, new[] { "ACESTrim", "Trim" },
+            new[] { "VehLicenseST", "LicenseState" }, new[] { "VehLicenseNum", "LicenseNumber" }
+        };
+
+        /// <summary>
+        /// The match job's rows: each portal order joined with the first shop record of the account
+        /// that has its first and last name, phone or VIN (ignoring case and punctuation). Orders
+        /// that already carry shop fields stay as they are; orders with no shop record are left out.
+        /// </summary>
+        private static List<JObject> MatchRows(IEnumerable<JObject> orders, List<JObject> shopRecords)
+        {
+            string Key(JObject o, params string[] names) => Regex.Replace(S(o, names) ?? "", "[^0-9A-Za-z]", "").ToLowerInvariant();
+            bool Same(string a, string b) => a.Length > 0 && a == b;
+            var rows = new List<JObject>();
+            foreach (var order in orders)
+            {
+                if (order.Properties().Any(p => p.Name.StartsWith("SMS", StringComparison.OrdinalIgnoreCase))) { rows.Add(order); continue; }
+                var shop = shopRecords.FirstOrDefault(x =>
+                    (Same(Key(order, "FirstName"), Key(x, "SMSFirstname", "FirstName")) && Same(Key(order, "LastName"), Key(x, "SMSLastname", "LastName")))
+                    || Same(Key(order, "Phone"), Key(x, "SMSMemberPhoneNumber", "Phone")) || Same(Key(order, "Vin"), Key(x, "SMSVin", "Vin")));
+                if (shop == null) continue;
+                var row = (JObject)order.DeepClone();
+                Set(row, "RSPID", (S(order, "UserId") ?? "").Split('/').Last());
+                foreach (var f in PortalFields) Set(row, f[0], S(order, f[1]) ?? "");
+                Set(row, "SMSID", S(shop, "SMSID", "Id"));
+                foreach (var f in ShopFields) Set(row, f[0], S(shop, f) ?? "");
+                rows.Add(row);
+            }
+            return rows;
         }
 
         private static Reply WorkingDetails(Req q)
