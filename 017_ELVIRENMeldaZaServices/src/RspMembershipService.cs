@@ -1,4 +1,4 @@
-using ELVIREN.MeldaZa.Core.Models;
+using ELVIREN.MeldaZa.Application.Membership.ValueObjects;
 using ELVIREN.MeldaZa.Data;
 using ELVIREN.MeldaZa.Data.Responses;
 using ELVIREN.MeldaZa.WebAutomation;

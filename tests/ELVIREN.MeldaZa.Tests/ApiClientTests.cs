@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using ELVIREN.MeldaZa.Core.Vast.Models;
+using ELVIREN.MeldaZa.Application.ShopManagement.ValueObjects;
 using ELVIREN.MeldaZa.Core.Data;
 using ELVIREN.MeldaZa.Data;
 using ELVIREN.MeldaZa.Data.Models;

@@ -35,7 +35,7 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f != owner && f.Modal).ToList())
+                    foreach (var dialog in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f != owner && f.Modal).ToList())
                     {
                         texts.Add(string.Join(" ", dialog.Controls.Cast<Control>().Select(c => c.Text)) + " " + dialog.Text);
                         dialog.DialogResult = answer;

@@ -29,7 +29,7 @@ namespace ELVIREN.MeldaZa.WinForm.Tests
             var ui = new Thread(() => _app.Run()) { IsBackground = true };
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            frmInitial Form() => Application.OpenForms.OfType<frmInitial>().FirstOrDefault();
+            frmInitial Form() => System.Windows.Forms.Application.OpenForms.OfType<frmInitial>().FirstOrDefault();
             Assert.True(AppFixture.WaitFor(() => Form()?.IsHandleCreated == true, 30));
             Thread.Sleep(1000);
             Assert.False(Form().Visible);
@@ -37,7 +37,7 @@ namespace ELVIREN.MeldaZa.WinForm.Tests
             _app.Run();
 
             Assert.True(AppFixture.WaitFor(() => Form().Visible));
-            Form().Invoke(new Action(Application.Exit));
+            Form().Invoke(new Action(System.Windows.Forms.Application.Exit));
             Assert.True(ui.Join(TimeSpan.FromSeconds(20)));
         }
 

@@ -1,3 +1,4 @@
+using ELVIREN.MeldaZa.Domain.Utils;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,7 +10,7 @@ using System.Threading;
 using ELVIREN.MeldaZa.Core;
 using RestSharp;
 using RestSharp.Authenticators;
-using ELVIREN.MeldaZa.Core.Models;
+using ELVIREN.MeldaZa.Application.Membership.ValueObjects;
 using ELVIREN.MeldaZa.Data;
 using ELVIREN.MeldaZa.Data.Models;
 using ELVIREN.MeldaZa.Data.Requests;

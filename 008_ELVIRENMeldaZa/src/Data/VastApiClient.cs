@@ -1,3 +1,4 @@
+using ELVIREN.MeldaZa.Application.Appointment.ValueObjects;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
 using HtmlAgilityPack;
-using ELVIREN.MeldaZa.Core.Extensions;
+using ELVIREN.MeldaZa.Domain.Extensions;
 using ELVIREN.MeldaZa.Data.Models;
 using ELVIREN.MeldaZa.Data.Parsers;
 using RestSharp;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using ELVIREN.MeldaZa.Core.Contract.Data;
-using ELVIREN.MeldaZa.Core.Models;
+using ELVIREN.MeldaZa.Application.ShopManagement.ValueObjects;
 
 namespace ELVIREN.MeldaZa.Services.Appointment
 {

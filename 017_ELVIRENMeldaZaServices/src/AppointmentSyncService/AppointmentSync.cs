@@ -1,3 +1,5 @@
+using ELVIREN.MeldaZa.Application.Appointment;
+using ELVIREN.MeldaZa.Application.Appointment.ValueObjects;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

@@ -1,3 +1,4 @@
+using ELVIREN.MeldaZa.Application.Appointment.ValueObjects;
 using Dapper;
 using ELVIREN.MeldaZa.Core;
 using ELVIREN.MeldaZa.Core.Contract;

@@ -1,8 +1,9 @@
+using ELVIREN.MeldaZa.Application.Appointment.ValueObjects;
 using Dapper;
 using ELVIREN.MeldaZa.Core;
 using ELVIREN.MeldaZa.Core.Contract;
 using ELVIREN.MeldaZa.Core.Contract.Service;
-using ELVIREN.MeldaZa.Core.Extensions;
+using ELVIREN.MeldaZa.Domain.Extensions;
 using ELVIREN.MeldaZa.Data.Models;
 using ELVIREN.MeldaZa.Data.Requests;
 using ELVIREN.MeldaZa.Data.Responses;

@@ -1,5 +1,5 @@
 using ELVIREN.MeldaZa.Core.Contract.Data;
-using ELVIREN.MeldaZa.Core.Models;
+using ELVIREN.MeldaZa.Application.ShopManagement.ValueObjects;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AlriVan.Extensions;
 using ELVIREN.MeldaZa.Core;
-using ELVIREN.MeldaZa.Core.Extensions;
+using ELVIREN.MeldaZa.Domain.Extensions;
 using ELVIREN.MeldaZa.Data;
 using ELVIREN.MeldaZa.Data.Responses;
 using ELVIREN.MeldaZa.Utils;

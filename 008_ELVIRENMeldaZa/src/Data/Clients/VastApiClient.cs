@@ -1,5 +1,5 @@
 using ELVIREN.MeldaZa.Core.Data;
-using ELVIREN.MeldaZa.Core.Vast.Models;
+using ELVIREN.MeldaZa.Application.ShopManagement.ValueObjects;
 using RestSharp;
 using System.Collections.Generic;
 

@@ -1,6 +1,7 @@
 using ELVIREN.MeldaZa.Data.Dtos.VastAPI;
 
 using System;
+using ELVIREN.MeldaZa.Application.Appointment.ValueObjects;
 
 namespace ELVIREN.MeldaZa.Data.Models
 {

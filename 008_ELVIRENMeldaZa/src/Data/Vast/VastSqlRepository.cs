@@ -1,3 +1,4 @@
+using ELVIREN.MeldaZa.Application.ShopManagement.ValueObjects;
 using System.Data.SqlClient;
 using System.Linq;
 using Dapper;
@@ -14,7 +15,7 @@ public class VastSqlRepository : IVastSqlRepository
         this.connectionString = connectionString;
     }
 
-    public Core.Vast.Models.VastCompany[] GetCompanies()
+    public VastCompany[] GetCompanies()
     {
         // When the table does not exist the batch only prints a message and returns no result set,
         // so the call yields an empty array.
@@ -66,7 +67,7 @@ END;
 ";
         using var connection = new SqlConnection(connectionString);
         // Columns are aliased to property names so Dapper can map them by name.
-        var output = connection.Query<Core.Vast.Models.VastCompany>(sql).ToArray();
+        var output = connection.Query<VastCompany>(sql).ToArray();
         return output;
     }
 }

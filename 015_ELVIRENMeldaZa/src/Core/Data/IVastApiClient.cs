@@ -1,4 +1,4 @@
-using ELVIREN.MeldaZa.Core.Vast.Models;
+using ELVIREN.MeldaZa.Application.ShopManagement.ValueObjects;
 using System.Collections.Generic;
 
 namespace ELVIREN.MeldaZa.Core.Data

@@ -7,7 +7,7 @@ namespace ELVIREN.MeldaZa.Domain.Utils
 {
     public static class EncryptionUtils
     {
-       public static string Encrypt(string clearText)
+       public static string Encrypt(this string clearText)
        {
             string Password = "PASSWORD_PLACEHOLDER";            
             byte[] clearBytes = Encoding.Unicode.GetBytes(clearText);

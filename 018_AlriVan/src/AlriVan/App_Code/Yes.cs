@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Data.OleDb;
-using ELVIREN.MeldaZa.Core.Models;
 using System.Net.Http;
 using RestSharp;
 using Newtonsoft.Json;
