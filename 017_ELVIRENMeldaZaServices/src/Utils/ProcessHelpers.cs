@@ -71,13 +71,13 @@ namespace ELVIREN.MeldaZa.Utils
 
                 return true;
             }
-            catch (Exception ex) when (SendToConsoleHost(command))
-            {
-                Log.Debug(ex, "No service manager; command {Command} went to the console host of {Service}", command, ServiceName);
-                return true;
-            }
             catch (Exception ex)
             {
+                if (SendToConsoleHost(command))
+                {
+                    Log.Debug(ex, "No service manager; command {Command} went to the console host of {Service}", command, ServiceName);
+                    return true;
+                }
                 Log.Warning(ex, "Failed to send command {Command} to {Service}", command, ServiceName);
                 return false;
             }

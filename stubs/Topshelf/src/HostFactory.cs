@@ -43,16 +43,20 @@ namespace Topshelf
                 stopRequested.Set();
             };
             Console.CancelKeyPress += onCancel;
+            void Command(string line)
+            {
+                if (int.TryParse(line?.Trim(), out var code))
+                {
+                    log($"Custom command {code}");
+                    service.CustomCommand(code);
+                }
+            }
             var reader = new Thread(() =>
             {
                 string line;
                 while ((line = Console.In.ReadLine()) != null)
                 {
-                    if (int.TryParse(line.Trim(), out var code))
-                    {
-                        log($"Custom command {code}");
-                        service.CustomCommand(code);
-                    }
+                    Command(line);
                 }
                 stopRequested.Set();
             }) { IsBackground = true };
@@ -80,11 +84,7 @@ namespace Topshelf
                         using (client)
                         using (var lines = new StreamReader(client.GetStream()))
                         {
-                            if (int.TryParse(lines.ReadLine()?.Trim(), out var code))
-                            {
-                                log($"Custom command {code}");
-                                service.CustomCommand(code);
-                            }
+                            Command(lines.ReadLine());
                         }
                     }
                     catch (IOException)
