@@ -97,6 +97,10 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
                 complete.Checked = true;
                 Assert.Equal("True", Common.AllUpdateDataTable.Rows[0]["IsComplete"].ToString());
 
+                Screen.Call(form, "btnrspprev_Click", form, EventArgs.Empty);
+                Assert.Equal("This Record Has Not Been Matched", Screen.Get<Label>(form, "lblMatchRecord").Text);
+                Screen.Call(form, "btnrspnext_Click", form, EventArgs.Empty);
+                Assert.Equal("Ann Lee", Screen.Get<Label>(form, "lblMatchRecordValue").Text);
                 Screen.AnsweringDialogs(form, DialogResult.OK, () => Screen.Call(form, "btnUpdate_Click", form, EventArgs.Empty));
             }
 
@@ -125,27 +129,25 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
         [Fact]
         public void Members_picked_in_the_member_list_get_a_new_portal_order_on_send()
         {
+            AlriVanSettings.Instance.AccountID = "1001";
             RspClient.Instance.Login("shopuser", "Secret#2024");
             var before = RspClient.Instance.GetOrders().Length;
-            using (var form = Screen2())
+            using (var form = new frmRSPScrape())
             {
-                var members = new DataTable();
-                foreach (var c in new[] { "MembershipNumber", "MemberFirstname", "MemberLastname", "Phone1", "Cust_Email_Address", "vin", "Year", "ACESMake", "ACESModel",
-                    "ACESSubModel", "mileage", "ro", "TotalBeforeDiscount", "AAAMemberDiscount", "InvoiceTotal", "SMSCategory", "SMSSubCategory", "VehLicenseST", "VehLicenseNum" })
-                    members.Columns.Add(c);
-                members.Rows.Add("4290001234567890", "Ann", "Lee", "5551234567", "", "", "2003", "Honda", "Accord", "", "1000", "RO-77", "200", "20", "180", "Brakes", "Pads", "", "");
-                members.Rows.Add("4290009999999999", "Not", "Picked", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "");
-                Common.AAAAllRecordTable = members;
-                Screen.AnsweringDialogs(form, DialogResult.OK, () => Screen.Call(form, "lblAAACount_Click", form, EventArgs.Empty));
+                // The two shop records with a member number that no portal order has.
+                Screen.AnsweringDialogs(form, DialogResult.OK, form.Show);
                 Assert.Equal("AAA Mem Found 2", Screen.Get<Label>(form, "lblAAACount").Text);
-                members.Rows[1][FrmAAAMember.AddToRspColumn] = false;
+                var members = Common.AAAAllRecordTable;
+                Screen.AnsweringDialogs(form, DialogResult.OK, () => Screen.Call(form, "lblAAACount_Click", form, EventArgs.Empty));
+                members.Rows.Cast<DataRow>().Single(r => (string)r["ro"] == "RO-89")[FrmAAAMember.AddToRspColumn] = false;
 
                 Screen.AnsweringDialogs(form, DialogResult.OK, () => Screen.Call(form, "btnUpdate_Click", form, EventArgs.Empty));
+                Assert.Equal("AAA Mem Found 1", Screen.Get<Label>(form, "lblAAACount").Text);
             }
 
             var orders = RspClient.Instance.GetOrders();
             Assert.Equal(before + 1, orders.Length);
-            Assert.Contains(orders, o => o.OrderNumber == "RO-77" && o.Member.MemberNumber == "4290001234567890");
+            Assert.Contains(orders, o => o.OrderNumber == "RO-88" && o.Member.MemberNumber == "4290005555555555");
         }
 
         [Fact]

@@ -33,7 +33,10 @@ namespace AlriVan
         /// <summary>The shop system's recent records, matched against the portal orders.</summary>
         public static DataTable SMSRecentRecord { get; set; } = new DataTable();
 
-        /// <summary>Every portal (AAA) order of the account loaded on the matching screen.</summary>
+        /// <summary>
+        /// The AAA members found in the shop's records that no portal order has (the match job's
+        /// third table); those picked in the member list get a new portal order.
+        /// </summary>
         public static DataTable AAAAllRecordTable { get; set; } = new DataTable();
 
         private static RestClient Client => AlriVanClient.Instance.Client;

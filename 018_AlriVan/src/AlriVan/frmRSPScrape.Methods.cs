@@ -804,8 +804,9 @@ namespace AlriVan
 
         /// <summary>
         /// Reads the open portal orders into dt (and sends them to the web API as scraped), the
-        /// matched shop records into dtRSPMatch and Common.SMSRecentRecord, and shows the first
-        /// order.
+        /// matched shop records into dtRSPMatch and Common.SMSRecentRecord, the AAA members of the
+        /// shop's records that no portal order has into Common.AAAAllRecordTable, and shows the
+        /// first order.
         /// </summary>
         private void LoadData(string accountId)
         {
@@ -831,6 +832,8 @@ namespace AlriVan
             var data = AlriVanClient.Instance.GetMatchRSPScrapData(accountId);
             dtRSPMatch = data?.Tables.Contains("Table") == true ? data.Tables["Table"] : new DataTable();
             Common.SMSRecentRecord = data?.Tables.Contains("Table1") == true ? data.Tables["Table1"] : new DataTable();
+            Common.AAAAllRecordTable = data?.Tables.Contains("Table2") == true ? data.Tables["Table2"] : new DataTable();
+            lblAAACount.Text = string.Format("AAA Mem Found {0}", Common.AAAAllRecordTable.Rows.Count);
             AddMissingColumns(Common.AllUpdateDataTable.Columns);
             lblupdatecount.Text = Common.AllUpdateDataTable.Rows.Count.ToString();
 
@@ -1043,8 +1046,8 @@ namespace AlriVan
         }
 
         /// <summary>
-        /// Shows whether the portal order is already queued: ticks the boxes without queuing again
-        /// and restores the complete flag of the queued row.
+        /// Shows whether the portal order is already queued: ticks the boxes without queuing again,
+        /// restores the complete flag of the queued row and names the matched shop record.
         /// </summary>
         private void UpdateRSPSelectedRecord()
         {
@@ -1059,6 +1062,10 @@ namespace AlriVan
             chkRspComplete.CheckedChanged -= chkRspComplete_CheckedChanged;
             chkRspComplete.Checked = queued != null && bool.TryParse(queued["IsComplete"].ToString(), out var complete) && complete;
             chkRspComplete.CheckedChanged += chkRspComplete_CheckedChanged;
+
+            lblMatchRecord.Text = queued != null ? "This Record Is Matched To " : "This Record Has Not Been Matched";
+            lblMatchRecord.ForeColor = queued != null ? MatchLabelColor : NotMatchedLabelColor;
+            lblMatchRecordValue.Text = queued != null ? txtsmsfirstname.Text + " " + txtsmslastname.Text : "";
         }
 
         /// <summary>

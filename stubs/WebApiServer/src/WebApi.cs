@@ -349,11 +349,15 @@ namespace WebApiServer
                 return copy;
             }
             var id = Guid.NewGuid().ToString("N");
-            var rows = MatchRows(q.Store.Get("rspScrapData").Where(x => Is(x, bigId, "BigId")), q.Store.Get("liveData").Where(x => Is(x, bigId, "AccountID")).ToList());
+            var orders = q.Store.Get("rspScrapData").Where(x => Is(x, bigId, "BigId")).ToList();
+            var shopRecords = q.Store.Get("liveData").Where(x => Is(x, bigId, "AccountID")).ToList();
+            var matched = new HashSet<JObject>();
+            var rows = MatchRows(orders, shopRecords, matched);
             Jobs[id] = new JObject
             {
                 ["Table"] = new JArray(rows.Select(WithRoDate)),
-                ["Table1"] = new JArray(rows.Select(WithRoDate))
+                ["Table1"] = new JArray(rows.Select(WithRoDate)),
+                ["Table2"] = new JArray(AaaMembers(shopRecords.Where(x => !matched.Contains(x)), q.Store.Get("rspOrders").ToList()))
             };
             return Reply.Json(id);
         }
@@ -378,12 +382,36 @@ namespace WebApiServer
             new[] { "VehLicenseST", "LicenseState" }, new[] { "VehLicenseNum", "LicenseNumber" }
         };
 
+        /// <summary>Member list fields (main app's CreateOrders), each from the first of the shop record's fields that it has.</summary>
+        private static readonly string[][] MemberFields =
+        {
+            new[] { "MembershipNumber", "SMSMemberNumber", "MemberNumber" }, new[] { "MemberFirstname", "SMSFirstname", "FirstName" },
+            new[] { "MemberLastname", "SMSLastname", "LastName" }, new[] { "Phone1", "SMSMemberPhoneNumber", "Phone" }, new[] { "Cust_Email_Address", "SMSEmail", "Email" },
+            new[] { "vin", "SMSVin" }, new[] { "Year", "ACESYear", "SMSYear" }, new[] { "ACESMake", "smsMake", "Make" }, new[] { "ACESModel", "SMSModel", "Model" },
+            new[] { "ACESSubModel", "ACESTrim", "Trim" }, new[] { "mileage", "SMSOdometer", "Odometer" }, new[] { "ro", "SMSRONumber", "RONumber" },
+            new[] { "TotalBeforeDiscount", "SMSTotal", "Total" }, new[] { "AAAMemberDiscount", "SMSDisc", "Discount" }, new[] { "InvoiceTotal", "SMSTotalAfterDisc", "TotalAfterDisc" },
+            new[] { "SMSCategory", "Category" }, new[] { "SMSSubCategory", "SubCategory" }, new[] { "VehLicenseST", "LicenseState" }, new[] { "VehLicenseNum", "LicenseNumber" }
+        };
+
+        /// <summary>
+        /// The AAA members found in the shop's records: records with a member number that were
+        /// matched with no open portal order and whose RO number no portal order (completed ones
+        /// too) carries.
+        /// </summary>
+        private static IEnumerable<JObject> AaaMembers(IEnumerable<JObject> shopRecords, List<JObject> portalOrders) =>
+            shopRecords.Where(x => !string.IsNullOrEmpty(S(x, MemberFields[0])) && !portalOrders.Any(o => Is(o, S(x, "SMSRONumber", "RONumber"), "orderNumber"))).Select(x =>
+            {
+                var row = new JObject();
+                foreach (var f in MemberFields) row[f[0]] = S(x, f) ?? "";
+                return row;
+            });
+
         /// <summary>
         /// The match job's rows: each portal order joined with the first shop record of the account
         /// that has its first and last name, phone or VIN (ignoring case and punctuation). Orders
         /// that already carry shop fields stay as they are; orders with no shop record are left out.
         /// </summary>
-        private static List<JObject> MatchRows(IEnumerable<JObject> orders, List<JObject> shopRecords)
+        private static List<JObject> MatchRows(IEnumerable<JObject> orders, List<JObject> shopRecords, HashSet<JObject> matched)
         {
             string Key(JObject o, params string[] names) => Regex.Replace(S(o, names) ?? "", "[^0-9A-Za-z]", "").ToLowerInvariant();
             bool Same(string a, string b) => a.Length > 0 && a == b;
@@ -395,6 +423,7 @@ namespace WebApiServer
                     (Same(Key(order, "FirstName"), Key(x, "SMSFirstname", "FirstName")) && Same(Key(order, "LastName"), Key(x, "SMSLastname", "LastName")))
                     || Same(Key(order, "Phone"), Key(x, "SMSMemberPhoneNumber", "Phone")) || Same(Key(order, "Vin"), Key(x, "SMSVin", "Vin")));
                 if (shop == null) continue;
+                matched.Add(shop);
                 var row = (JObject)order.DeepClone();
                 Set(row, "RSPID", (S(order, "UserId") ?? "").Split('/').Last());
                 foreach (var f in PortalFields) Set(row, f[0], S(order, f[1]) ?? "");
