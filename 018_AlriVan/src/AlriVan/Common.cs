@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Data;
+using System.Data.Common;
 using System.Data.OleDb;
 using System.Linq;
 using System.Net;
@@ -97,16 +98,7 @@ namespace AlriVan
 
         public static void InsertErrorLogInformationIntoTable(string message, string applicationName, string accountId)
         {
-            Post(DataTransferApi + "InsertErrorLogInformationIntoTable", new
-            {
-                ApplicationName = applicationName,
-                Message = message,
-                AccountID = accountId,
-                IPAddress = GetLocalIPAddress(),
-                IsAutoSendEnabled = AlriVanSettings.Instance.IsAutoSendEnabled,
-                ApplicationVersion = ELVIREN.MeldaZa.Core.Constants.ProductInfo.Version,
-                MacAddress = GetMACAddress()
-            });
+            PostApplicationMessage("InsertErrorLogInformationIntoTable", message, applicationName, accountId);
         }
 
         /// <summary>
@@ -114,7 +106,13 @@ namespace AlriVan
         /// </summary>
         public static void InsertFileWatcherLogs(string message, string applicationName, string accountId)
         {
-            Post(DataTransferApi + "InsertFileWatcherLogs", new
+            PostApplicationMessage("InsertFileWatcherLogs", message, applicationName, accountId);
+        }
+
+        /// <summary>A message of an application, with this machine and version, to a data-transfer log route.</summary>
+        private static void PostApplicationMessage(string route, string message, string applicationName, string accountId)
+        {
+            Post(DataTransferApi + route, new
             {
                 ApplicationName = applicationName,
                 Message = message,
@@ -209,33 +207,20 @@ namespace AlriVan
         /// Keeps the columns of a comma-separated list that the OleDb table holds, and reports the
         /// others to the web API. A missing table gives an empty list.
         /// </summary>
-        public static string CheckColumnExists(string tableName, string columns, string connectionString)
-        {
-            try
-            {
-                using (var connection = new OleDbConnection(connectionString))
-                using (var adapter = new OleDbDataAdapter("SELECT * FROM [" + tableName + "] WHERE 1=0", connection))
-                {
-                    var schema = new DataTable();
-                    adapter.Fill(schema);
-                    return KeepExistingColumns(tableName, columns, schema);
-                }
-            }
-            catch (Exception ex)
-            {
-                Log.Error(ex, "Failed to check column exists");
-                ErrorLog("CheckColumnExists: " + Convert.ToString("CheckColumnExists : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
-                return string.Empty;
-            }
-        }
+        public static string CheckColumnExists(string tableName, string columns, string connectionString) =>
+            CheckColumns(tableName, columns, () => new OleDbDataAdapter("SELECT * FROM [" + tableName + "] WHERE 1=0", new OleDbConnection(connectionString)));
 
         /// <summary>Same as CheckColumnExists, on a Tracs (Firebird) database.</summary>
-        public static string CheckTracsColumnsExists(string tableName, string columns, string connectionString)
+        public static string CheckTracsColumnsExists(string tableName, string columns, string connectionString) =>
+            CheckColumns(tableName, columns, () => new FbDataAdapter("SELECT FIRST 0 * FROM " + tableName, new FbConnection(connectionString)));
+
+        /// <summary>Reads the table's columns with the adapter (and then disposes its connection).</summary>
+        private static string CheckColumns(string tableName, string columns, Func<DbDataAdapter> createAdapter)
         {
             try
             {
-                using (var connection = new FbConnection(connectionString))
-                using (var adapter = new FbDataAdapter("SELECT FIRST 0 * FROM " + tableName, connection))
+                using (var adapter = createAdapter())
+                using (adapter.SelectCommand.Connection)
                 {
                     var schema = new DataTable();
                     adapter.Fill(schema);

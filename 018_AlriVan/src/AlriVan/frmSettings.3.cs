@@ -239,17 +239,29 @@ namespace AlriVan
                 return false;
             }
 
-            try
+            return TestConnection("CheckMDBConnection", isSuccessfullMessageShow, () =>
             {
                 FileFieldsToSettings();
                 AlriVanSettings.Instance.ConnectionString = MDBDataAccess.GetMDBConnection();
+            });
+        }
+
+        /// <summary>
+        /// Runs a source test: true, with the success message when asked, unless it throws, which
+        /// shows and reports the error (ShowConnectionError).
+        /// </summary>
+        private bool TestConnection(string method, bool isSuccessfullMessageShow, Action test)
+        {
+            try
+            {
+                test();
                 if (isSuccessfullMessageShow)
                     MessageBox.Show("Connection successfully done");
                 return true;
             }
             catch (Exception ex)
             {
-                ShowConnectionError("CheckMDBConnection", ex);
+                ShowConnectionError(method, ex);
                 return false;
             }
         }
@@ -263,18 +275,7 @@ namespace AlriVan
                 return false;
             }
 
-            try
-            {
-                new VdfDataAccess(txtFilePath.Text.Trim()).TestConnection(txtFilePathDBName.Text);
-                if (isSuccessfullMessageShow)
-                    MessageBox.Show("Connection successfully done");
-                return true;
-            }
-            catch (Exception ex)
-            {
-                ShowConnectionError("CheckVdfConnection", ex);
-                return false;
-            }
+            return TestConnection("CheckVdfConnection", isSuccessfullMessageShow, () => new VdfDataAccess(txtFilePath.Text.Trim()).TestConnection(txtFilePathDBName.Text));
         }
 
         /// <summary>Tracs (Firebird): opens the database file the file fields name.</summary>
@@ -286,19 +287,11 @@ namespace AlriVan
                 return false;
             }
 
-            try
+            return TestConnection("CheckTracsConnection", isSuccessfullMessageShow, () =>
             {
                 FileFieldsToSettings();
                 AlriVanSettings.Instance.ConnectionString = Tracs.GetTracsConnection();
-                if (isSuccessfullMessageShow)
-                    MessageBox.Show("Connection successfully done");
-                return true;
-            }
-            catch (Exception ex)
-            {
-                ShowConnectionError("CheckTracsConnection", ex);
-                return false;
-            }
+            });
         }
 
         /// <summary>
@@ -394,7 +387,7 @@ namespace AlriVan
                 return false;
             }
 
-            try
+            return TestConnection("CheckConnectionForTireMaster", connectionUsingFile, () =>
             {
                 using (var connection = new iAnywhere.Data.SQLAnywhere.SAConnection(txtFilePathConn.Text))
                 {
@@ -402,15 +395,7 @@ namespace AlriVan
                 }
 
                 AlriVanSettings.Instance.ConnectionString = txtFilePathConn.Text;
-                if (connectionUsingFile)
-                    MessageBox.Show("Connection successfully done");
-                return true;
-            }
-            catch (Exception ex)
-            {
-                ShowConnectionError("CheckConnectionForTireMaster", ex);
-                return false;
-            }
+            });
         }
 
         /// <summary>MongoDB: lists the server's databases into the database box.</summary>
@@ -423,19 +408,11 @@ namespace AlriVan
                 return false;
             }
 
-            try
+            return TestConnection("CheckYesMongoConnection", isSuccessfullMessageShow, () =>
             {
                 BindMongoDB(connection);
                 AlriVanSettings.Instance.ConnectionString = connection;
-                if (isSuccessfullMessageShow)
-                    MessageBox.Show("Connection successfully done");
-                return true;
-            }
-            catch (Exception ex)
-            {
-                ShowConnectionError("CheckYesMongoConnection", ex);
-                return false;
-            }
+            });
         }
 
         /// <summary>Fills the database box with the MongoDB server's databases (Id is the position).</summary>
@@ -463,20 +440,12 @@ namespace AlriVan
                 return false;
             }
 
-            try
+            return TestConnection("CheckCISConnection", isSuccessfullMessageShow, () =>
             {
                 AlriVanSettings.Instance.ConnectionString = txtFilePath.Text.Trim();
                 CIS.DataReadFromCIS();
                 strFiles = Path.GetFileName(txtFilePath.Text.Trim());
-                if (isSuccessfullMessageShow)
-                    MessageBox.Show("Connection successfully done");
-                return true;
-            }
-            catch (Exception ex)
-            {
-                ShowConnectionError("CheckCISConnection", ex);
-                return false;
-            }
+            });
         }
 
         /// <summary>
