@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Threading;
 using ELVIREN.MeldaZa.Domain.Options;
+using StandInSupport;
 
 namespace ELVIREN.MeldaZa.Infrastructure.Tests
 {
@@ -20,24 +19,7 @@ namespace ELVIREN.MeldaZa.Infrastructure.Tests
 
         public ReplacementServer()
         {
-            var baseDir = AppDomain.CurrentDomain.BaseDirectory;
-            var exe = Path.GetFullPath(Path.Combine(baseDir, "../../../../stubs/WebApiServer/bin/Debug/WebApiServer.exe"));
-            _process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {Port} \"{Path.Combine(baseDir, "seed.json")}\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            });
-            for (var i = 0; i < 100; i++)
-            {
-                try
-                {
-                    using (new WebClient().OpenRead(Url + "/healthz")) break;
-                }
-                catch (WebException)
-                {
-                    Thread.Sleep(100);
-                }
-            }
+            _process = WebApiStandIn.Start(Port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json"));
 
             ConfigReader.LoadSettings(new Dictionary<string, string>
             {

@@ -1,11 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Threading;
 using ELVIREN.MeldaZa.Core.Constants;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using StandInSupport;
 
 namespace ELVIREN.MeldaZa.Tests
 {
@@ -23,24 +22,7 @@ namespace ELVIREN.MeldaZa.Tests
         {
             Directory.CreateDirectory(Paths.BaseDataDirectory);
             File.Delete(_dataFile);
-            var baseDir = AppDomain.CurrentDomain.BaseDirectory;
-            var exe = Path.GetFullPath(Path.Combine(baseDir, "../../../../stubs/WebApiServer/bin/Debug/WebApiServer.exe"));
-            _process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" 5191 \"{Path.Combine(baseDir, "seed.json")}\" --data \"{_dataFile}\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            });
-            for (var i = 0; i < 100; i++)
-            {
-                try
-                {
-                    using (new WebClient().OpenRead(Url + "/healthz")) break;
-                }
-                catch (WebException)
-                {
-                    Thread.Sleep(100);
-                }
-            }
+            _process = WebApiStandIn.Start(5191, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json"), _dataFile);
         }
 
         /// <summary>

@@ -2,13 +2,12 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
-using System.Threading;
 using ELVIREN.MeldaZa.Core;
 using ELVIREN.MeldaZa.Core.Constants;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using StandInSupport;
 
 namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
 {
@@ -39,23 +38,7 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
 
             Directory.CreateDirectory(Paths.BaseDataDirectory);
             File.Delete(_dataFile);
-            var exe = Path.GetFullPath(Path.Combine(BaseDir, "../../../../stubs/WebApiServer/bin/Debug/WebApiServer.exe"));
-            _process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" 5196 \"{Path.Combine(BaseDir, "seed.json")}\" --data \"{_dataFile}\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            });
-            for (var i = 0; i < 100; i++)
-            {
-                try
-                {
-                    using (new WebClient().OpenRead("http://127.0.0.1:5196/healthz")) break;
-                }
-                catch (WebException)
-                {
-                    Thread.Sleep(100);
-                }
-            }
+            _process = WebApiStandIn.Start(5196, Path.Combine(BaseDir, "seed.json"), _dataFile);
         }
 
         public static string BaseDir => AppDomain.CurrentDomain.BaseDirectory;

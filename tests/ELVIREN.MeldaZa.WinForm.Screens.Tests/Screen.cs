@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using ELVIREN.MeldaZa.Core;
 using Newtonsoft.Json.Linq;
+using StandInSupport;
 
 namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
 {
@@ -64,13 +63,7 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
         public ReplacementServer()
         {
             File.Delete(_dataFile);
-            var stub = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/WebApiServer"));
-            _process = Process.Start(new ProcessStartInfo("mono", $"\"{stub}/bin/Debug/WebApiServer.exe\" 5377 \"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json")}\" --data \"{_dataFile}\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            for (var i = 0; i < 100; i++)
-            {
-                try { using (new WebClient().OpenRead(Url + "/healthz")) break; }
-                catch (WebException) { Thread.Sleep(100); }
-            }
+            _process = WebApiStandIn.Start(5377, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json"), _dataFile);
         }
 
         public JArray Stored(string collection) =>

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
 using System.Threading;
 using ELVIREN.MeldaZa.Core;
@@ -11,6 +10,7 @@ using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using StandInSupport;
 
 namespace ELVIREN.MeldaZa.WinForm.Tests
 {
@@ -52,10 +52,7 @@ namespace ELVIREN.MeldaZa.WinForm.Tests
                 RSPCategory:'',RSPSubCategory:'',SMSRODate:'" + DateTime.Today.AddDays(-10).ToString("s") + @"',RSPRODate:'',RSPRepairOrder:'RO1',SMSRONumber:'RO1'},
                 {BigId:'1001',UserId:'/app/orders/2',SMSCategory:'',SMSSubCategory:''}]");
             File.WriteAllText(_store + ".seed", seed.ToString());
-            _server = Process.Start(new ProcessStartInfo("mono",
-                $"\"{Path.Combine(root, "stubs/WebApiServer/bin/Debug/WebApiServer.exe")}\" 5193 \"{_store}.seed\" --data \"{_store}\"")
-            { UseShellExecute = false, RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
+            _server = WebApiStandIn.Start(5193, _store + ".seed", _store);
         }
 
         /// <summary>Runs the main app with these arguments, as its start command does.</summary>

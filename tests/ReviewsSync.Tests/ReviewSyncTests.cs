@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Xunit;
+using StandInSupport;
 
 namespace ReviewsSync.Tests
 {
@@ -31,9 +32,7 @@ namespace ReviewsSync.Tests
                 ["Id"] = x, ["AccountId"] = 1001, ["Name"] = "Server " + x, ["Date"] = DateTime.Today.AddDays(-x).ToString("s"), ["RatingVal"] = "5"
             }));
             File.WriteAllText(_seed, seed.ToString());
-            _server = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(root, "stubs/WebApiServer/bin/Debug/WebApiServer.exe")}\" 5092 \"{_seed}\"")
-            { UseShellExecute = false, RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
+            _server = WebApiStandIn.Start(5092, _seed);
         }
 
         public void Dispose()

@@ -14,6 +14,7 @@ using System.Linq;
 using System.Reflection;
 using Xunit;
 using ZaldeLor.CronJobs;
+using StandInSupport;
 
 namespace ZaldeLor.Tests
 {
@@ -52,10 +53,7 @@ namespace ZaldeLor.Tests
             });
             var seedPath = StorePath + ".seed";
             File.WriteAllText(seedPath, seed.ToString());
-            _server = Process.Start(new ProcessStartInfo("mono",
-                $"\"{Path.Combine(root, "stubs/WebApiServer/bin/Debug/WebApiServer.exe")}\" 5091 \"{seedPath}\" --data \"{StorePath}\"")
-            { UseShellExecute = false, RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
+            _server = WebApiStandIn.Start(5091, seedPath, StorePath);
 
             File.WriteAllText(PrerequisteUtils.MainApp, "#!/bin/sh\necho \"$@\" >> \"$0.log\"\n");
             Process.Start("chmod", $"+x \"{PrerequisteUtils.MainApp}\"").WaitForExit();
