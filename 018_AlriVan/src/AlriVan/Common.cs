@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Data.OleDb;
 using System.Linq;
 using System.Net;
-using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Text;
 using ELVIREN.MeldaZa.Core;
@@ -89,10 +88,10 @@ namespace AlriVan
                 V_Services = applicationName,
                 V_Body = message,
                 V_Account_Id = accountId,
-                IPAddress = GetLocalIPAddress(),
+                IPAddress = LogUtils.GetLocalIPAddress(),
                 AutomaticDataTransfer = AlriVanSettings.Instance.IsAutoSendEnabled,
                 ProductName = ELVIREN.MeldaZa.Core.Constants.ProductInfo.Version,
-                MacId = GetMACAddress()
+                MacId = LogUtils.GetMACAddress()
             });
         }
 
@@ -117,10 +116,10 @@ namespace AlriVan
                 ApplicationName = applicationName,
                 Message = message,
                 AccountID = accountId,
-                IPAddress = GetLocalIPAddress(),
+                IPAddress = LogUtils.GetLocalIPAddress(),
                 IsAutoSendEnabled = AlriVanSettings.Instance.IsAutoSendEnabled,
                 ApplicationVersion = ELVIREN.MeldaZa.Core.Constants.ProductInfo.Version,
-                MacAddress = GetMACAddress()
+                MacAddress = LogUtils.GetMACAddress()
             });
         }
 
@@ -130,7 +129,7 @@ namespace AlriVan
             {
                 AccountID = accountId,
                 ApplicationName = applicationName,
-                IPAddress = GetLocalIPAddress(),
+                IPAddress = LogUtils.GetLocalIPAddress(),
                 Message = message
             });
         }
@@ -347,24 +346,6 @@ namespace AlriVan
             {
                 Log.Warning(ex, "Failed to post {Resource}", resource);
             }
-        }
-
-        private static string GetLocalIPAddress()
-        {
-            try
-            {
-                var host = Dns.GetHostEntry(Dns.GetHostName());
-                return string.Join(";", host.AddressList.Where(x => x.AddressFamily == AddressFamily.InterNetwork).Select(x => x.ToString()));
-            }
-            catch
-            {
-                return "NA";
-            }
-        }
-
-        private static string GetMACAddress()
-        {
-            return NetworkInterface.GetAllNetworkInterfaces().Select(n => n.GetPhysicalAddress().ToString()).FirstOrDefault() ?? string.Empty;
         }
     }
 }

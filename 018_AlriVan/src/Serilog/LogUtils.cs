@@ -1,6 +1,7 @@
 using FirebirdSql.Data.FirebirdClient;
 using AlriVan.Models;
 using ELVIREN.MeldaZa.Core.Enrichers;
+using ELVIREN.MeldaZa.Infrastructure.Shared.Logging.Enrichers;
 using Serilog;
 using System;
 using System.Linq;
@@ -39,7 +40,7 @@ namespace Serilog
                 );
         }
 
-        private static string GetMACAddress()
+        internal static string GetMACAddress()
         {
             NetworkInterface[] nics = NetworkInterface.GetAllNetworkInterfaces();
             String sMacAddress = string.Empty;
@@ -54,7 +55,7 @@ namespace Serilog
             return sMacAddress;
         }
 
-        private static string GetLocalIPAddress()
+        internal static string GetLocalIPAddress()
         {
             try
             {
