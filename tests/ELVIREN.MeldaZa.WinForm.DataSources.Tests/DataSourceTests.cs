@@ -54,7 +54,7 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
         public void SqlAnywhere_reads_the_columns_that_exist_and_reports_a_missing_one()
         {
             var folder = _server.Prepare("TireMaster");
-            AlriVanSettings.Instance.SourceConnectionString = "DBF=" + SqliteCustomers(Path.Combine(folder, "tm.db")) + ";UID=dba;PWD=sql";
+            AlriVanSettings.Instance.ConnectionString = "DBF=" + SqliteCustomers(Path.Combine(folder, "tm.db")) + ";UID=dba;PWD=sql";
 
             AssertCustomers(Read("SELECT [CUSTNO],[NAME],[FAX],@BigID FROM CUSTOMER", "CUSTOMER"), "CUSTNO", "NAME");
             Assert.Contains(_server.Stored("errorLogInformation"), r => ReplacementServer.Field(r, "Message") == "No FAX column exist in CUSTOMER");
@@ -120,7 +120,9 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
         public void Xls_report_gives_one_record_per_customer_and_address_row()
         {
             var folder = _server.Prepare("MeimekeCRM");
-            AlriVanSettings.Instance.FilePath = Path.Combine(folder, "report.xls");
+            // As the settings screen saves it: the folder and the file name.
+            AlriVanSettings.Instance.FilePath = folder;
+            AlriVanSettings.Instance.FilePathDBName = "report.xls";
             var workbook = new HSSFWorkbook();
             var sheet = workbook.CreateSheet("Report");
             var rowNumber = 0;
@@ -133,7 +135,7 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
                 }
                 sheet.CreateRow(rowNumber++).CreateCell(1).SetCellValue("12 Main St,Springfield, IL 62704");
             }
-            using (var file = File.Create(AlriVanSettings.Instance.FilePath))
+            using (var file = File.Create(Path.Combine(folder, "report.xls")))
             {
                 workbook.Write(file);
             }

@@ -34,7 +34,10 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
                 connection.Open();
                 new MySqlCommand("DROP DATABASE IF EXISTS transam; CREATE DATABASE transam; USE transam; " + Create + "; " + string.Join("; ", Inserts), connection).ExecuteNonQuery();
             }
-            AlriVanSettings.Instance.SourceConnectionString = "Server=127.0.0.1;Uid=meldaza;Pwd=meldaza;Database=transam";
+            // As the settings screen saves the separate MySQL fields: the server box alone, and the
+            // string its connection test built from the fields and opened.
+            AlriVanSettings.Instance.SourceConnectionString = "127.0.0.1";
+            AlriVanSettings.Instance.ConnectionString = "Server=127.0.0.1;Database=transam;User ID=meldaza;Password=meldaza;port=3306;SslMode=none";
 
             DataSourceTests.AssertCustomers(ShopData.GetRecords(AlriVanSettings.Instance, Customers, "CUSTOMER", "Customers"), "CUSTNO", "NAME");
         }
@@ -68,7 +71,7 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
                 connection.Open();
                 new System.Data.SQLite.SQLiteCommand(Create + "; " + string.Join("; ", Inserts), connection).ExecuteNonQuery();
             }
-            AlriVanSettings.Instance.SourceConnectionString = "Driver=SQLite3;Database=" + file;
+            AlriVanSettings.Instance.ConnectionString = "Driver=SQLite3;Database=" + file;
 
             DataSourceTests.AssertCustomers(ShopData.GetRecords(AlriVanSettings.Instance, Customers, "CUSTOMER", "Customers"), "CUSTNO", "NAME");
         }

@@ -1,4 +1,5 @@
 using System.Data;
+using System.IO;
 using System.Linq;
 using ELVIREN.MeldaZa.Core;
 
@@ -6,8 +7,9 @@ namespace AlriVan.App_Code
 {
     /// <summary>
     /// Picks the reader of the shop management system named in the settings, with the same
-    /// groups of systems as the settings screen's connection test, and returns the records of one
-    /// table (ImpStatement is the statement or the column list the web API holds for it).
+    /// groups of systems as the settings screen's connection test, reading the connection the
+    /// screen saves for them, and returns the records of one table (ImpStatement is the statement
+    /// or the column list the web API holds for it).
     /// </summary>
     public static class ShopData
     {
@@ -20,14 +22,17 @@ namespace AlriVan.App_Code
                 return Tracs.GetTracsData(query, Tracs.GetTracsConnection(), tableName);
             }
 
+            // With "Use as connection string" ticked the connection box is kept in
+            // SourceConnectionString; else the MySQL test keeps the string it built from the
+            // separate fields (server, port, database, user, password) in ConnectionString.
             if (Is(app, SMSApp.TransamDemo, SMSApp.Transam, SMSApp.MicrobizQA, SMSApp.AutoFluentWpf))
             {
-                return AllSystemsMaxPro.GetAllSystemsMaxProData(query, settings.SourceConnectionString, tableName);
+                return AllSystemsMaxPro.GetAllSystemsMaxProData(query, settings.FilePathIsConnectionString ? settings.SourceConnectionString : settings.ConnectionString, tableName);
             }
 
             if (Is(app, SMSApp.EasyRO))
             {
-                return EasyRO.GetEasyROData(query, settings.SourceConnectionString, tableName);
+                return EasyRO.GetEasyROData(query, settings.ConnectionString, tableName);
             }
 
             if (Is(app, SMSApp.AllSystemsMax))
@@ -37,7 +42,7 @@ namespace AlriVan.App_Code
 
             if (Is(app, SMSApp.TireMaster))
             {
-                return TireMaster.GetTireMasterData(query, settings.SourceConnectionString, tableName);
+                return TireMaster.GetTireMasterData(query, settings.ConnectionString, tableName);
             }
 
             if (Is(app, SMSApp.AutoTracker))
@@ -77,7 +82,7 @@ namespace AlriVan.App_Code
 
             if (Is(app, SMSApp.MeimekeCRM))
             {
-                return MeinekeMKey.GetMeinekeMKeyData(settings.FilePath);
+                return MeinekeMKey.GetMeinekeMKeyData(Path.Combine(settings.FilePath, settings.FilePathDBName ?? string.Empty));
             }
 
             // The SQL Server systems, one or several databases.
