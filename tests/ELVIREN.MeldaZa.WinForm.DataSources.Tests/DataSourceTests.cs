@@ -72,6 +72,16 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
         }
 
         [Fact]
+        public void Dbf_files_of_a_FoxPro_system_are_read_by_the_Dbf_reader()
+        {
+            var folder = _server.Prepare("Navex");
+            AlriVanSettings.Instance.FilePath = folder;
+            WriteDbf(Path.Combine(folder, "customer.dbf"), new[] { "CUSTNO", "NAME", "NOTES" }, new[] { "C1", "Ann Lee", "x" }, new[] { "C2", "Bob Stone", "y" });
+
+            AssertCustomers(Read("SELECT [CUSTNO],[NAME],@BigID FROM customer", "customer"), "CUSTNO", "NAME");
+        }
+
+        [Fact]
         public void Tps_files_are_read_through_the_converter()
         {
             var folder = _server.Prepare("TPS");
@@ -114,6 +124,28 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
             File.WriteAllText(AlriVanSettings.Instance.ConnectionString, "\"CUSTNO\",\"NAME\"\nC1,\"Ann Lee\"\nC2,Bob Stone\n");
 
             AssertCustomers(Read("", "customers"), "CUSTNO", "NAME");
+        }
+
+        [Fact]
+        public void Gbms_customers_export_is_read_whole()
+        {
+            var folder = _server.Prepare("GBMS");
+            AlriVanSettings.Instance.FilePath = Path.Combine(folder, "customers.txt");
+            AlriVanSettings.Instance.VehicelsPath = Path.Combine(folder, "vehicles.txt");
+            File.WriteAllText(AlriVanSettings.Instance.FilePath, "CUSTNO,NAME\nC1,Ann Lee\nC2,Bob Stone\n");
+            File.WriteAllText(AlriVanSettings.Instance.VehicelsPath, "VIN,MAKE\nV1,Honda\n");
+
+            AssertCustomers(Read("", "Customers"), "CUSTNO", "NAME");
+        }
+
+        [Fact]
+        public void FENSALIXOnine_csv_file_is_read_with_underscores_left_out_of_the_headers()
+        {
+            var folder = _server.Prepare("FENSALIXOnine");
+            AlriVanSettings.Instance.FilePath = Path.Combine(folder, "export.csv");
+            File.WriteAllText(AlriVanSettings.Instance.FilePath, "CUST_NO,NAME\nC1,Ann Lee\nC2,Bob Stone\n");
+
+            AssertCustomers(Read("", "Customers"), "CUSTNO", "NAME");
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -7,9 +8,10 @@ namespace AlriVan.App_Code
 {
     /// <summary>
     /// Picks the reader of the shop management system named in the settings, with the same
-    /// groups of systems as the settings screen's connection test, reading the connection the
-    /// screen saves for them, and returns the records of one table (ImpStatement is the statement
-    /// or the column list the web API holds for it).
+    /// groups of systems as the settings screen's connection test (where it has none, those of the
+    /// newer generation's DatabaseTypeMapper), reading the connection the screen saves for them,
+    /// and returns the records of one table (ImpStatement is the statement or the column list the
+    /// web API holds for it).
     /// </summary>
     public static class ShopData
     {
@@ -83,6 +85,51 @@ namespace AlriVan.App_Code
             if (Is(app, SMSApp.MeimekeCRM))
             {
                 return MeinekeMKey.GetMeinekeMKeyData(Path.Combine(settings.FilePath, settings.FilePathDBName ?? string.Empty));
+            }
+
+            if (Is(app, SMSApp.YesMongo))
+            {
+                return YesMongo.GetMongoDBData(settings.ConnectionString, query, tableName);
+            }
+
+            // The settings screen's MDB group.
+            if (Is(app, SMSApp.ChiefQuarovel, SMSApp.MotorsAccess, SMSApp.UCAData, SMSApp.AlriVanEZText, SMSApp.ShopWorks, SMSApp.WinTire))
+            {
+                return MDBDataAccess.GetMDBData(query, settings.ConnectionString, tableName);
+            }
+
+            if (Is(app, SMSApp.SimplyGenius))
+            {
+                return SimplyGenius.GetSimplyGeniusData(query, settings.ConnectionString, tableName);
+            }
+
+            // OleDb systems that the screen tests as files in a folder (FilePath, FilePathDBName)
+            // or keeps the connection box for.
+            if (Is(app, SMSApp.AlriVanWinWork, SMSApp.VastAccess))
+            {
+                return AlriVanWinWork.GetAlriVanWinWorkData(query, settings.FilePathIsConnectionString ? settings.SourceConnectionString : AlriVanWinWork.GetAlriVanWinWorkConnection(settings.FilePathDBName), tableName);
+            }
+
+            if (Is(app, SMSApp.Lankar))
+            {
+                return Lankar.GetLankerData(query, settings.FilePathIsConnectionString ? settings.SourceConnectionString : Lankar.GetLankarConnection(settings.FilePathDBName), tableName);
+            }
+
+            // FoxPro systems: a table is the .dbf file of that name in the folder.
+            if (Is(app, SMSApp.Navex, SMSApp.NavexV2))
+            {
+                return Dbf.GetDbfData(query, Dbf.GetDatabasePath(tableName), tableName);
+            }
+
+            // The customers export, and the vehicles export for the Vehicles table.
+            if (Is(app, SMSApp.GBMS))
+            {
+                return GBMS.GetDataSourceFromFile(string.Equals(tableName, "Vehicles", StringComparison.OrdinalIgnoreCase) ? settings.VehicelsPath : settings.FilePath);
+            }
+
+            if (Is(app, SMSApp.FENSALIXOnine))
+            {
+                return FENSALIXOneFileSend.ReadData(settings.AccountID, settings.FilePath);
             }
 
             // The SQL Server systems, one or several databases.
