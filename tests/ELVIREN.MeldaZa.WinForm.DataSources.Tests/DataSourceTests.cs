@@ -86,7 +86,7 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
         {
             var folder = _server.Prepare("TPS");
             File.WriteAllText(Path.Combine(folder, "CUSTOMER.TPS"), "CUS:CUSTNO\tCUS:NAME\tCUS:NOTES\nC1\tAnn Lee\tx\nC2\tBob Stone\ty\n");
-            AlriVanSettings.Instance.ConnectionString = folder;
+            AlriVanSettings.Instance.FilePath = folder;
             AlriVanSettings.Instance.FileUserName = Path.GetFullPath(Path.Combine(ReplacementServer.BaseDir, "../../../../stubs/TpsConverter/bin/tps-to-csv.jar"));
             // Java where the program looks for it (under Mono, relative to the working folder).
             var java = Path.Combine(folder, "Java", "jre1.8.0_181", "bin");

@@ -57,9 +57,12 @@ namespace AlriVan.App_Code
                 return Yes.GetYesSoftwareData(query, Yes.GetYesSoftwareConnection(), tableName);
             }
 
+            // Eagle and EvoHS have the screen's TPS test, which keeps the folder in
+            // ConnectionString; the others its folder test, which keeps it in FilePath.
             if (Is(app, SMSApp.TPS, SMSApp.Eagle, SMSApp.EvoHS, SMSApp.AutoRepairBoss, SMSApp.GaragePartnerPro))
             {
-                return TPSData.GetTPSData(settings.ConnectionString, tableName, query);
+                var folder = Is(app, SMSApp.Eagle, SMSApp.EvoHS) ? settings.ConnectionString : settings.FilePathIsConnectionString ? settings.SourceConnectionString : settings.FilePath;
+                return TPSData.GetTPSData(folder, tableName, query);
             }
 
             if (Is(app, SMSApp.CIS))

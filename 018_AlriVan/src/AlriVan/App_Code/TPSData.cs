@@ -24,7 +24,7 @@ namespace AlriVan.App_Code
             string selectQuery = Query.Substring((Query.IndexOf("SELECT") + 6), (Query.IndexOf(",@BigID") - (Query.IndexOf("SELECT") + 6)));
             // The source path is the configured folder plus the table name with a .TPS extension,
             // e.g. folder\Cust.TPS.
-            var databaseTPSFull = AlriVanSettings.Instance.ConnectionString + @"\" + destinationTableName + ".TPS";
+            var databaseTPSFull = Connectionstring + @"\" + destinationTableName + ".TPS";
             if (!Directory.Exists(Application.StartupPath + @"\CSVFile\"))
             {
                 Directory.CreateDirectory((Application.StartupPath + @"\CSVFile"));
