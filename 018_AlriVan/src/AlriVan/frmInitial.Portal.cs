@@ -1,6 +1,9 @@
 using System;
 using System.Data;
 using AlriVan.Extensions;
+using ELVIREN.MeldaZa.Data;
+using ELVIREN.MeldaZa.Services;
+using Serilog;
 
 namespace AlriVan
 {
@@ -8,6 +11,14 @@ namespace AlriVan
     {
         partial void CompleteMatchedOrders()
         {
+            // Logs in as the matching screen does; without a session the portal refuses the orders.
+            var settings = AlriVanSettings.Instance;
+            if (!new RspService(RspClient.Instance, AlriVanClient.Instance).Login(settings))
+            {
+                Log.Error("Failed to log in to the repair shop portal for {AccountID}; no portal order is updated", settings.AccountID);
+                return;
+            }
+
             FormRSPScrapeExtensions.LoadFieldMappings();
             foreach (DataRow row in _rspMatch.Rows)
             {

@@ -268,8 +268,8 @@ namespace AlriVan
         private DataTable _rspMatch = new DataTable();
 
         /// <summary>
-        /// Completes on the portal every loaded order that the auto-complete rules accept
-        /// (frmInitial.Portal.cs).
+        /// Logs in to the portal and completes there every loaded order that the auto-complete
+        /// rules accept (frmInitial.Portal.cs); a failed login is logged and updates nothing.
         /// </summary>
         public void UpdateRSPExternally()
         {
