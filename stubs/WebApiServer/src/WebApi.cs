@@ -362,12 +362,14 @@ namespace WebApiServer
             return Reply.Json(id);
         }
 
-        /// <summary>Portal row fields the screen reads, each from the scraped order's field.</summary>
+        /// <summary>Portal row fields the main app reads (matching screen, auto-complete), each from the scraped order's field.</summary>
         private static readonly string[][] PortalFields =
         {
             new[] { "RSPFirstname", "FirstName" }, new[] { "RSPLastname", "LastName" }, new[] { "RSPPhoneNumber", "Phone" }, new[] { "RSPEmail", "Email" },
             new[] { "RSPMake", "Make" }, new[] { "RSPModel", "Model" }, new[] { "RSPYear", "Year" }, new[] { "RSPRODate", "Date" },
-            new[] { "RSPRepairOrder", "RoNumber" }, new[] { "RSPCategory", "ServiceCategory" }, new[] { "RSPSubCategory", "ServiceSubCategory" }
+            new[] { "RSPRepairOrder", "RoNumber" }, new[] { "RSPCategory", "ServiceCategory" }, new[] { "RSPSubCategory", "ServiceSubCategory" },
+            new[] { "RSPMemberNumber", "MemberNumber" }, new[] { "RSPVin", "Vin" }, new[] { "RSPTrim", "Trim" }, new[] { "RSPOdometer", "Odometer" },
+            new[] { "RSPDisc", "AAAMemberDiscount" }, new[] { "RSPTotal", "Total" }
         };
 
         /// <summary>Shop row fields the screen reads, each from the first of the shop record's fields that it has.</summary>
