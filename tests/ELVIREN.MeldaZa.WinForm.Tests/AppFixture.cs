@@ -47,10 +47,16 @@ namespace ELVIREN.MeldaZa.WinForm.Tests
             seed["rspUsers"][0]["PasswordExpires"] = DateTime.Today.AddDays(2).ToString("yyyy-MM-dd");
             seed["tableSettings"] = JArray.Parse(@"[{ApplicationName:'TransamDemo',TableName:'customer',DestinationTable:'SMS_Customer',
                 CompareKeys:'CustID',ImpStatement:'SELECT CustID,Name,Phone,@BigID'}]");
-            // A portal order matched by its repair order number, and one the rules leave alone.
-            seed["rspScrapData"] = JArray.Parse(@"[{BigId:'1001',UserId:'/app/orders/100001',Status:'Referred',SMSCategory:'Brakes',SMSSubCategory:'Pads',
-                RSPCategory:'',RSPSubCategory:'',SMSRODate:'" + DateTime.Today.AddDays(-10).ToString("s") + @"',RSPRODate:'',RSPRepairOrder:'RO1',SMSRONumber:'RO1'},
-                {BigId:'1001',UserId:'/app/orders/2',SMSCategory:'',SMSSubCategory:''}]");
+            // A Referred and an In Progress portal order as the matching screen stores them, each
+            // with the shop record it matches.
+            ((JArray)seed["rspOrders"]).Add(JObject.Parse(@"{orderID:'100002',shopID:'4711',type:'Referred',status:{status:'In Progress'},
+                member:{memberNumber:'4290009876543210',firstName:'Bob',lastName:'Ray',phoneNumber:'5559876543'},
+                vehicle:{vin:'2T1BR32E54C123456',year:'2004',make:'Toyota',model:'Corolla',trim:'LE',odometer:'88000'},repairService:{}}"));
+            seed["rspScrapData"] = JArray.Parse(@"[{BigId:'1001',UserId:'/app/orders/100001',Status:' Referred',FirstName:'Ann',LastName:'Lee',Phone:'5551234567',Make:'Honda',Model:'Accord',Year:'2003'},
+                {BigId:'1001',UserId:'/app/orders/100002',Status:' In Progress',MemberNumber:'4290009876543210',FirstName:'Bob',LastName:'Ray',Phone:'5559876543',
+                Vin:'2T1BR32E54C123456',Make:'Toyota',Model:'Corolla',Year:'2004',Trim:'LE',Odometer:'88000',AAAMemberDiscount:'',Total:''}]");
+            seed["liveData"] = JArray.Parse(@"[{AccountID:'1001',FirstName:'Ann',LastName:'Lee',Phone:'5551234567',Make:'Honda',Model:'Accord',Year:'2003',RONumber:'RO1',Category:'Brakes',SubCategory:'Pads'},
+                {AccountID:'1001',FirstName:'Bob',LastName:'Ray',Phone:'5559876543',Make:'Toyota',Model:'Corolla',Year:'2004',RONumber:'RO2',Category:'Brakes',SubCategory:'Pads',Total:'180',Discount:'20'}]");
             File.WriteAllText(_store + ".seed", seed.ToString());
             _server = WebApiStandIn.Start(5193, _store + ".seed", _store);
         }

@@ -56,13 +56,14 @@ namespace ELVIREN.MeldaZa.WinForm.Tests
         }
 
         [Fact]
-        public void UpdateRspLoadsThePortalOrdersAndUpdatesTheMatchedOne()
+        public void UpdateRspSetsTheReferredOrderArrivedAndCompletesTheInProgressOne()
         {
             _app.Settings();
 
             _app.Run("UpdateRSP");
 
-            Assert.Equal("In Progress", (string)_app.Stored("rspOrders").Single(o => (string)o["orderID"] == "100001")["status"]["status"]);
+            var orders = _app.Stored("rspOrders");
+            Assert.Equal(new[] { "In Progress", "Completed" }, new[] { "100001", "100002" }.Select(id => (string)orders.Single(o => (string)o["orderID"] == id)["status"]["status"]));
         }
 
         [Fact]
