@@ -67,6 +67,8 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
                 Assert.Equal("100001", Screen.Get<Label>(form, "lblRSPId").Text);
                 Assert.Equal("2  Of  2", Screen.Get<Label>(form, "lblrsptotal").Text);
                 Assert.Equal("RO-55", Screen.Get<TextBox>(form, "txtsmsronumber").Text);
+                Assert.Equal("7ABC123", Screen.Get<TextBox>(form, "txtsmslicensenumber").Text);
+                Assert.Equal("CA", Screen.Get<ComboBox>(form, "cmblicensestate").SelectedItem);
                 Assert.Equal(Color.LightGreen, Screen.Get<TextBox>(form, "txtphone").BackColor);
                 Assert.NotEqual(Color.LightGreen, Screen.Get<TextBox>(form, "txtvin").BackColor);
                 Screen.Call(form, "btnrspprev_Click", form, EventArgs.Empty);

@@ -593,6 +593,8 @@ namespace AlriVan
                             txtsmsdiscount.Text = row["SMSDisc"].ToString();
                             txtinvoicedate.Text = row["SMSRODate"].ToString();
                             txtsmstotal.Text = row["SMSTotalAfterDisc"].ToString();
+                            txtsmslicensenumber.Text = row["VehLicenseNum"].ToString();
+                            cmblicensestate.SelectedItem = row["VehLicenseST"].ToString();
                         }
                         else
                         {
