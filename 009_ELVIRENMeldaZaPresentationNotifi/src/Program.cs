@@ -6,7 +6,6 @@ using ELVIREN.MeldaZa.Application;
 using ELVIREN.MeldaZa.Domain.Constants;
 using ELVIREN.MeldaZa.Domain.Options;
 using ELVIREN.MeldaZa.Infrastructure.Shared;
-using ELVIREN.MeldaZa.Infrastructure.Shared.Utils;
 using ELVIREN.MeldaZa.Presentation.NotificationApp.Services;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -59,7 +58,7 @@ static class Program
             ConfigReader.LoadSettings(builder.Configuration.AsEnumerable());
 
             // Read settings from external file and initialize domain singleton
-            var settings = AlriVanSettingsReader.ReadFromFile(Paths.AlriVanNotificationSettingsPath);
+            var settings = AlriVanSettings.ReadFromFile(Paths.AlriVanNotificationSettingsPath);
             // A missing or unreadable file gives null; defaults that keep the file path let the
             // app start unconfigured, which triggers the settings prompt below.
             if (settings is null)

@@ -97,6 +97,50 @@ namespace NotificationApp.Tests
         }
 
         [Fact]
+        public async Task Boxes_unticked_after_a_restart_are_saved()
+        {
+            var path = Paths.AlriVanNotificationSettingsPath;
+            var backup = File.Exists(path) ? File.ReadAllText(path) : null;
+            var previous = AlriVanSettings.Instance;
+            EventHandler idle = null;
+            try
+            {
+                Directory.CreateDirectory(Paths.BaseDataDirectory);
+                // A short connect timeout keeps the first poll short: no SQL Server runs here.
+                File.WriteAllText(path, "{\"ApplicationName\":\"VAST\",\"SqlServerName\":\"127.0.0.1\",\"SourceDBName\":\"ShopDb\",\"SourceConnectionString\":\"Data Source=127.0.0.1;Connect Timeout=1\",\"AccountID\":\"FAC1\",\"EnableNotification\":true,\"UpdateDatabase\":true}");
+                // Once the app's tray loop runs, the settings form is opened, both boxes are
+                // unticked and saved, and the app exits.
+                idle = (s, e) =>
+                {
+                    System.Windows.Forms.Application.Idle -= idle;
+                    using (var form = new SimpleSettingsForm())
+                    {
+                        form.Show();
+                        Field<CheckBox>(form, "chkEnableNotification").Checked = false;
+                        Field<CheckBox>(form, "chkUpdateDatabase").Checked = false;
+                        Field<Button>(form, "btnSave").PerformClick();
+                    }
+                    System.Windows.Forms.Application.ExitThread();
+                };
+                System.Windows.Forms.Application.Idle += idle;
+                var main = typeof(SimpleSettingsForm).Assembly.GetType("ELVIREN.MeldaZa.Presentation.NotificationApp.Program")
+                    .GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+                await ((Task)main.Invoke(null, new object[] { new string[0] })).ConfigureAwait(false);
+
+                var saved = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(path));
+                Assert.False((bool)saved["EnableNotification"]);
+                Assert.False((bool)saved["UpdateDatabase"]);
+                Assert.False(AlriVanSettings.Instance.EnableNotification);
+            }
+            finally
+            {
+                System.Windows.Forms.Application.Idle -= idle;
+                AlriVanSettings.Instance = previous;
+                if (backup != null) File.WriteAllText(path, backup); else File.Delete(path);
+            }
+        }
+
+        [Fact]
         public async Task Background_service_alerts_a_new_order_and_skips_a_seen_one()
         {
             ConfigReader.LoadSettings(new[] { new KeyValuePair<string, string>("MembershipApi2:BaseURL", "http://127.0.0.1:5181") });
