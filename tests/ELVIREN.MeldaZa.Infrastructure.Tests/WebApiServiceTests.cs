@@ -64,7 +64,9 @@ namespace ELVIREN.MeldaZa.Infrastructure.Tests
             var repository = new MembershipApiRepository(new RestClient(ReplacementServer.Url));
             Assert.Equal("4290001", await repository.GetMembershipNumber("Ann", "Lee", "12345"));
             Assert.Equal(System.Net.HttpStatusCode.MultipleChoices.ToString(), await repository.GetMembershipNumber("Bo", "Ray", "55555"));
+            Assert.Null(await repository.GetMembershipNumber("Nina", "Ray", "12345"));
             Assert.StartsWith("2099-01-31", await repository.GetExpirationDate("4290001"));
+            Assert.Null(await repository.GetExpirationDate("4299999"));
             Assert.Equal("Ann Lee is a member", await repository.GetShopMessage("FAC1", "Ann", "Lee"));
         }
 

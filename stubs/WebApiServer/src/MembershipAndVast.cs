@@ -25,12 +25,12 @@ namespace WebApiServer
             {
                 var found = Find(q, q.Q("firstName"), q.Q("lastName"), q.Q("zipCode"), q.Q("streetNumber")).ToList();
                 if (found.Count > 1) return Reply.Json("Multiple members found", 300);
-                return found.Count == 0 ? Reply.Json("Member not found", 404) : Reply.Json(S(found[0], "MemberNumber", "MembershipId"));
+                return found.Count == 0 ? Reply.Status(404) : Reply.Json(S(found[0], "MemberNumber", "MembershipId"));
             });
             r.Add("GET", "/api/Membership/{number}/expiration", q =>
             {
                 var member = q.Store.Get("members").FirstOrDefault(x => Is(x, q.Args["number"], "MemberNumber", "MembershipId"));
-                return member == null ? Reply.Json("Member not found", 404) : Reply.Json(S(member, "ExpirationDate"));
+                return member == null ? Reply.Status(404) : Reply.Json(S(member, "ExpirationDate"));
             });
             r.Add("GET", "/api/AARReport/ShopMessages/{fac}", q =>
                 Reply.Json(new JArray(q.Store.Get("shopMessages").Where(x => Is(x, q.Args["fac"], "ClientFacNum")))));
