@@ -5,7 +5,7 @@ using System.Timers;
 using ZaldeLor.Utils;
 using ELVIREN.MeldaZa.Core;
 using Constants = ELVIREN.MeldaZa.Core.Constants;
-using ELVIREN.MeldaZa.Core.Utils;
+using ELVIREN.MeldaZa.Application.Shared.Services;
 using ELVIREN.MeldaZa.Data;
 using ELVIREN.MeldaZa.Data.Responses;
 using ELVIREN.MeldaZa.Services;
@@ -457,7 +457,7 @@ namespace ZaldeLor
 
                     File.WriteAllText(openChrome, openUrl);
                     
-                    FileUtils.SetFileAllowAcl(openChrome);
+                    FileService.SetFileAllowAcl(openChrome);
                 }
 
                 // The next run is planned from tomorrow's setting, so today's time is not run
@@ -584,7 +584,7 @@ namespace ZaldeLor
                     if (success)
                     {
                         //Stop Jet.com application
-                        ProcessUtils.StopAlriVan();
+                        AlriVanProcessService.StopAlriVan();
 
                         // The new password is written to the settings object before building the
                         // login record, so both the record and the saved file hold it.

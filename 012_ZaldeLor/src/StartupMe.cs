@@ -3,7 +3,7 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using ELVIREN.MeldaZa.Core;
 using ELVIREN.MeldaZa.Core.Constants;
-using ELVIREN.MeldaZa.Core.Utils;
+using ELVIREN.MeldaZa.Application.Shared.Services;
 using ELVIREN.MeldaZa.Data;
 using Serilog;
 using System;
@@ -134,7 +134,7 @@ namespace ZaldeLor
                 settings.Save();
                 // The new file is opened up right after saving so the desktop app running as
                 // another user can also rewrite it.
-                FileUtils.SetFileAllowAcl(Paths.AlriVanSettingsPath);
+                FileService.SetFileAllowAcl(Paths.AlriVanSettingsPath);
             }
             catch (Exception e)
             {
@@ -290,10 +290,10 @@ namespace ZaldeLor
                     // Created first because SetDirectoryAllowAcl needs the folder to exist.
                     Directory.CreateDirectory(chromeDir);
                 }
-                FileUtils.SetDirectoryAllowAcl(chromeDir);
-                FileUtils.SetFileAllowAcl(RspClient.Instance.GetSettingsPath());
-                FileUtils.SetFileAllowAcl(Path.Combine(AppConstants.AlriVanDataPath, "cache.dat"));
-                FileUtils.SetFileAllowAcl(Path.Combine(_assemblyDirectory, "App_Data", "smsdblocal.sdf"));
+                FileService.SetDirectoryAllowAcl(chromeDir);
+                FileService.SetFileAllowAcl(RspClient.Instance.GetSettingsPath());
+                FileService.SetFileAllowAcl(Path.Combine(AppConstants.AlriVanDataPath, "cache.dat"));
+                FileService.SetFileAllowAcl(Path.Combine(_assemblyDirectory, "App_Data", "smsdblocal.sdf"));
             }
             catch (Exception e)
             {

@@ -1,6 +1,6 @@
 using ELVIREN.MeldaZa.Core;
 using ELVIREN.MeldaZa.Core.Constants;
-using ELVIREN.MeldaZa.Utils;
+using ELVIREN.MeldaZa.Domain.Constants;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Serilog;
@@ -32,7 +32,7 @@ namespace ZaldeLor.Tests
         private readonly Process _server;
         public ConcurrentQueue<LogEvent> Events { get; } = new ConcurrentQueue<LogEvent>();
         public string StorePath { get; } = Path.Combine(Path.GetTempPath(), $"zaldelor-store-{Guid.NewGuid()}.json");
-        public string MainAppLog => PrerequisteUtils.MainApp + ".log";
+        public string MainAppLog => PrerequistesConstants.MainApp + ".log";
 
         private class ZeroRandom : Random
         {
@@ -55,8 +55,8 @@ namespace ZaldeLor.Tests
             File.WriteAllText(seedPath, seed.ToString());
             _server = WebApiStandIn.Start(5091, seedPath, StorePath);
 
-            File.WriteAllText(PrerequisteUtils.MainApp, "#!/bin/sh\necho \"$@\" >> \"$0.log\"\n");
-            Process.Start("chmod", $"+x \"{PrerequisteUtils.MainApp}\"").WaitForExit();
+            File.WriteAllText(PrerequistesConstants.MainApp, "#!/bin/sh\necho \"$@\" >> \"$0.log\"\n");
+            Process.Start("chmod", $"+x \"{PrerequistesConstants.MainApp}\"").WaitForExit();
             typeof(CronJobBase).GetField("_random", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new ZeroRandom());
         }
 
@@ -83,7 +83,7 @@ namespace ZaldeLor.Tests
             _server.Kill();
             File.Delete(StorePath);
             File.Delete(StorePath + ".seed");
-            File.Delete(PrerequisteUtils.MainApp);
+            File.Delete(PrerequistesConstants.MainApp);
         }
     }
 }

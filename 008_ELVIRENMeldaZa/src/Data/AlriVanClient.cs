@@ -18,7 +18,6 @@ using ELVIREN.MeldaZa.Data.Responses;
 using RestSharp.Serializers.NewtonsoftJson;
 using Serilog;
 using ELVIREN.MeldaZa.Core.Constants;
-using ELVIREN.MeldaZa.Core.Utils;
 using ELVIREN.MeldaZa.Data.Clients;
 
 namespace ELVIREN.MeldaZa.Data

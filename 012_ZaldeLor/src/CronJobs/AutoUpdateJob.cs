@@ -1,4 +1,4 @@
-using ELVIREN.MeldaZa.Utils;
+using ELVIREN.MeldaZa.Domain.Constants;
 
 namespace ZaldeLor.CronJobs
 {
@@ -16,7 +16,7 @@ namespace ZaldeLor.CronJobs
             Log.Debug("Checking for update");
             // Random delay spreads update checks so installs don't all hit at once.
             RandomDelay(60);
-            RunApp(PrerequisteUtils.UpdaterAppBat, "", false);
+            RunApp(PrerequistesConstants.UpdaterAppBat, "", false);
         }
     }
 }

@@ -1,4 +1,5 @@
 using Cronos;
+using ELVIREN.MeldaZa.Domain.Constants;
 using ELVIREN.MeldaZa.Utils;
 using Serilog;
 using System;
@@ -133,7 +134,7 @@ namespace ZaldeLor.CronJobs
 
         public void RunApp(string arguments)
         {
-            ProcessHelpers.ExecuteProcess(PrerequisteUtils.MainApp, arguments);
+            ProcessHelpers.ExecuteProcess(PrerequistesConstants.MainApp, arguments);
         }
         public void RunApp(string filename, string arguments, bool waitForProcess = true)
         {

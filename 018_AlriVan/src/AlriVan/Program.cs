@@ -8,9 +8,10 @@ namespace AlriVan
     using System.Windows.Forms;
 
     using ELVIREN.MeldaZa.Core;
-    using ELVIREN.MeldaZa.Core.Utils;
+    using ELVIREN.MeldaZa.Application.Shared.Services;
     using ELVIREN.MeldaZa.Data;
     using ELVIREN.MeldaZa.Services;
+    using ELVIREN.MeldaZa.Domain.Constants;
     using ELVIREN.MeldaZa.Utils;
     using AlriVan.Models;
     using AlriVan.Services;
@@ -91,7 +92,7 @@ namespace AlriVan
                         File.WriteAllText(autosendEventFile, "");
                         // The ACL is opened so an instance running as another user can read and
                         // delete the marker.
-                        FileUtils.SetFileAllowAcl(autosendEventFile);
+                        FileService.SetFileAllowAcl(autosendEventFile);
                         return;
                     }
                     else if (args[0].Equals("ArgReloadSettings", StringComparison.OrdinalIgnoreCase))
@@ -232,7 +233,7 @@ namespace AlriVan
                 Common.ErrorLog(o.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
             }
 
-            ProcessHelpers.ExecuteProcess(PrerequisteUtils.MainApp, string.Empty, false, true);
+            ProcessHelpers.ExecuteProcess(PrerequistesConstants.MainApp, string.Empty, false, true);
         }
 
         /// <summary>
@@ -323,7 +324,7 @@ namespace AlriVan
             {
                 try
                 {
-                    FileUtils.FixFileSecurityIssues();                    
+                    FileService.FixFileSecurityIssues();                    
                 }
                 catch (Exception exception)
                 {

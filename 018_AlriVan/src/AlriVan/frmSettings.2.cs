@@ -10,7 +10,7 @@ using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using ELVIREN.MeldaZa.Core;
 using ELVIREN.MeldaZa.Services;
-using ELVIREN.MeldaZa.Utils;
+using ELVIREN.MeldaZa.Domain.Constants;
 using Serilog;
 using System;
 using System.Configuration;
@@ -169,7 +169,7 @@ namespace AlriVan
                 }
                 // Runs even when the placeholder check failed, so the jar prerequisite is ensured
                 // before the result is known.
-                PrerequisteUtils.EnsureTpsJarExists(textFileUserName.Text);
+                PrerequistesConstants.EnsureTpsJarExists(textFileUserName.Text);
 
                 if (isConnection)
                 {

@@ -38,6 +38,9 @@ namespace ELVIREN.MeldaZa.Domain.Constants
         public static string UpdaterApp =>
             Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MeldaZa_updater.exe");
 
+        public static string UpdaterAppBat =>
+            Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MeldaZa_updater.bat");
+
         public static void EnsureTpsJarExists(string path)
         {
             if (File.Exists(path))

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using ELVIREN.MeldaZa.Core;
-using ELVIREN.MeldaZa.Utils;
+using ELVIREN.MeldaZa.Domain.Constants;
 
 namespace AlriVan.App_Code
 {
@@ -123,9 +123,9 @@ namespace AlriVan.App_Code
             {
                 if (!string.IsNullOrWhiteSpace(AlriVanSettings.Instance.FileUserName.ToString()))
                 {
-                    if (File.Exists(PrerequisteUtils.JavaPath))
+                    if (File.Exists(PrerequistesConstants.JavaPath))
                     {
-                        var processInfo = new System.Diagnostics.ProcessStartInfo(PrerequisteUtils.JavaPath, "")
+                        var processInfo = new System.Diagnostics.ProcessStartInfo(PrerequistesConstants.JavaPath, "")
                         {
                             Arguments = "-jar " + " \"" + AlriVanSettings.Instance.FileUserName.ToString() + "\" " + parameter,
                             CreateNoWindow = true,

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using Serilog;
 using ELVIREN.MeldaZa.Domain;
 using ELVIREN.MeldaZa.Domain.Constants;
-using ELVIREN.MeldaZa.Domain.Options;
 
 namespace ELVIREN.MeldaZa.Application.Shared.Services
 {
