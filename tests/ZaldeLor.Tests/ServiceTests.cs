@@ -99,6 +99,18 @@ namespace ZaldeLor.Tests
         }
 
         [Fact]
+        public void StartupMe_WithoutAnySettingsStillFixesAccessRights()
+        {
+            var legacy = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "AlriVan");
+            var chrome = Path.Combine(Path.GetDirectoryName(typeof(StartupMe).Assembly.Location), "Chrome");
+            if (Directory.Exists(legacy)) Directory.Delete(legacy, true);
+            if (Directory.Exists(chrome)) Directory.Delete(chrome, true);
+            File.Delete(Paths.AlriVanSettingsPath);
+            new StartupMe().Start();
+            Assert.True(Directory.Exists(chrome));
+        }
+
+        [Fact]
         public void Commands128And129_RescheduleWithReloadedSettings()
         {
             ServiceFixture.WriteSettings(new AlriVanSettings { AccountID = "1001", ApplicationName = SMSApp.TracsClient.ToString(), SyncAppointmentDuration = "5 min" });

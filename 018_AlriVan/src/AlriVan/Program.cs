@@ -13,6 +13,7 @@ namespace AlriVan
     using ELVIREN.MeldaZa.Services;
     using ELVIREN.MeldaZa.Domain.Constants;
     using ELVIREN.MeldaZa.Utils;
+    using ZaldeLor.Extensions;
     using AlriVan.Models;
     using AlriVan.Services;
 
