@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ELVIREN.MeldaZa.Services.Models;
 
 namespace ELVIREN.MeldaZa.Infrastructure.Shared.Models
 {
