@@ -20,8 +20,8 @@ namespace FENSALIX.Common.DomainObjects
             using (var writer = XmlWriter.Create(builder, settings))
             {
                 var namespaces = new XmlSerializerNamespaces();
-                namespaces.Add("ws", "http://services.mycccportal.com/ProcurementServices/ws");
-                var serializer = new XmlSerializer(typeof(T), "http://services.mycccportal.com/ProcurementServices/ws");
+                namespaces.Add("ws", "http://services.partsportal.example/ProcurementServices/ws");
+                var serializer = new XmlSerializer(typeof(T), "http://services.partsportal.example/ProcurementServices/ws");
                 serializer.Serialize(writer, objectToSerialize, namespaces);
                 // Returned inside the using block; the builder already holds the written text.
                 return builder.ToString();

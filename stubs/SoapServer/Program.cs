@@ -20,9 +20,9 @@ namespace SoapServer
         private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
         private static readonly XNamespace Customer = "http://www.dmotorworks.com/pip-customer";
         private static readonly XNamespace ProcurementWs = "http://services.partsportal.example/ProcurementServices/ws";
-        private static readonly XNamespace QuoteNs = "http://services.mycccportal.com/procurement/quote";
+        private static readonly XNamespace QuoteNs = "http://services.partsportal.example/procurement/quote";
         private static readonly XNamespace QuoteFieldNs = "http://services.partsportal.example/procurement/quote";
-        private static readonly XNamespace QuoteStatusNs = "http://services.mycccportal.com/ProcurementServices/ws";
+        private static readonly XNamespace QuoteStatusNs = "http://services.partsportal.example/ProcurementServices/ws";
         private static readonly XNamespace Wsse = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd";
 
         private static readonly Dictionary<string, int> NextCustomerNumber = new Dictionary<string, int>();

@@ -28,6 +28,13 @@ namespace FENSALIX.Common.DomainObjects.Tests
             string broken = xml.Replace("<QuoteIdentifier ", "<QuoteId ").Replace("</QuoteIdentifier>", "</QuoteId>");
             var error = Assert.Throws<FENSALIXException>(() => ProcurementXmlValidationManager.Instance.Validate(broken));
             Assert.Contains("QuoteId", error.Message);
+
+            // Values and content the request types cannot write are refused too.
+            error = Assert.Throws<FENSALIXException>(() => ProcurementXmlValidationManager.Instance.Validate(xml.Replace(">DEBUG<", ">LOUD<")));
+            Assert.Contains("LOUD", error.Message);
+            string junk = new ProcurementXmlSerializer<NewQuoteRequest>().Serialize(new NewQuoteRequest()).Replace("</ws:NewQuoteRequest>", "<junk xmlns=\"urn:junk\" /></ws:NewQuoteRequest>");
+            error = Assert.Throws<FENSALIXException>(() => ProcurementXmlValidationManager.Instance.Validate(junk));
+            Assert.Contains("junk", error.Message);
         }
 
         private static readonly string ProcurementServiceUrl = TestSettings.ProcurementServiceUrl;

@@ -6,7 +6,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://services.partsprocurement.example/procurement/common")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://services.partsportal.example/procurement/common")]
     public class Location
     {
 
@@ -221,7 +221,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
 
     [System.SerializableAttribute()]
 
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://services.partsprocurement.example/ProcurementServices/ws")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://services.partsportal.example/ProcurementServices/ws")]
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
 
@@ -234,7 +234,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
 
 
 
-        [System.Xml.Serialization.XmlElementAttribute(Namespace = "http://services.partsprocurement.example/procurement/po")]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace = "http://services.partsportal.example/procurement/po")]
 
         public PurchaseOrder PurchaseOrder
         {

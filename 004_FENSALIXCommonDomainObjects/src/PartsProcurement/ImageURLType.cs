@@ -6,7 +6,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.mycccportal.com/procurement/common")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.partsportal.example/procurement/common")]
     public class ImageURLType {
         
         private string imageURLField;

@@ -4,7 +4,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://services.partsprocurement.example/ProcurementServices/ws")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://services.partsportal.example/ProcurementServices/ws")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class NewQuoteRequest : ProcurementRequest
@@ -18,7 +18,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
 
         private PartTypeCode[] partFilterField;
 
-        [System.Xml.Serialization.XmlElementAttribute(Namespace = "http://services.partsprocurement.example/procurement/quote")]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace = "http://services.partsportal.example/procurement/quote")]
 
         public Quote Quote
         {
@@ -41,7 +41,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
 
 
 
-        [System.Xml.Serialization.XmlArrayItemAttribute("accountDetails", Namespace = "http://services.partsprocurement.example/procurement/common", IsNullable = false)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("accountDetails", Namespace = "http://services.partsportal.example/procurement/common", IsNullable = false)]
 
         public SupplierRelationship[] buyerSellerRelationList
         {
@@ -64,7 +64,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
 
 
 
-        [System.Xml.Serialization.XmlArrayItemAttribute("supplierIdentifiers", Namespace = "http://services.partsprocurement.example/procurement/common", IsNullable = false)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("supplierIdentifiers", Namespace = "http://services.partsportal.example/procurement/common", IsNullable = false)]
 
         public SupplierIdentifiers[] filterBySupplier
         {
@@ -87,7 +87,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
 
 
 
-        [System.Xml.Serialization.XmlArrayItemAttribute("partType", Namespace = "http://services.partsprocurement.example/procurement/common", IsNullable = false)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("partType", Namespace = "http://services.partsportal.example/procurement/common", IsNullable = false)]
 
         public PartTypeCode[] partFilter
         {

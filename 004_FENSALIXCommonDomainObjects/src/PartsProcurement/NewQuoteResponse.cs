@@ -4,7 +4,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://services.partsprocurement.example/ProcurementServices/ws")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://services.partsportal.example/ProcurementServices/ws")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class NewQuoteResponse : ProcurementResponse
@@ -14,7 +14,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
 
         private int[] pollingSequenceField;
 
-        [System.Xml.Serialization.XmlElementAttribute(Namespace = "http://services.partsprocurement.example/procurement/quote")]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace = "http://services.partsportal.example/procurement/quote")]
 
         public QuoteIdentifier QuoteIdentifier
         {

@@ -6,7 +6,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://services.partsprocurement.example/procurement/invoice")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://services.partsportal.example/procurement/invoice")]
     public class OrderDetails
     {
 

@@ -11,7 +11,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
 [System.SerializableAttribute()]
-[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.mycccportal.com/procurement/common")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.partsportal.example/procurement/common")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 public class Supplier {
@@ -98,7 +98,7 @@ public class Supplier {
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
 [System.SerializableAttribute()]
-[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://services.mycccportal.com/ProcurementServices/ws")]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://services.partsportal.example/ProcurementServices/ws")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 public class SearchQuoteResponse : ProcurementResponse {
@@ -106,7 +106,7 @@ public class SearchQuoteResponse : ProcurementResponse {
     private Quote[] quoteField;
     
     /// <remarks/>
-    [System.Xml.Serialization.XmlElementAttribute("Quote", Namespace="http://services.mycccportal.com/procurement/quote")]
+    [System.Xml.Serialization.XmlElementAttribute("Quote", Namespace="http://services.partsportal.example/procurement/quote")]
     public Quote[] Quote {
         get {
             return this.quoteField;
@@ -121,7 +121,7 @@ public class SearchQuoteResponse : ProcurementResponse {
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
 [System.SerializableAttribute()]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
-[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.mycccportal.com/procurement/common")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.partsportal.example/procurement/common")]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 public class SupplierIdentifiers {
     
@@ -155,7 +155,7 @@ public class SupplierIdentifiers {
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
 [System.SerializableAttribute()]
-[System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://services.mycccportal.com/ProcurementServices/ws")]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://services.partsportal.example/ProcurementServices/ws")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 public class SearchPORequest : ProcurementRequest
@@ -164,7 +164,7 @@ public class SearchPORequest : ProcurementRequest
     private PurchaseOrderIdentifier purchaseOrderIdentifierField;
 
     /// <remarks/>
-    [System.Xml.Serialization.XmlElementAttribute(Namespace = "http://services.mycccportal.com/procurement/po")]
+    [System.Xml.Serialization.XmlElementAttribute(Namespace = "http://services.partsportal.example/procurement/po")]
     public PurchaseOrderIdentifier PurchaseOrderIdentifier
     {
         get
@@ -181,7 +181,7 @@ public class SearchPORequest : ProcurementRequest
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
 [System.SerializableAttribute()]
-[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://services.mycccportal.com/procurement/common")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://services.partsportal.example/procurement/common")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 public class SupplierIndividualStatusType
@@ -240,7 +240,7 @@ public class SupplierIndividualStatusType
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
 [System.SerializableAttribute()]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
-[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://services.mycccportal.com/procurement/common")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://services.partsportal.example/procurement/common")]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 public class ShippingLocation
 {
@@ -357,7 +357,7 @@ public class ShippingLocation
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
 [System.SerializableAttribute()]
-[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://services.mycccportal.com/procurement/common")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://services.partsportal.example/procurement/common")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 public class SupplierRelationship
@@ -431,7 +431,7 @@ public class SupplierRelationship
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
 [System.SerializableAttribute()]
-[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://services.mycccportal.com/procurement/quote")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://services.partsportal.example/procurement/quote")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 public class SupplierResponseQuote
@@ -840,7 +840,7 @@ public class SupplierResponseQuote
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
 [System.SerializableAttribute()]
-[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://services.mycccportal.com/ProcurementServices/ws")]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://services.partsportal.example/ProcurementServices/ws")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 public class SearchQuoteRequest : ProcurementRequest {
@@ -858,7 +858,7 @@ public class SearchQuoteRequest : ProcurementRequest {
     }
 
     /// <remarks/>
-    [System.Xml.Serialization.XmlElementAttribute(Namespace="http://services.mycccportal.com/procurement/quote")]
+    [System.Xml.Serialization.XmlElementAttribute(Namespace="http://services.partsportal.example/procurement/quote")]
     public QuoteIdentifier QuoteIdentifier {
         get {
             return this.quoteIdentifierField;
@@ -897,7 +897,7 @@ public class SearchQuoteRequest : ProcurementRequest {
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
 [System.SerializableAttribute()]
-[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://services.mycccportal.com/ProcurementServices/ws")]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://services.partsportal.example/ProcurementServices/ws")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 public class SearchPOResponse : ProcurementResponse {
@@ -905,7 +905,7 @@ public class SearchPOResponse : ProcurementResponse {
     private PurchaseOrder[] purchaseOrderField;
     
     /// <remarks/>
-    [System.Xml.Serialization.XmlElementAttribute("PurchaseOrder", Namespace="http://services.mycccportal.com/procurement/po")]
+    [System.Xml.Serialization.XmlElementAttribute("PurchaseOrder", Namespace="http://services.partsportal.example/procurement/po")]
     public PurchaseOrder[] PurchaseOrder {
         get {
             return this.purchaseOrderField;

@@ -7,14 +7,14 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://services.mycccportal.com/ProcurementServices/ws")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://services.partsportal.example/ProcurementServices/ws")]
     public class QuoteStatusRequest : ProcurementRequest
     {
 
         private QuoteIdentifier quoteIdentifierField;
 
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Namespace = "http://services.mycccportal.com/procurement/quote")]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace = "http://services.partsportal.example/procurement/quote")]
         public QuoteIdentifier QuoteIdentifier
         {
             get

@@ -5,7 +5,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.mycccportal.com/procurement/quote")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.partsportal.example/procurement/quote")]
     public class QuoteSupplierType {
         
         private string supplierIdField;

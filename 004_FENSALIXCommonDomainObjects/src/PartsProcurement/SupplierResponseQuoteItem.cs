@@ -10,7 +10,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.partsnetwork.example/procurement/quote")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.partsportal.example/procurement/quote")]
     public partial class SupplierResponseQuoteItem {
         
         private long quoteItemIdField;

@@ -9,7 +9,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.partsnetwork.example/procurement/common")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.partsportal.example/procurement/common")]
     public partial class Vehicle {
         
         private string vinField;

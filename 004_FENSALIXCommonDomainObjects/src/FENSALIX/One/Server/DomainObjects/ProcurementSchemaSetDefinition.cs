@@ -17,7 +17,7 @@ namespace FENSALIX.One.Server.DomainObjects
         /// serialized messages would not match the root schema.
         /// </summary>
         public ProcurementSchemaSetDefinition()
-            : base("Procurement", "http://services.mycccportal.com/ProcurementServices/ws")
+            : base("Procurement", "http://services.partsportal.example/ProcurementServices/ws")
         {
             // Each key is the target namespace declared by its schema resource; a message element
             // in a namespace missing here has no schema to check it against. The classes above use
@@ -25,7 +25,7 @@ namespace FENSALIX.One.Server.DomainObjects
             var schemas = new Dictionary<string, List<string>>
                               {
                                   {
-                                      "http://services.mycccportal.com/procurement/common", new List<string>
+                                      "http://services.partsportal.example/procurement/common", new List<string>
                                                                                                 {
                                                                                                     FENSALIX
 	                                                                                                .Common
@@ -37,7 +37,7 @@ namespace FENSALIX.One.Server.DomainObjects
                                                                                                 }
                                       },
                                   {
-                                      "http://services.mycccportal.com/ProcurementServices/ws", new List<string>
+                                      "http://services.partsportal.example/ProcurementServices/ws", new List<string>
                                                                                                 {
                                                                                                     FENSALIX
 	                                                                                                .Common
@@ -49,7 +49,7 @@ namespace FENSALIX.One.Server.DomainObjects
                                                                                                 }
                                       },
                                   {
-                                      "http://services.mycccportal.com/procurement/appointment", new List<string>
+                                      "http://services.partsportal.example/procurement/appointment", new List<string>
                                                                                                 {
                                                                                                     FENSALIX
 	                                                                                                .Common
@@ -61,7 +61,7 @@ namespace FENSALIX.One.Server.DomainObjects
                                                                                                 }
                                       },
                                   {
-                                      "http://services.mycccportal.com/procurement/invoice", new List<string>
+                                      "http://services.partsportal.example/procurement/invoice", new List<string>
                                                                                                 {
                                                                                                     FENSALIX
 	                                                                                                .Common
@@ -73,7 +73,7 @@ namespace FENSALIX.One.Server.DomainObjects
                                                                                                 }
                                       },
                                   {
-                                      "http://services.mycccportal.com/procurement/po", new List<string>
+                                      "http://services.partsportal.example/procurement/po", new List<string>
                                                                                                 {
                                                                                                     FENSALIX
 	                                                                                                .Common
@@ -85,7 +85,7 @@ namespace FENSALIX.One.Server.DomainObjects
                                                                                                 }
                                       },
                                   {
-                                      "http://services.mycccportal.com/procurement/quote", new List<string>
+                                      "http://services.partsportal.example/procurement/quote", new List<string>
                                                                                                 {
                                                                                                     FENSALIX
 	                                                                                                .Common
@@ -97,7 +97,7 @@ namespace FENSALIX.One.Server.DomainObjects
                                                                                                 }
                                       },
                                   {
-                                      "http://services.mycccportal.com/procurement/registration", new List<string>
+                                      "http://services.partsportal.example/procurement/registration", new List<string>
                                                                                                 {
                                                                                                     FENSALIX
 	                                                                                                .Common
@@ -109,7 +109,7 @@ namespace FENSALIX.One.Server.DomainObjects
                                                                                                 }
                                       },
                                   {
-                                      "http://services.mycccportal.com/procurement/search", new List<string>
+                                      "http://services.partsportal.example/procurement/search", new List<string>
                                                                                                 {
                                                                                                     FENSALIX
 	                                                                                                .Common
