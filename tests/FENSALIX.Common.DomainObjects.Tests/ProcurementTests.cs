@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Security;
 using FENSALIX.Common.DomainObjects.PartsProcurement;
 using FENSALIX.Framework;
@@ -47,12 +49,27 @@ namespace FENSALIX.Common.DomainObjects.Tests
         }
 
         [Fact]
-        public void QuoteStatusComesFromTheProcurementService()
+        public void QuoteAndPurchaseOrderGoThroughTheProcurementService()
         {
-            QuoteStatusResponse even = NewAdapter("buyer").GetQuoteStatus(42);
-            Assert.Equal(42, even.QuoteIdentifier.quoteId);
-            Assert.Equal(QuoteStatus.Responded, even.QuoteIdentifier.documentStatus);
-            Assert.Equal(QuoteStatus.Requested, NewAdapter("buyer").GetQuoteStatus(43).QuoteIdentifier.documentStatus);
+            ProcurementServiceAdapter adapter = NewAdapter("buyer");
+            var repairOrder = new RepairOrder { RepairOrderNumber = "RO-1001", RepairFacilityID = 12, RepairFacility = new RepairFacility { Name = "Main Street Collision" } };
+            repairOrder.Vehicle.Vin = "1FTRX18W1XKA12345";
+            var vendor = new Vendor { MasterVendorLocationID = 7 };
+            var buyer = new WorkerSimple { ID = 7, UserName = "buyer", FirstName = "Jane", LastName = "Doe" };
+            var line = new ProcurementPartLineItem { LineNumber = 1, OEMPartNumber = "04711-SDA-A90ZZ", PartDescription = "Bumper cover", QuoteQuantity = 1, ListPrice = 312.40m, NetPrice = 218.68m };
+
+            long quoteId = adapter.CreateNewQuote(repairOrder, new MasterVendor { ExternalMasterVendorID = "501", Name = "Midway Parts" }, vendor,
+                                                  new List<ProcurementPartLineItem> { line }, buyer, new List<int>(), true);
+            Assert.Equal("RO-1001", adapter.SearchQuote(quoteId).Quote.Single().repairOrderNumber);
+            Assert.Equal(QuoteStatus.Requested, adapter.GetQuoteStatus(quoteId).QuoteIdentifier.documentStatus);
+
+            // A purchase order placed on the quote accepts it.
+            var purchaseOrder = new PurchaseOrder { ID = 5, Number = 3, Vendor = vendor };
+            purchaseOrder.Items.Add(new PurchaseOrderItem { UniqueSequenceNumber = 1, PartNumber = line.OEMPartNumber, OrderQuantity = 1, UnitListPrice = 312.40m, UnitCost = 218.68m, SIPQuoteID = quoteId, SIPPartTypeID = 0, CarrierCode = "C1" });
+            PurchaseOrderIdentifier placed = adapter.CreateElectronicPurchaseOrder(repairOrder, purchaseOrder, buyer, 501).PurchaseOrderIdentifier;
+            Assert.Equal(QuoteStatus.Accepted, adapter.GetQuoteStatus(quoteId).QuoteIdentifier.documentStatus);
+            Assert.Equal(placed.purchaseOrderId, adapter.RetryFailedElectronicPurchaseOrder(placed, "buyer").PurchaseOrderIdentifier.purchaseOrderId);
+            adapter.SubmitDataValidationToSIP(new EndUserDataValidationDetails { responseType = ResponseType.SUCCESS, procurementId = quoteId, procurementObjectType = ProcurementRequestType.Quote }, "buyer");
         }
 
         [Fact]

@@ -9,6 +9,9 @@ namespace FENSALIX.Common.DomainObjects.Tests
     internal static class TestSettings
     {
         public static readonly string ProcurementServiceUrl = ConfigurationManager.AppSettings["procurementServiceUrl"];
+        public static readonly string RepairOrderServiceUrl = ConfigurationManager.AppSettings["adpDmsServiceRepairOrderServiceUrl"];
+        public static readonly string CustomerVehicleSearchExtractUrl = ConfigurationManager.AppSettings["adpDmsCustomerVehicleSearchExtractUrl"];
+        public static readonly string RepairOrderDetailExtractUrl = ConfigurationManager.AppSettings["adpDmsServiceRepairOrderDetailExtractUrl"];
 
         public static readonly string CustomerSaveServiceUrl =
             ((CommonConfigurationSection)ConfigurationManager.GetSection("commonSettings")).AdpDmsCustomerSaveServiceUrl.Url;
