@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
 using FENSALIX.Framework.Tracing;
@@ -42,7 +43,9 @@ namespace FENSALIX.Adapters.QuickBooksOnline
 
         private void QBOnlineAuthenticationForm_Shown(object sender, EventArgs e)
         {
-            BeginInvoke(new Action(authorize));
+            // The request waits for the service, so it runs off the UI thread: the dialog paints
+            // its status meanwhile, and Cancel closes it with DialogResult false.
+            Task.Run(new Action(authorize));
         }
 
         private void authorize()
@@ -73,7 +76,7 @@ namespace FENSALIX.Adapters.QuickBooksOnline
                 Tracer.RaiseError("FENSALIX.Adapters.QuickBooksOnline", ex);
                 DialogResult = false;
             }
-            Close();
+            BeginInvoke(new Action(Close));
         }
     }
 }
