@@ -96,7 +96,7 @@ namespace SoapServer
             {
                 answer = AnswerRepairOrder(call);
             }
-            else if (call.Name.Namespace == Ws && call.Name.LocalName != "SearchPORequest" && call.Name.LocalName != "POStatusRequest")
+            else if (call.Name.Namespace == Ws)
             {
                 answer = AnswerProcurement(call, header);
             }
