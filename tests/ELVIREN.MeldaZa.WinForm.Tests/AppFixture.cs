@@ -67,7 +67,7 @@ namespace ELVIREN.MeldaZa.WinForm.Tests
         /// <summary>Settings of account 1001 on disk and in the process.</summary>
         public AlriVanSettings Settings(string applicationName = "TransamDemo", bool autoChangeRspPassword = false)
         {
-            AlriVanSettings.Instance = new AlriVanSettings { AccountID = "1001", ApplicationName = applicationName, SourceConnectionString = ShopDb, PortalUserName = "shopuser", PortalPassword = PortalPassword, AutoChangeRspPassword = autoChangeRspPassword };
+            AlriVanSettings.Instance = new AlriVanSettings { AccountID = "1001", ApplicationName = applicationName, SourceConnectionString = ShopDb, FilePathIsConnectionString = true, PortalUserName = "shopuser", PortalPassword = PortalPassword, AutoChangeRspPassword = autoChangeRspPassword };
             // Written whole: Save writes only the values changed since the instance was made.
             File.WriteAllText(Paths.AlriVanSettingsPath, JsonConvert.SerializeObject(AlriVanSettings.Instance));
             return AlriVanSettings.Instance;
