@@ -50,6 +50,42 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
         }
 
         [Fact]
+        public void First_save_with_no_shop_system_sends_the_portal_settings_under_the_typed_account()
+        {
+            File.Delete(AlriVanSettings.SettingsPath);
+            // A fresh install: no file, defaults in memory. (With no name at all the screen's app
+            // change logs an error through ProductInfo, which needs an entry assembly.)
+            AlriVanSettings.Instance = new AlriVanSettings { ApplicationName = "" };
+            using (var form = new frmSettings())
+            {
+                form.Show();
+                Screen.Get<TextBox>(form, "txtAccountId").Text = "1001";
+                Screen.Get<TextBox>(form, "txtPortalUserName").Text = "shopuser";
+                Screen.Get<TextBox>(form, "txtPortalPassword").Text = "Secret#2024";
+
+                // A save refused by its source leaves the settings as they were.
+                Screen.Get<ComboBox>(form, "cmbAppName").SelectedItem = SMSApp.CIECAS.ToString();
+                Screen.Get<TextBox>(form, "txtFilePath").Text = "/no/such/folder";
+                Screen.AnsweringDialogs(form, DialogResult.OK, () => Screen.Call(form, "btnSave_Click", form, EventArgs.Empty));
+                Assert.Null(AlriVanSettings.Instance.PortalUserName);
+
+                Screen.Get<ComboBox>(form, "cmbAppName").SelectedItem = "-- Select App --";
+                Screen.Get<ComboBox>(form, "cmbMonday").SelectedItem = "Closed";
+                try
+                {
+                    Screen.AnsweringDialogs(form, DialogResult.Yes, () => Screen.Call(form, "btnSave_Click", form, EventArgs.Empty));
+                }
+                catch (System.Reflection.TargetInvocationException e) when (e.InnerException is TypeInitializationException)
+                {
+                    // ProductInfo.Version (the last step's log) needs an entry assembly, which a test runner lacks.
+                }
+            }
+
+            Assert.Contains(_server.Stored("rspScrapSettings"), x => (string)x["accountId"] == "1001" && (string)x["rspUserName"] == "shopuser" && (string)x["monday"] == "Closed");
+            Assert.Equal("shopuser", AlriVanSettings.ReadFromFile().PortalUserName);
+        }
+
+        [Fact]
         public void Save_without_an_account_id_is_refused()
         {
             var before = AlriVanSettings.Instance.AccountID;

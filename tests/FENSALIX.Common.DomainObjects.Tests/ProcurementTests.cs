@@ -58,9 +58,13 @@ namespace FENSALIX.Common.DomainObjects.Tests
             var buyer = new WorkerSimple { ID = 7, UserName = "buyer", FirstName = "Jane", LastName = "Doe" };
             var line = new ProcurementPartLineItem { LineNumber = 1, OEMPartNumber = "04711-SDA-A90ZZ", PartDescription = "Bumper cover", QuoteQuantity = 1, ListPrice = 312.40m, NetPrice = 218.68m };
 
+            // The item count takes every selected item, the one without a part number too.
+            var unnumbered = new ProcurementPartLineItem { LineNumber = 2, PartDescription = "Clips" };
             long quoteId = adapter.CreateNewQuote(repairOrder, new MasterVendor { ExternalMasterVendorID = "501", Name = "Midway Parts" }, vendor,
-                                                  new List<ProcurementPartLineItem> { line }, buyer, new List<int>(), true);
-            Assert.Equal("RO-1001", adapter.SearchQuote(quoteId).Quote.Single().repairOrderNumber);
+                                                  new List<ProcurementPartLineItem> { line, unnumbered }, buyer, new List<int>(), true);
+            var stored = adapter.SearchQuote(quoteId).Quote.Single();
+            Assert.Equal("RO-1001", stored.repairOrderNumber);
+            Assert.Equal(2, stored.itemsOrdered);
             Assert.Equal(QuoteStatus.Requested, adapter.GetQuoteStatus(quoteId).QuoteIdentifier.documentStatus);
 
             // A purchase order placed on the quote accepts it.

@@ -196,6 +196,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement {
             // This counts every selected item. Only items with an OEM part number become line
             // details below, so the two counts can differ.
             quote.itemsOrdered = selectedLineItems.Count;
+            quote.itemsOrderedSpecified = true;
 
             List<SIP.QuoteLineDetails> quoteLineDetailsList = new List<SIP.QuoteLineDetails>();
             foreach (ProcurementPartLineItem procurementPartLineItem in selectedLineItems)

@@ -143,7 +143,10 @@ namespace AlriVan
             {
                 // The form's values go out on a copy: the settings themselves take them only once
                 // the source passes (btnSave_Click), so a failing source leaves them as they were.
-                var settings = AlriVanSettings.ReadFromFile();
+                // With no file yet the copy starts from the defaults. The web API files it under
+                // the account typed on the form.
+                var settings = AlriVanSettings.ReadFromFile() ?? new AlriVanSettings();
+                settings.AccountID = txtAccountId.Text;
                 LoadToSettings(settings);
                 var message = isAppSelected ? "Scraping settings saved with " + cmbAppName.Text : "Scraping settings saved";
                 return AlriVanClient.Instance.InsertIntoRspScrapSetting(message, settings);

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using Serilog;
 using ELVIREN.MeldaZa.Domain;
 using ELVIREN.MeldaZa.Domain.Constants;
@@ -10,8 +11,8 @@ namespace ELVIREN.MeldaZa.Application.Shared.Services
     {
         public static void StopAlriVan()
         {
-            // Matches every running process named AlriVan for any user, without the .exe suffix.
-            Process[] pname = Process.GetProcessesByName("AlriVan");
+            // Matches every running process of the main app (MainApp without the .exe suffix) for any user.
+            Process[] pname = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(PrerequistesConstants.MainApp));
             foreach (var p in pname)
             {
                 try
