@@ -21,6 +21,8 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
         [Fact]
         public void Save_tests_the_folder_source_and_writes_the_settings()
         {
+            // No file yet, so the portal settings can name the shop system only from the form.
+            File.Delete(AlriVanSettings.SettingsPath);
             var folder = Path.Combine(Path.GetTempPath(), "screens-csv");
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "customers.csv"), "id,name\n1,Ann\n");
@@ -47,6 +49,7 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
             Assert.Equal(SMSApp.CIECAS.ToString(), saved.ApplicationName);
             Assert.Equal(folder, saved.FilePath);
             Assert.Contains(_server.Stored("scrapeDetailSettings"), x => x.ToString().Contains("\"1001\"") && (int)((Newtonsoft.Json.Linq.JObject)x).GetValue("Sensitivity", StringComparison.OrdinalIgnoreCase) == 7);
+            Assert.Equal(SMSApp.CIECAS.ToString(), (string)_server.Stored("rspScrapSettings").Last()["applicationName"]);
         }
 
         [Fact]
