@@ -85,6 +85,7 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
             }
 
             Assert.Contains(_server.Stored("rspScrapSettings"), x => (string)x["accountId"] == "1001" && (string)x["rspUserName"] == "shopuser" && (string)x["monday"] == "Closed");
+            Assert.All(_server.Stored("rspScrapSettings").Where(x => (string)x["accountId"] == "1001"), x => Assert.Equal("", (string)x["applicationName"]));
             Assert.Equal("shopuser", AlriVanSettings.ReadFromFile().PortalUserName);
         }
 

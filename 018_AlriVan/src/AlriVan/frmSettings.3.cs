@@ -144,10 +144,11 @@ namespace AlriVan
                 // The form's values go out on a copy: the settings themselves take them only once
                 // the source passes (btnSave_Click), so a failing source leaves them as they were.
                 // With no file yet the copy starts from the defaults. The web API files it under
-                // the account and shop system chosen on the form.
+                // the account and shop system chosen on the form; with none chosen the name goes
+                // out empty, as Save writes it (a null one would be left out of the body).
                 var settings = AlriVanSettings.ReadFromFile() ?? new AlriVanSettings();
                 settings.AccountID = txtAccountId.Text;
-                settings.ApplicationName = isAppSelected ? System.Convert.ToString(cmbAppName.SelectedItem) : null;
+                settings.ApplicationName = isAppSelected ? System.Convert.ToString(cmbAppName.SelectedItem) : "";
                 LoadToSettings(settings);
                 var message = isAppSelected ? "Scraping settings saved with " + cmbAppName.Text : "Scraping settings saved";
                 return AlriVanClient.Instance.InsertIntoRspScrapSetting(message, settings);
