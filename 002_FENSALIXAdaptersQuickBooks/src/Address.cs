@@ -19,31 +19,32 @@ namespace FENSALIX.Adapters.QuickBooks
 		public string Country { get; set; }
 		public string Note { get; set; }
 		/// <summary>
-		/// Reads fields only when a nodeName element exists somewhere under doc, but then takes
-		/// each field's first match anywhere under doc, not just inside that element.
+		/// Reads fields only when a nodeName element exists somewhere under doc, and takes
+		/// each field from inside the first such element.
 		/// </summary>
 		public void ReadXml(XmlElement doc, string nodeName, decimal qbXmlVersion, bool isOnlineEdition)
 		{
 			XmlNodeList elemList = doc.GetElementsByTagName(nodeName);
 			if (elemList.Count > 0)
 			{
-				Addr1 = Utility.ReadQBXmlNode(doc, "Addr1");
-				Addr2 = Utility.ReadQBXmlNode(doc, "Addr2");
-				Addr3 = Utility.ReadQBXmlNode(doc, "Addr3");
-				Addr4 = Utility.ReadQBXmlNode(doc, "Addr4");
+				XmlElement addressElem = (XmlElement)elemList[0];
+				Addr1 = Utility.ReadQBXmlNode(addressElem, "Addr1");
+				Addr2 = Utility.ReadQBXmlNode(addressElem, "Addr2");
+				Addr3 = Utility.ReadQBXmlNode(addressElem, "Addr3");
+				Addr4 = Utility.ReadQBXmlNode(addressElem, "Addr4");
 				// Addr5 and Note are read only for version 6.0 or later on the desktop edition;
 				// otherwise they keep their previous values.
 				if (qbXmlVersion >= 6.0m && !isOnlineEdition)
 				{
-					Addr5 = Utility.ReadQBXmlNode(doc, "Addr5");
+					Addr5 = Utility.ReadQBXmlNode(addressElem, "Addr5");
 				}
-				City = Utility.ReadQBXmlNode(doc, "City");
-				State = Utility.ReadQBXmlNode(doc, "State");
-				PostalCode = Utility.ReadQBXmlNode(doc, "PostalCode");
-				Country = Utility.ReadQBXmlNode(doc, "Country");
+				City = Utility.ReadQBXmlNode(addressElem, "City");
+				State = Utility.ReadQBXmlNode(addressElem, "State");
+				PostalCode = Utility.ReadQBXmlNode(addressElem, "PostalCode");
+				Country = Utility.ReadQBXmlNode(addressElem, "Country");
 				if (qbXmlVersion >= 6.0m && !isOnlineEdition)
 				{
-					Note = Utility.ReadQBXmlNode(doc, "Note");
+					Note = Utility.ReadQBXmlNode(addressElem, "Note");
 				}
 			}
 		}
