@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace FENSALIX.Adapters.QuickBooks
@@ -21,8 +22,8 @@ namespace FENSALIX.Adapters.QuickBooks
             qBXMLDoc.AppendChild(qBXMLDoc.CreateXmlDeclaration("1.0", null, null));
 
             // The version goes in the processing instruction, and it follows decimal.ToString
-            // under the current culture, so 13.0m gives version="13.0".
-            qBXMLDoc.AppendChild(qBXMLDoc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString() + "\""));
+            // under the invariant culture, so 13.0m gives version="13.0".
+            qBXMLDoc.AppendChild(qBXMLDoc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString(CultureInfo.InvariantCulture) + "\""));
 
             XmlElement qBXMLElement = qBXMLDoc.CreateElement("QBXML");
             qBXMLDoc.AppendChild(qBXMLElement);
