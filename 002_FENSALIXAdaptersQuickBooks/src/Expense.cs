@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using FENSALIX.Framework;
 using FENSALIX.Framework.Tracing;
@@ -76,8 +77,8 @@ namespace FENSALIX.Adapters.QuickBooks
 				Utility.WriteQBXmlNode(doc, itemNode, "TxnLineID", TxnLineID);
 			}
 			Utility.WriteQBXmlRefNode(doc, itemNode, "AccountRef", AccountKey);
-			// Amount is written with the current culture's decimal separator.
-			Utility.WriteQBXmlNode(doc, itemNode, "Amount", Amount.ToString());
+			// Amount is written with the invariant culture's decimal separator.
+			Utility.WriteQBXmlNode(doc, itemNode, "Amount", Amount.ToString(CultureInfo.InvariantCulture));
 			Utility.WriteQBXmlNode(doc, itemNode, "Memo", Utility.TruncateString(Desc, isOnlineEdition ? 4000 : 4095));
 			// Only the customer's ListID is sent, not its FullName.
 			Utility.WriteQBXmlRefNode(doc, itemNode, "CustomerRef", null, CustomerListID);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using FENSALIX.Adapters.Accounting;
 using FENSALIX.Adapters.QuickBooks;
@@ -88,6 +89,20 @@ namespace FENSALIX.Adapters.QuickBooks.Tests
         }
 
         [Fact]
+        public void ExportVendorBill_UnderCommaDecimalCulture_StoresExpenseAmount()
+        {
+            var vendorPackage = new AccountingVendorPackage(vendor("Midway Parts"));
+            _adapter.ExportVendor(vendorPackage);
+            var repairOrder = this.repairOrder("Jane Roe Body", "RO220");
+            _adapter.ExportRepairOrder(new AccountingRepairOrderPackage(_group, repairOrder));
+            var bill = this.bill("INV-79", 15.25m);
+
+            underCommaDecimalCulture(() => _adapter.ExportVendorBill(new AccountingVendorBillPackage(bill, vendorPackage.AccountingVendor, repairOrder)));
+
+            Assert.Equal(15.25m, query<QuickBooksVendorBill, BillQueryRequest>(new BillQueryRequest { TxnID = bill.ExternalAccountingID }).Expenses[0].Amount);
+        }
+
+        [Fact]
         public void ExportRepairOrderInvoiceAndPayment_AreStoredOnTheJob()
         {
             var repairOrder = this.repairOrder("Jane Roe Body", "RO300");
@@ -148,6 +163,27 @@ namespace FENSALIX.Adapters.QuickBooks.Tests
             {
                 return Assert.Single(connection.ExecuteQuery<TEntity, TRequest>(request).List);
             }
+        }
+
+        private static void underCommaDecimalCulture(Action action)
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                action();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        private AccountingVendorBill bill(string number, decimal freight)
+        {
+            var result = new AccountingVendorBill { InvoiceNumber = number, TransactionDate = new DateTime(2024, 3, 5) };
+            result.Expenses.Add(new AccountingVendorExpense { AccountName = "Freight", Description = "Shipping", Amount = freight });
+            return result;
         }
 
         private static AccountingVendor vendor(string name)
