@@ -345,7 +345,7 @@ namespace FENSALIX.Adapters.QuickBooks
                 SalesTaxRef = Utility.ReadQBXmlRefNode(element, TagNames.SalesTaxCodeRef);
             }
 
-            OverrideItemAccountKey = Utility.ReadQBXmlNode(element, TagNames.OverrideItemAccountRef);
+            OverrideItemAccountKey = Utility.ReadQBXmlRefNode(element, TagNames.OverrideItemAccountRef);
 
             //  Fields below are not supported in QB Online
             if( !isOnlineEdition )
