@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace FENSALIX.Adapters.QuickBooks
@@ -54,7 +55,7 @@ namespace FENSALIX.Adapters.QuickBooks
                 Utility.WriteQBXmlRefNode(doc, journalLine, TagNames.AccountRef, AccountNumber);
                 // Always written as a positive value with two decimals, for example -12.5 becomes
                 // "12.50"; the direction comes from whether the line is a debit or a credit.
-                Utility.WriteQBXmlNode(doc, journalLine, TagNames.AdjustmentAmount, Math.Abs(AdjustmentAmount).ToString("0.00"));
+                Utility.WriteQBXmlNode(doc, journalLine, TagNames.AdjustmentAmount, Math.Abs(AdjustmentAmount).ToString("0.00", CultureInfo.InvariantCulture));
                 Utility.WriteQBXmlNode(doc, journalLine, TagNames.Memo, Memo);
                 // EntityRef only goes on the receivables side, which is also what lets
                 // DeserializeQBPayload find that side again.
@@ -128,8 +129,8 @@ namespace FENSALIX.Adapters.QuickBooks
                 JournalDebitLine debitLine = new JournalDebitLine();
                 debitLine.DeserializeQBPayload(debitLines[0] as XmlElement, qbXmlVersion, isOnlineEdition);
                 // The amount read back is always non-negative, so the sign used when sending is
-                // not restored.
-                AdjustmentAmount = debitLine.AdjustmentAmount;
+                // restored from which side carries the receivables account.
+                AdjustmentAmount = debitLine.IsAccountsReceivable ? -debitLine.AdjustmentAmount : debitLine.AdjustmentAmount;
                 Memo = debitLine.Memo;
                 QuickBooksClassName = debitLine.ClassName;
                 if( debitLine.IsAccountsReceivable )
@@ -148,7 +149,7 @@ namespace FENSALIX.Adapters.QuickBooks
             {
                 JournalCreditLine creditLine = new JournalCreditLine();
                 creditLine.DeserializeQBPayload(creditLines[0] as XmlElement, qbXmlVersion, isOnlineEdition);
-                AdjustmentAmount = creditLine.AdjustmentAmount;
+                AdjustmentAmount = creditLine.IsAccountsReceivable ? creditLine.AdjustmentAmount : -creditLine.AdjustmentAmount;
                 Memo = creditLine.Memo;
                 QuickBooksClassName = creditLine.ClassName;
                 if( creditLine.IsAccountsReceivable )
