@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using FENSALIX.Framework.Tracing;
 
@@ -315,11 +316,10 @@ namespace FENSALIX.Adapters.QuickBooks
                 {
                     quickBooksInvoiceLine.Desc = Utility.ReadQBXmlNode(invoiceLineNode, "Desc");
                     decimal quantity;
-                    // A missing or unparsable quantity becomes null rather than zero. Plain
-                    // TryParse uses the current culture, unlike the Utility helpers used for the
-                    // other fields.
+                    // A missing or unparsable quantity becomes null rather than zero. The
+                    // quantity is parsed with the invariant culture.
                     if (
-                        decimal.TryParse(Utility.ReadQBXmlNode(invoiceLineNode, "Quantity"), out quantity))
+                        decimal.TryParse(Utility.ReadQBXmlNode(invoiceLineNode, "Quantity"), NumberStyles.Number, CultureInfo.InvariantCulture, out quantity))
                     {
                         quickBooksInvoiceLine.Quantity = quantity;
                     }
@@ -425,9 +425,8 @@ namespace FENSALIX.Adapters.QuickBooks
                 if (invoiceLine.IsSalesTax && isOnlineEdition)
                 {
                     lineItem = Utility.WriteQBXmlNode(doc, request, "SalesTaxLineAdd", string.Empty);
-                    // decimal.ToString follows the current culture, so the decimal separator in
-                    // the written amount depends on the thread culture.
-                    Utility.WriteQBXmlNode(doc, lineItem, "Amount", invoiceLine.Amount.ToString());
+                    // The amount is written with the invariant culture.
+                    Utility.WriteQBXmlNode(doc, lineItem, "Amount", invoiceLine.Amount.ToString(CultureInfo.InvariantCulture));
                     Utility.WriteQBXmlRefNode(doc, lineItem, "AccountRef", invoiceLine.AccountKey);
                 }                
                 else if (!invoiceLine.IsSalesTax || !_autoSalesTaxCalcEnabled)
@@ -446,12 +445,12 @@ namespace FENSALIX.Adapters.QuickBooks
                     Utility.WriteQBXmlRefNode(doc, lineItem, "ItemRef", invoiceLine.ItemKey);
                     Utility.WriteQBXmlNode(doc, lineItem, "Desc", Utility.TruncateString(invoiceLine.Desc, isOnlineEdition ? 4000 : 4095));
                     // A null Quantity or Rate gives an empty string here.
-                    Utility.WriteQBXmlNode(doc, lineItem, "Quantity", invoiceLine.Quantity.ToString());
-                    Utility.WriteQBXmlNode(doc, lineItem, "Rate", invoiceLine.Rate.ToString());
+                    Utility.WriteQBXmlNode(doc, lineItem, "Quantity", invoiceLine.Quantity.HasValue ? invoiceLine.Quantity.Value.ToString(CultureInfo.InvariantCulture) : string.Empty);
+                    Utility.WriteQBXmlNode(doc, lineItem, "Rate", invoiceLine.Rate.HasValue ? invoiceLine.Rate.Value.ToString(CultureInfo.InvariantCulture) : string.Empty);
                     // Every line takes the invoice-level class, not a class of its own, and it is
                     // written without the header's length clipping.
                     Utility.WriteQBXmlRefNode(doc, lineItem, "ClassRef", ClassKey);
-                    Utility.WriteQBXmlNode(doc, lineItem, "Amount", invoiceLine.Amount.ToString());
+                    Utility.WriteQBXmlNode(doc, lineItem, "Amount", invoiceLine.Amount.ToString(CultureInfo.InvariantCulture));
                     Utility.WriteQBXmlNode(doc, lineItem, "ServiceDate", Utility.ToQBDate(invoiceLine.ServiceDate));
                     if (!isOnlineEdition)
                     {

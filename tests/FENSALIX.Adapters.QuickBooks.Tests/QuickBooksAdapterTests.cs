@@ -103,6 +103,18 @@ namespace FENSALIX.Adapters.QuickBooks.Tests
         }
 
         [Fact]
+        public void ExportRepairOrderInvoice_UnderCommaDecimalCulture_StoresLineAmount()
+        {
+            var repairOrder = this.repairOrder("Jane Roe Body", "RO310");
+            _adapter.ExportRepairOrder(new AccountingRepairOrderPackage(_group, repairOrder));
+            var invoice = this.invoice("3101", 250.75m);
+
+            underCommaDecimalCulture(() => _adapter.ExportRepairOrderInvoice(new AccountingRepairOrderInvoicePackage(invoice, repairOrder)));
+
+            Assert.Equal(250.75m, query<QuickBooksCustomerInvoice, InvoiceQueryRequest>(new InvoiceQueryRequest { TxnID = invoice.ExternalAccountingID }).InvoiceLines[0].Amount);
+        }
+
+        [Fact]
         public void ExportRepairOrderInvoiceAndPayment_AreStoredOnTheJob()
         {
             var repairOrder = this.repairOrder("Jane Roe Body", "RO300");
