@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Globalization;
 using Interop.QBXMLRP2;
 using System.Runtime.CompilerServices;
 
@@ -67,9 +68,9 @@ namespace FENSALIX.Adapters.QuickBooks
             //  Write XML header
             doc.AppendChild(doc.CreateXmlDeclaration("1.0", null, null));
             // The version goes into the processing instruction through the decimal's
-            // current-culture ToString, so a culture with a comma separator would write something
-            // like "13,0".
-            doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion + "\""));
+            // invariant-culture ToString, so the separator is always a period whatever the
+            // current culture.
+            doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString(CultureInfo.InvariantCulture) + "\""));
 
             //  Create root element
             XmlElement root = doc.CreateElement("QBXML");
@@ -184,7 +185,7 @@ namespace FENSALIX.Adapters.QuickBooks
 
             //  Write XML header
             doc.AppendChild(doc.CreateXmlDeclaration("1.0", null, null));
-            doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion + "\""));
+            doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString(CultureInfo.InvariantCulture) + "\""));
 
             //  Create root element
             XmlElement root = doc.CreateElement("QBXML");
