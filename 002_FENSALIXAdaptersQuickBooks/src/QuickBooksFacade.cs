@@ -64,7 +64,8 @@ namespace FENSALIX.Adapters.QuickBooks
 						if (!connection.IsOnlineEdition)
 						{
 							// Has to match on both name and account number to prevent false positive
-							if (possibleCustomer.AccountNumber == customer.AccountNumber && string.IsNullOrEmpty(possibleCustomer.ParentListID))
+							if (possibleCustomer.AccountNumber == customer.AccountNumber && string.IsNullOrEmpty(possibleCustomer.ParentListID) &&
+								(!string.IsNullOrEmpty(customer.AccountNumber) || string.Equals(possibleCustomer.CustomerName, customer.CustomerName, StringComparison.CurrentCultureIgnoreCase)))
 							{
 								updatedCustomer = possibleCustomer;
 								customer.QuickBooksID = updatedCustomer.Key.QuickBooksID;
@@ -78,7 +79,8 @@ namespace FENSALIX.Adapters.QuickBooks
 						else
 						{
 							// Has to match on both name and account number to prevent false positive
-							if (possibleCustomer.ResaleNumber == customer.AccountNumber && string.IsNullOrEmpty(possibleCustomer.ParentListID))
+							if (possibleCustomer.ResaleNumber == customer.AccountNumber && string.IsNullOrEmpty(possibleCustomer.ParentListID) &&
+								(!string.IsNullOrEmpty(customer.AccountNumber) || string.Equals(possibleCustomer.CustomerName, customer.CustomerName, StringComparison.CurrentCultureIgnoreCase)))
 							{
 								updatedCustomer = possibleCustomer;
 								customer.QuickBooksID = updatedCustomer.Key.QuickBooksID;
@@ -568,7 +570,7 @@ namespace FENSALIX.Adapters.QuickBooks
 
 		public static bool ExportVendorBill(ConnectionContext connection, QuickBooksVendorBill bill, out QuickBooksVendorBill updatedBill)
 		{
-			// One request object is reused. When the TxnID lookup fails, its TxnID is still set as
+			// One request object is reused. When the TxnID lookup fails, its TxnID is cleared before
 			// RefNumber is added below.
 			var q = new BillQueryRequest();
 
@@ -584,6 +586,7 @@ namespace FENSALIX.Adapters.QuickBooks
 					return false;
 				}
 				bill.QuickBooksID = null;
+				q.TxnID = null;
 			}
 
 			q.RefNumber = bill.ReferenceNumber;
@@ -619,7 +622,7 @@ namespace FENSALIX.Adapters.QuickBooks
 
 		public static bool ExportVendorCredit(ConnectionContext connection, QuickBooksVendorCredit credit, out QuickBooksVendorCredit updatedCredit)
 		{
-			// The request is reused the same way as for bills. TxnID stays set when RefNumber is
+			// The request is reused the same way as for bills. TxnID is cleared before RefNumber is
 			// added.
 			var q = new VendorCreditQueryRequest();
 
@@ -636,6 +639,7 @@ namespace FENSALIX.Adapters.QuickBooks
 					return false;
 				}
 				credit.QuickBooksID = null;
+				q.TxnID = null;
 			}
 
 			q.RefNumber = credit.ReferenceNumber;

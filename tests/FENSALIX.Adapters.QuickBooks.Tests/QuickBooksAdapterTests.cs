@@ -89,6 +89,23 @@ namespace FENSALIX.Adapters.QuickBooks.Tests
         }
 
         [Fact]
+        public void ExportVendorBill_WithStaleID_FindsTheStoredBill()
+        {
+            var vendorPackage = new AccountingVendorPackage(vendor("Midway Parts"));
+            _adapter.ExportVendor(vendorPackage);
+            var repairOrder = this.repairOrder("Jane Roe Body", "RO210");
+            _adapter.ExportRepairOrder(new AccountingRepairOrderPackage(_group, repairOrder));
+            _adapter.ExportVendorBill(new AccountingVendorBillPackage(bill("INV-78", 15m), vendorPackage.AccountingVendor, repairOrder));
+            var again = bill("INV-78", 15m);
+            again.ExternalAccountingID = "80000099-1";
+
+            _adapter.ExportVendorBill(new AccountingVendorBillPackage(again, vendorPackage.AccountingVendor, repairOrder));
+
+            Assert.True(again.IsDuplicate);
+            Assert.Equal("INV-78", query<QuickBooksVendorBill, BillQueryRequest>(new BillQueryRequest { RefNumber = "INV-78" }).ReferenceNumber);
+        }
+
+        [Fact]
         public void ExportVendorBill_UnderCommaDecimalCulture_StoresExpenseAmount()
         {
             var vendorPackage = new AccountingVendorPackage(vendor("Midway Parts"));
