@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using Interop.QBXMLRP2;
 
@@ -28,9 +29,9 @@ namespace FENSALIX.Adapters.QuickBooks
 
             //  Write XML header
             doc.AppendChild(doc.CreateXmlDeclaration("1.0", null, null));
-            // The version text goes through the decimal's current-culture ToString, the same as in
-            // the entity requests.
-            doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion + "\""));
+            // The version text goes through the decimal's invariant-culture ToString, so the
+            // separator is always a period.
+            doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString(CultureInfo.InvariantCulture) + "\""));
 
             //  Create root element
             XmlElement root = doc.CreateElement("QBXML");
