@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using FENSALIX.Framework;
 using FENSALIX.Framework.Tracing;
@@ -238,7 +239,7 @@ namespace FENSALIX.Adapters.QuickBooks
 				return null;
 			}
 			decimal @decimal;
-			if (decimal.TryParse(text, out @decimal))
+			if (decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out @decimal))
 			{
 				return @decimal;
 			}
