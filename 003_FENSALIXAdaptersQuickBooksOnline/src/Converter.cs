@@ -511,8 +511,11 @@ namespace FENSALIX.Adapters.QuickBooksOnline
             if (quickBooksVendor.BillAddr != null)
             {
                 // Resize the values in the address so they fit into FENSALIX's address fields
-                vendor.Address.StreetAddress = StringUtility.Truncate(quickBooksVendor.BillAddr.Line1, 40);
-                vendor.Address.StreetAddress2 = StringUtility.Truncate(quickBooksVendor.BillAddr.Line2, 40);
+                // PopulateVendor puts the vendor name (also its print-on-check name) in Line1, so the
+                // street then starts at Line2.
+                bool nameInLine1 = quickBooksVendor.BillAddr.Line1 != null && StringUtility.Truncate(quickBooksVendor.BillAddr.Line1, 110) == quickBooksVendor.PrintOnCheckName;
+                vendor.Address.StreetAddress = StringUtility.Truncate(nameInLine1 ? quickBooksVendor.BillAddr.Line2 : quickBooksVendor.BillAddr.Line1, 40);
+                vendor.Address.StreetAddress2 = StringUtility.Truncate(nameInLine1 ? quickBooksVendor.BillAddr.Line3 : quickBooksVendor.BillAddr.Line2, 40);
                 vendor.Address.City = StringUtility.Truncate(quickBooksVendor.BillAddr.City, 30);
                 // The state code is cut to 2 characters; longer subdivision names become their
                 // first two letters.

@@ -73,6 +73,18 @@ namespace FENSALIX.Adapters.QuickBooksOnline.Tests
         }
 
         [Fact]
+        public void ExportVendor_NumberedName_IsImportedWithItsStreet()
+        {
+            _adapter.ExportRepairOrder(new AccountingRepairOrderPackage(_group, repairOrder("Acme Glass", "RO110")));
+            var package = new AccountingVendorPackage(vendor("Acme Glass"));
+            _adapter.ExportVendor(package);
+
+            var imported = _adapter.ImportVendors().Single(v => v.ExternalAccountingID == package.AccountingVendor.ExternalAccountingID);
+            Assert.Equal("Acme Glass 1", imported.Name);
+            Assert.Equal("12 Main St", imported.Address.StreetAddress);
+        }
+
+        [Fact]
         public void ExportVendorBill_IsStoredOnceForVendorAndJob()
         {
             var vendorPackage = new AccountingVendorPackage(vendor("Lakeside Supply"));
