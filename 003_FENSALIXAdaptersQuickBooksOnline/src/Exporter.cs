@@ -637,9 +637,8 @@ namespace FENSALIX.Adapters.QuickBooksOnline
                 paymentAdjustment.DocNumber = string.Format("{0}-{1}", newDocNumber, iAttempt);
             }
 
-            // The format string has a {1} placeholder but only one argument is passed.
-            // string.Format throws FormatException here instead of reaching the export exception.
-            string exceptionMessage = string.Format("Error exporting receipt adjustment \"{0}\" for customer job \"{1}\". DocNumber (RO#) \"{0}\" has already been used in QuickBooks Online and the system was unable to work-around this problem by adding a numeric suffix after several tries.", paymentAdjustment.DocNumber);
+            // DocNumber now holds the last suffix tried, so the message names that suffix.
+            string exceptionMessage = string.Format("Error exporting receipt adjustment \"{0}\". DocNumber (RO#) \"{0}\" has already been used in QuickBooks Online and the system was unable to work-around this problem by adding a numeric suffix after several tries.", paymentAdjustment.DocNumber);
             FENSALIX.Framework.Tracing.Tracer.RaiseWarning("FENSALIX.Adapters.QuickBooksOnline", exceptionMessage);
             throw new FENSALIX.Framework.FENSALIXAccountingExportException(exceptionMessage);
         }
@@ -688,7 +687,7 @@ namespace FENSALIX.Adapters.QuickBooksOnline
                 {
                     // first comparison is for if the vendor has been mapped, but name changed in QB
                     // second comparison would be for Communicated Mapping, allows two presence dealers to map the same vendor in QBO to their own vendorID from their DMS
-                    if (string.Equals(foundVendor.Id, vendor.Id, StringComparison.CurrentCultureIgnoreCase) || string.Equals(foundVendor.AcctNum, vendor.AcctNum, StringComparison.CurrentCultureIgnoreCase))
+                    if (string.Equals(foundVendor.Id, vendor.Id, StringComparison.CurrentCultureIgnoreCase) || (vendor.AcctNum.Exist() && string.Equals(foundVendor.AcctNum, vendor.AcctNum, StringComparison.CurrentCultureIgnoreCase)))
                     {
                         updatedVendor = foundVendor;
                         Tracer.RaiseInfoFormat("FENSALIX.Adapters.QuickBooksOnline", "Vendor \"{0}\" is no longer mapped to Vendor ID {1} and has been re-mapped to Vendor ID {2}.", updatedVendor.DisplayName, vendor.Id, updatedVendor.Id);
