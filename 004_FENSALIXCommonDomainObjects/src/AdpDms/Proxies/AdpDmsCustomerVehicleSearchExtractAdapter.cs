@@ -204,9 +204,9 @@ namespace FENSALIX.Common.DomainObjects.AdpDms.Proxies
             {
                 // (not officially supported, best guess) Matching by lastname
                 qparamType = "LIKE"; // (undocumented) finds an approximate match
-                // If both CompanyName and LastName are null the value is empty. Neither name is
-                // URL-encoded, so spaces or '&' in a name reach the server unescaped.
-                qparamValue = matchCriteria.CompanyName ?? matchCriteria.LastName; // alpha up to 9 characters (default), or up to 39 if LIKE is specified in the QPARMTYPE field else post query ...?
+                // If both CompanyName and LastName are null the value is empty. The name is
+                // URL-encoded, so spaces or '&' in a name are escaped before reaching the server.
+                qparamValue = WebUtility.UrlEncode(matchCriteria.CompanyName ?? matchCriteria.LastName); // alpha up to 9 characters (default), or up to 39 if LIKE is specified in the QPARMTYPE field else post query ...?
             }
 
             string queryString = string.Format("dealerId={0}&queryId=Cust_Veh&qparamType={1}&qparamValue={2}", adpDmsDealerID, qparamType, qparamValue);
