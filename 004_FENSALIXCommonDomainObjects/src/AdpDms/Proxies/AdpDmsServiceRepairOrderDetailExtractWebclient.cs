@@ -127,9 +127,8 @@ namespace FENSALIX.Common.DomainObjects.AdpDms.Proxies
                     lstAdpParts = new List<AdpPartsQuery>();
                     AdpDmsServiceRepairOrderDetailExtractPIP.RepairOrderDetailRecord firstRoDetailRecord =
                             RoDetailByRoResult.RepairOrderDetailRecords[0];
-                    // Throws if prtPartNo is null; the catch below wraps that like any other
-                    // failure.
-                    if (firstRoDetailRecord.prtPartNo.Length > 0)
+                    // A null prtPartNo means no part lines, so the fallback below is tried.
+                    if (firstRoDetailRecord.prtPartNo != null && firstRoDetailRecord.prtPartNo.Length > 0)
                     {
                         // Vectors can be sparse, so all are padded to the largest Idx seen.
                         // Example: part numbers at Idx 1 and 3 give a length of 3, and slot 2 gets
@@ -143,9 +142,9 @@ namespace FENSALIX.Common.DomainObjects.AdpDms.Proxies
                         List<string> adpPrtQtyFilledVector = normalizeAdpVector(partsCountMax, firstRoDetailRecord.prtQtyFilled, "0");
                         List<string> adpPrtQtyOrderedVector = normalizeAdpVector(partsCountMax, firstRoDetailRecord.prtQtyOrdered, "0");
 
-                        // Loops over the raw part number count, not partsCountMax, so with sparse
-                        // indexes the trailing slots are not turned into records.
-                        for (int iPart = 0; iPart < firstRoDetailRecord.prtPartNo.Length; iPart++)
+                        // Loops over partsCountMax, so with sparse indexes the trailing slots are
+                        // turned into records too.
+                        for (int iPart = 0; iPart < partsCountMax; iPart++)
                         {
                             AdpPartsQuery adpPartsQueryRecord = new AdpPartsQuery();
                             adpPartsQueryRecord.OemNumber = adpPartNoVector[iPart];
@@ -257,9 +256,8 @@ namespace FENSALIX.Common.DomainObjects.AdpDms.Proxies
         {
             // Every slot starts as the default, so any position with no Idx keeps it.
             List<string> amountsOfKeys = Enumerable.Repeat(defaultValue, maxCapacity).ToList();
-            // Values are copied only when the vector is complete or the default is empty. A sparse
-            // vector with a non-empty default, such as prices, becomes all defaults.
-            if(adpVector!=null && adpVector.Length>0 && (adpVector.Length==maxCapacity || string.IsNullOrEmpty(defaultValue)))
+            // Values are copied to their Idx; positions a sparse vector lacks keep the default.
+            if(adpVector!=null && adpVector.Length>0)
             {
                 foreach(AdpDmsServiceRepairOrderDetailExtractPIP.V adpVectorItem in adpVector)
                 {
