@@ -213,9 +213,10 @@ namespace FENSALIX.Common.DomainObjects
                     return;
                 }
 
-                // For non-custom types RawDate is left untouched here; the constructor taking only
-                // a type sets it from the factory instead.
+                // For non-custom types RawDate is recomputed from the factory, as in the
+                // constructor taking only a type.
                 Asserter.Assert(values.Length == 1, "Invalid value passed to AsOfDateParameter: " + value);
+                this.RawDate = AsOfDateFactory.Create(this.AsOfDateType);
             }
         }
 

@@ -52,6 +52,15 @@ namespace FENSALIX.Common.DomainObjects.Tests
             AssertReadsBackEqual(new CreditMemoStatusReportViewParameter(5, 7, "Status", 1, true, false, false, ReportViewCreditMemoStatus.Acknowledged));
         }
 
+        // A stored preset value holds the type alone; its date comes from the type, as in the
+        // constructor that takes one.
+        [Fact]
+        public void StoredPresetReportParameterGetsThePresetDate()
+        {
+            var asOf = (AsOfDateReportViewParameter)ReportViewParameterFactory.Create(5, 7, ReportParameterType.AsOfDate, "As of", 1, true, false, false, "1");
+            Assert.Equal(AsOfDateFactory.Create(AsOfDateType.EndOfThisWeek), asOf.RawDate);
+        }
+
         [Fact]
         public void ReferenceDataCollectionReadsBackItsEntries()
         {
