@@ -133,9 +133,9 @@ namespace FENSALIX.Common.DomainObjects
                 ContactType contactType = convertFromContactType(getFieldValue(assignmentBytes,
                                 readFieldIndex, ContactIndicatorLength), out vehicleOwnerType);
 
-                // An address belongs to the first contact of its type. With two owners or two
-                // drivers, all of their addresses go to the first one.
-                Contact contact = assignment.Contacts.Find(c => c.Type == contactType);
+                // An address belongs to the first contact of its type and owner type. With two
+                // drivers, or two owners of the same type, all of their addresses go to the first one.
+                Contact contact = assignment.Contacts.Find(c => c.Type == contactType && c.VehicleOwnerType == vehicleOwnerType);
 
                 // An "IN" record with no Insured contact falls back to the vehicle owner marked as
                 // insured ("VI"). If neither exists, contact stays null and the next use throws.
@@ -203,7 +203,7 @@ namespace FENSALIX.Common.DomainObjects
                 ContactType contactType = convertFromContactType(getFieldValue(assignmentBytes,
                                 readFieldIndex, ContactIndicatorLength), out vehicleOwnerType);
 
-                Contact contact = assignment.Contacts.Find(c => c.Type == contactType);
+                Contact contact = assignment.Contacts.Find(c => c.Type == contactType && c.VehicleOwnerType == vehicleOwnerType);
 
                 if (contact == null && contactType == ContactType.Insured)
                 {

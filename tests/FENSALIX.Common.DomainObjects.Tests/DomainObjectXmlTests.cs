@@ -61,6 +61,25 @@ namespace FENSALIX.Common.DomainObjects.Tests
             Assert.Equal(AsOfDateFactory.Create(AsOfDateType.EndOfThisWeek), asOf.RawDate);
         }
 
+        // The insured and the claimant vehicle owner share a contact type; each keeps its own
+        // address and phone through the assignment file.
+        [Fact]
+        public void AssignmentFileKeepsEachVehicleOwnersAddressAndPhone()
+        {
+            var assignment = new AssignmentInterface();
+            foreach (var owner in new[] { ContactVehicleOwnerType.Insured, ContactVehicleOwnerType.Claimant })
+            {
+                var contact = new Contact(ContactType.VehicleOwner) { VehicleOwnerType = owner, IsIndividual = true };
+                contact.Name.LastName = owner.ToString();
+                contact.PrimaryAddress = new ContactAddress(ContactAddressType.Home) { StreetAddress = owner + " St", City = "Peoria", StateCode = "IL", Zip = "61602" };
+                contact.PrimaryPhone = new ContactPhone(ContactPhoneType.Day) { Number = owner == ContactVehicleOwnerType.Insured ? "3095550100" : "3095550199" };
+                assignment.Contacts.Add(contact);
+            }
+            Contact claimant = AssignmentInterfaceUtility.Parse(AssignmentInterfaceUtility.Build(assignment, true)).Contacts[1];
+            Assert.Equal("Claimant St", claimant.PrimaryAddress.StreetAddress);
+            Assert.Equal("3095550199", claimant.PrimaryPhone.Number);
+        }
+
         [Fact]
         public void ReferenceDataCollectionReadsBackItsEntries()
         {
