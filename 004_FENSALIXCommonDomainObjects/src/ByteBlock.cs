@@ -17,14 +17,16 @@ namespace FENSALIX.Common.DomainObjects
 		private byte[] _data;
 
 		/// <summary>
-		/// A single Read call must fill the whole block; any shorter read throws, even if the
-		/// stream has more data to come.
+		/// Reads until the whole block is filled; throws if the stream ends before that.
 		/// </summary>
 		public ByteBlock( Stream inputStream, int blockSize )
 		{
 			_blockSize = blockSize;
 			_data = new byte[_blockSize];
-			int length = inputStream.Read( _data, 0, _blockSize );
+			int length = 0;
+			int read;
+			while ( length < _blockSize && ( read = inputStream.Read( _data, length, _blockSize - length ) ) > 0 )
+				length += read;
 			if ( length != _blockSize )
 				throw new EndOfStreamException();
 		}
