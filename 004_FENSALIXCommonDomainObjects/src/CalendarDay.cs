@@ -96,12 +96,12 @@ namespace FENSALIX.Common.DomainObjects
             // leaves no hours that day.
             date = date.AddHours(calendarDay.HoursUntilOpen(date.TimeOfDay));//MAKE SURE WE ARE DURING OPEN HOURS            
 
-            if (calendarDay.HoursUntilClose(date.TimeOfDay) >= remainingDurationHours)//SLACK TIME REMAINS TODAY
+            if ((calendarDay.WorkHoursDay.IsOpen ? calendarDay.HoursUntilClose(date.TimeOfDay) : 0) >= remainingDurationHours)//SLACK TIME REMAINS TODAY
             {
                 return date.AddHours(remainingDurationHours);
             }
 
-            remainingDurationHours -= calendarDay.HoursUntilClose(date.TimeOfDay);//REMAINING TIME CONTINUE ON
+            remainingDurationHours -= calendarDay.WorkHoursDay.IsOpen ? calendarDay.HoursUntilClose(date.TimeOfDay) : 0;//REMAINING TIME CONTINUE ON
 
             //LOOP THROUGH DAYS
             while (remainingDurationHours > 0)

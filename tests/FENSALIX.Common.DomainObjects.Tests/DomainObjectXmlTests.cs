@@ -80,6 +80,15 @@ namespace FENSALIX.Common.DomainObjects.Tests
             Assert.Equal("3095550199", claimant.PrimaryPhone.Number);
         }
 
+        // Work started on a closed Saturday counts only the hours of the next open day.
+        [Fact]
+        public void DurationStartedOnAClosedDayEndsOnTheNextOpenDay()
+        {
+            var calendar = new WorkHoursCalendar();
+            calendar.DefaultWeek.Days[DayOfWeek.Monday] = new WorkHoursDay(DayOfWeek.Monday, true, new DateTime(2000, 1, 1, 8, 0, 0), new DateTime(2000, 1, 1, 17, 0, 0));
+            Assert.Equal(new DateTime(2024, 6, 3, 10, 0, 0), CalendarDay.ComputeDurationEndDateTime(calendar, new DateTime(2024, 6, 1, 9, 0, 0), 2));
+        }
+
         [Fact]
         public void ReferenceDataCollectionReadsBackItsEntries()
         {
