@@ -156,9 +156,9 @@ namespace FENSALIX.Common.DomainObjects
             ClaimOfficeCode = xmlReader.ReadOptionalElement(XmlTag.ClaimOfficeCode);
             LastReviewerDisplayName = xmlReader.ReadOptionalElement(XmlTag.LastReviewerDisplayName);
             SentForReviewCount = xmlReader.ReadOptionalElementAsInt32(XmlTag.SentForReviewCount);
-            // HasMoreResults is required here even though WriteXml leaves it out below version 47,
-            // so reading an older payload with this method is expected to fail.
-            HasMoreResults = xmlReader.ReadRequiredElementAsBoolean(XmlTag.HasMoreResults);
+            // HasMoreResults is required from version 47 up; WriteXml leaves it out below that,
+            // so older payloads read it as false.
+            HasMoreResults = (versionNumber >= 47) && xmlReader.ReadRequiredElementAsBoolean(XmlTag.HasMoreResults);
         }
 
         public override void WriteXml(XmlWriter xmlWriter, int versionNumber)
