@@ -32,8 +32,7 @@ namespace FENSALIX.Common.DomainObjects
             // Read order must match WriteXml. Only ID is optional.
             this.ID = XmlUtility.ReadOptionalElementAsInt32(xmlReader, XmlTag.ID);
             this.CompanyID = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.CompanyID);
-            // ExternalCompanyID is an Int64, but here it is read through the Int32 reader.
-            this.ExternalCompanyID = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.ExternalCompanyID);
+            this.ExternalCompanyID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.ExternalCompanyID);
             this.UserName = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.UserName);
             this.IsActive = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsActive);
         }
