@@ -114,6 +114,7 @@ namespace FENSALIX.Common.DomainObjects
                 }
             }
 
+            PrintCustomer = source.PrintCustomer;
             CommPreferenceType = source.CommPreferenceType;
             CommPreferencePhoneIndex = source.CommPreferencePhoneIndex;
         }
