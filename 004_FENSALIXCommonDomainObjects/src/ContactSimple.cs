@@ -52,7 +52,7 @@ namespace FENSALIX.Common.DomainObjects
 
         #region Constructors
 
-        public ContactSimple() { }
+        public ContactSimple() { this.IsIndividual = true; }
 
         /// <summary>
         /// Goes through the CompanyName setter so IsIndividual is derived.
