@@ -24,11 +24,12 @@ namespace FENSALIX.Common.DomainObjects
 		#region Constructors
 
 		public DataRequestList()
-		{}
+		{
+			_dataRequests = new List<DataRequestBase>();
+		}
 
 		/// <summary>
-		/// The list is stored without a copy. The default constructor leaves it null until ReadXml
-		/// runs.
+		/// The list is stored without a copy. The default constructor starts with an empty list.
 		/// </summary>
 		public DataRequestList(List<DataRequestBase> dataRequests)
 		{
