@@ -237,11 +237,16 @@ namespace FENSALIX.Common.DomainObjects
 							repairTimeline.RepairCompletedTask.Status = WorkerTaskStatus.Complete;
 						}
 					}
-					else // uncomplete the vehicle out milestone
+					else // uncomplete the repair completed and vehicle out milestones
 					{
-						// Only vehicle out is reopened here; repair complete's own status is left
-						// unchanged.
+						// Vehicle out, the final phase and repair complete are reopened.
 						repairTimeline.VehicleOutTask.Status = WorkerTaskStatus.Scheduled;
+						foreach (var phase in repairTimeline.RepairTimelinePhases)
+						{
+							if (phase.IsFinalPhase)
+								phase.RepairPhase.IsComplete = false;
+						}
+						repairTimeline.RepairCompletedTask.Status = WorkerTaskStatus.Scheduled;
 					}
 				}
 				else if (repairPhaseID == repairTimeline.VehicleOutTask.ID.Value)
