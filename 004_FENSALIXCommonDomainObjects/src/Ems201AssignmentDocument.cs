@@ -190,15 +190,21 @@ namespace FENSALIX.Common.DomainObjects
 			_envelope.WriteXml(xmlWriter);
 			xmlWriter.WriteEndElement();
 
-			xmlWriter.WriteStartElement(BaseXmlTag.Ad1);
-			// The admin sections are written unconditionally, so they must have been read first; a
+			// The admin sections are written only when present; a
 			// new document has none.
-			_adminOne.WriteXml(xmlWriter);
-			xmlWriter.WriteEndElement();
+			if (_adminOne != null)
+			{
+				xmlWriter.WriteStartElement(BaseXmlTag.Ad1);
+				_adminOne.WriteXml(xmlWriter);
+				xmlWriter.WriteEndElement();
+			}
 
-			xmlWriter.WriteStartElement(BaseXmlTag.Ad2);
-			_adminTwo.WriteXml(xmlWriter);
-			xmlWriter.WriteEndElement();
+			if (_adminTwo != null)
+			{
+				xmlWriter.WriteStartElement(BaseXmlTag.Ad2);
+				_adminTwo.WriteXml(xmlWriter);
+				xmlWriter.WriteEndElement();
+			}
 
 			// The subtotal wrapper is always written, even when empty, which is why the reader
 			// handles the empty-element form.
