@@ -340,13 +340,19 @@ namespace FENSALIX.Common.DomainObjects
 			_envelope.WriteXml(xmlWriter);
 			xmlWriter.WriteEndElement();
 
-			xmlWriter.WriteStartElement(BaseXmlTag.Ad1);
-			_adminOne.WriteXml(xmlWriter);
-			xmlWriter.WriteEndElement();
+			if (_adminOne != null)
+			{
+				xmlWriter.WriteStartElement(BaseXmlTag.Ad1);
+				_adminOne.WriteXml(xmlWriter);
+				xmlWriter.WriteEndElement();
+			}
 
-			xmlWriter.WriteStartElement(BaseXmlTag.Ad2);
-			_adminTwo.WriteXml(xmlWriter);
-			xmlWriter.WriteEndElement();
+			if (_adminTwo != null)
+			{
+				xmlWriter.WriteStartElement(BaseXmlTag.Ad2);
+				_adminTwo.WriteXml(xmlWriter);
+				xmlWriter.WriteEndElement();
+			}
 
 			xmlWriter.WriteStartElement(BaseXmlTag.Lin);
 			for (int i = 0; i < _lineItems.Count; i++)
@@ -408,15 +414,21 @@ namespace FENSALIX.Common.DomainObjects
 			}
 			xmlWriter.WriteEndElement();
 
-   			// Unlike the assignment document, total and vehicle are written without null checks;
-   			// an estimate read without them cannot be re-serialized.
+   			// The total keeps its wrapper when empty; the vehicle, like the administration
+   			// sections, is written only when present.
    			xmlWriter.WriteStartElement(BaseXmlTag.Ttl);
-			_total.WriteXml(xmlWriter);
+			if (_total != null)
+			{
+				_total.WriteXml(xmlWriter);
+			}
 			xmlWriter.WriteEndElement();
 
-			xmlWriter.WriteStartElement(BaseXmlTag.Veh);
-			_vehicle.WriteXml(xmlWriter);
-			xmlWriter.WriteEndElement();
+			if (_vehicle != null)
+			{
+				xmlWriter.WriteStartElement(BaseXmlTag.Veh);
+				_vehicle.WriteXml(xmlWriter);
+				xmlWriter.WriteEndElement();
+			}
 
 			xmlWriter.WriteStartElement(BaseXmlTag.Ven);
 			for (int i = 0; i < _nonOemSuppliers.Count; i++)
