@@ -151,11 +151,17 @@ namespace FENSALIX.Common.DomainObjects
                         xmlReader.ReadEndElement();
                         break;
                     case "lin":
+                        bool isEmptyLin = xmlReader.IsEmptyElement;
                         xmlReader.ReadStartElement();
-                        // An empty lin section holds no row elements; this break skips the
-                        // end-element read, leaving the reader wherever ReadStartElement left it.
+                        // An empty lin section holds no row elements; its end tag, if it has one,
+                        // is read before the break.
                         if (xmlReader.Name != "row")
                         {
+                            if (!isEmptyLin)
+                            {
+                                xmlReader.ReadEndElement();
+                            }
+
                             break;
                         }
 
