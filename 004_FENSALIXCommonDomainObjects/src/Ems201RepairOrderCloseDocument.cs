@@ -199,15 +199,21 @@ namespace FENSALIX.Common.DomainObjects
             _envelope.WriteXml(xmlWriter);
             xmlWriter.WriteEndElement();
 
-            // The ad1 and ad2 sections are always written, so a document built or read without
-            // them fails here on a null section.
-            xmlWriter.WriteStartElement("ad1");
-            _adminOne.WriteXml(xmlWriter);
-            xmlWriter.WriteEndElement();
+            // The ad1 and ad2 sections are written only when present, so a document built or read
+            // without them writes without those sections.
+            if (_adminOne != null)
+            {
+                xmlWriter.WriteStartElement("ad1");
+                _adminOne.WriteXml(xmlWriter);
+                xmlWriter.WriteEndElement();
+            }
 
-            xmlWriter.WriteStartElement("ad2");
-            _adminTwo.WriteXml(xmlWriter);
-            xmlWriter.WriteEndElement();
+            if (_adminTwo != null)
+            {
+                xmlWriter.WriteStartElement("ad2");
+                _adminTwo.WriteXml(xmlWriter);
+                xmlWriter.WriteEndElement();
+            }
         }
     }
 }
