@@ -144,7 +144,7 @@ namespace FENSALIX.Common.DomainObjects
                     // that already holds subtotals keeps the old rows ahead of the new ones. Each
                     // row's ReadXml must consume its whole row element, or this loop never
                     // advances.
-                    case "stl": { xmlReader.ReadStartElement(); while (xmlReader.Name == "row") { Ems26SubTotal subTotal = new Ems26SubTotal(); subTotal.ReadXml(xmlReader); _subTotals.Add(subTotal); }; xmlReader.ReadEndElement(); break; }
+                    case "stl": { if (xmlReader.IsEmptyElement) { xmlReader.Read(); break; } xmlReader.ReadStartElement(); while (xmlReader.Name == "row") { Ems26SubTotal subTotal = new Ems26SubTotal(); subTotal.ReadXml(xmlReader); _subTotals.Add(subTotal); }; xmlReader.ReadEndElement(); break; }
                     case "ttl": xmlReader.ReadStartElement(); _total = new Ems26Total(); _total.ReadXml(xmlReader); xmlReader.ReadEndElement(); break;
                     case "veh": xmlReader.ReadStartElement(); _vehicle = new Ems26Vehicle(); _vehicle.ReadXml(xmlReader); xmlReader.ReadEndElement(); break;
                     // Unknown sections are skipped whole, so extra elements are tolerated in any
