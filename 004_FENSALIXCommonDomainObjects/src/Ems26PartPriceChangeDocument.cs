@@ -100,10 +100,9 @@ namespace FENSALIX.Common.DomainObjects
                 {
                     case "env": xmlReader.ReadStartElement(); _envelope = new Ems26Envelope(); _envelope.ReadXml(xmlReader); xmlReader.ReadEndElement(); break;
                     // The line item list is readonly and only appended to, so a second read adds
-                    // to the earlier items. When the section has no rows its end tag is left
-                    // unread, and the next pass re-enters this case on the end tag, which shares
-                    // the name lin.
-                    case "lin": { xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { while (xmlReader.Name == "row") { Ems26LineItem lineItem = new Ems26LineItem(); lineItem.ReadXml(xmlReader); _lineItems.Add(lineItem); }; xmlReader.ReadEndElement(); } break; }
+                    // to the earlier items. The end tag is read whenever the section is not an
+                    // empty element, even when it holds no rows.
+                    case "lin": { bool isEmptyLin = xmlReader.IsEmptyElement; xmlReader.ReadStartElement(); if (!isEmptyLin) { while (xmlReader.Name == "row") { Ems26LineItem lineItem = new Ems26LineItem(); lineItem.ReadXml(xmlReader); _lineItems.Add(lineItem); }; xmlReader.ReadEndElement(); } break; }
                     // Sections this document type does not hold, such as administration or
                     // vehicle, are dropped on read, so they are lost on a read-then-write round
                     // trip.
