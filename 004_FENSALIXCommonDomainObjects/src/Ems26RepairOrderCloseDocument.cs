@@ -134,15 +134,20 @@ namespace FENSALIX.Common.DomainObjects
             _envelope.WriteXml(xmlWriter);
             xmlWriter.WriteEndElement();
 
-            // AdminOne and AdminTwo have no null check, so writing a document read without ad1 or
-            // ad2 throws a NullReferenceException.
-            xmlWriter.WriteStartElement("ad1");
-            _adminOne.WriteXml(xmlWriter);
-            xmlWriter.WriteEndElement();
+            // AdminOne and AdminTwo are written only when present.
+            if (_adminOne != null)
+            {
+                xmlWriter.WriteStartElement("ad1");
+                _adminOne.WriteXml(xmlWriter);
+                xmlWriter.WriteEndElement();
+            }
 
-            xmlWriter.WriteStartElement("ad2");
-            _adminTwo.WriteXml(xmlWriter);
-            xmlWriter.WriteEndElement();
+            if (_adminTwo != null)
+            {
+                xmlWriter.WriteStartElement("ad2");
+                _adminTwo.WriteXml(xmlWriter);
+                xmlWriter.WriteEndElement();
+            }
         }
     }
 }
