@@ -54,7 +54,7 @@ namespace FENSALIX.Common.DomainObjects {
                     return null;
                 }
 
-                if (year < 1753 || year > 9999)
+                if (year < 1753 || year > 9999 || day > DateTime.DaysInMonth(year, month))
                 {
                     return null;
                 }
