@@ -533,7 +533,7 @@ namespace FENSALIX.Common.DomainObjects
         _softwareLineGroup                     = XmlUtility.ReadOptionalElementAsInt32(xmlReader, tagEstSwLineGroup);            
         _softwareLineKey                       = XmlUtility.ReadOptionalElementAsInt32(xmlReader, tagEstSwLineKey);              
         _softwareLineNumber                    = XmlUtility.ReadOptionalElementAsInt16(xmlReader, tagEstSwLineNumber);           
-        _estimateID											       = XmlUtility.ReadOptionalElementAsInt64(xmlReader, tagEstimateID);
+        _estimateID											       = XmlUtility.ReadOptionalElementAsInt64(xmlReader, tagEstimateID) ?? _estimateID;
         _headerDescription										 = XmlUtility.ReadOptionalElement(xmlReader, tagHeaderDescription);
         _headingLineNumber										 = XmlUtility.ReadOptionalElementAsInt16(xmlReader, tagHeadingLineNumber);
         // The four ignore flags are read together here, before the free and heading flags. The
