@@ -100,7 +100,7 @@ namespace FENSALIX.Common.DomainObjects
             {
                 return last + ", " + first;
             }
-            else if (last != string.Empty)
+            else if (!string.IsNullOrEmpty(last))
             {
                 return last;
             }
