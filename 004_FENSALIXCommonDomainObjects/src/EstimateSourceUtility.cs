@@ -11,10 +11,11 @@ namespace FENSALIX.Common.DomainObjects {
 
 
 		public static bool IsNativeEms(string estimateSourceVendorCode, string estimateSoftwareVersion) {
-			// Only the first character is parsed, so "10.1" reads as major version 1 and is not
-			// native.
+			// The leading digits are parsed as the major version, so "10.1" reads as major version 10.
 			if (estimateSourceVendorCode == "C" && !string.IsNullOrEmpty(estimateSoftwareVersion)) {
-				var majorVersion = estimateSoftwareVersion.Left(1);
+				var digitCount = 0;
+				while (digitCount < estimateSoftwareVersion.Length && estimateSoftwareVersion[digitCount] >= '0' && estimateSoftwareVersion[digitCount] <= '9') digitCount++;
+				var majorVersion = estimateSoftwareVersion.Substring(0, digitCount);
 				int version;
 				if (int.TryParse(majorVersion, out version)) return version >= 5;
 			}
