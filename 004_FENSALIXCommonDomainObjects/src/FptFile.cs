@@ -44,10 +44,10 @@ namespace FENSALIX.Common.DomainObjects {
                     }
                 }
                 else {
-                    ByteBlock overflowBlock = new ByteBlock(stream, 512);
-                    string subdata = ByteArrayUtility.ReadString(overflowBlock.Data, 0, 512, false, true);
+                    ByteBlock overflowBlock = new ByteBlock(stream, _header.BlockSize);
+                    string subdata = ByteArrayUtility.ReadString(overflowBlock.Data, 0, _header.BlockSize, false, true);
                     dataChunk.Value += subdata;
-                    overflowCounter -= 512;
+                    overflowCounter -= _header.BlockSize;
 
                     if (overflowCounter <= 0)
                     {

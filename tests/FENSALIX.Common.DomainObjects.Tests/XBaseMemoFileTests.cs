@@ -43,5 +43,24 @@ namespace FENSALIX.Common.DomainObjects.Tests
             Assert.Equal("Hood.", fptFile.Data(1));
             Assert.Equal("Replace trim", fptFile.Data(2));
         }
+
+        // A FoxPro memo longer than one block goes on in the next block of the header's size.
+        [Fact]
+        public void FptMemoLongerThanOneBlockIsReadWhole()
+        {
+            string memo = "Remove and replace the front bumper cover, then blend the right fender.";
+            byte[] fpt = new byte[512 + 64 * 3];
+            ByteArrayUtility.WriteInt32(fpt, 0, 4, true);
+            ByteArrayUtility.WriteInt16(fpt, 6, 64, true);
+            ByteArrayUtility.WriteInt32(fpt, 512, 1, true);
+            ByteArrayUtility.WriteInt32(fpt, 512 + 4, memo.Length, true);
+            Put(fpt, 512 + 8, memo);
+            ByteArrayUtility.WriteInt32(fpt, 640, 1, true);
+            ByteArrayUtility.WriteInt32(fpt, 640 + 4, 4, true);
+            Put(fpt, 640 + 8, "Hood");
+            var fptFile = new FptFile(new MemoryStream(fpt));
+            Assert.Equal(memo, fptFile.Data(1));
+            Assert.Equal("Hood", fptFile.Data(3));
+        }
     }
 }
