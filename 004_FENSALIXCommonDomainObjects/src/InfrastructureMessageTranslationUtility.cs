@@ -77,9 +77,18 @@ namespace FENSALIX.Common.DomainObjects
             string[] textParts = text.Replace('+', '-').Split('-');
             switch (textParts.Length)
             {
-                // With three parts the first part is dropped and the last two are joined, so they
-                // must add up to 10 digits, for example "310"+"9997777".
+                // With three parts, when the first two add up to 10 digits they form the number and
+                // the last part is the extension, for example "310"+"9997777" and "392"; otherwise
+                // the first part is dropped and the last two are joined, so they must add up to 10
+                // digits, for example "310"+"9997777".
                 case 3:
+                    if ((textParts[0] + textParts[1]).Length == 10)
+                    {
+                        phoneNumber = textParts[0] + textParts[1];
+                        extension = textParts[2];
+                        break;
+                    }
+
                     phoneNumber = textParts[1] + textParts[2];
                     Asserter.Assert((phoneNumber.Length == 10), errorMessage);
                     extension = null;

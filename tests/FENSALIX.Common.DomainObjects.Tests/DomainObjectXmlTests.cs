@@ -89,6 +89,15 @@ namespace FENSALIX.Common.DomainObjects.Tests
             Assert.Equal(new DateTime(2024, 6, 3, 10, 0, 0), CalendarDay.ComputeDurationEndDateTime(calendar, new DateTime(2024, 6, 1, 9, 0, 0), 2));
         }
 
+        // An IdM number written without the country code but with an extension keeps its area code.
+        [Fact]
+        public void IdMPhoneNumberWithExtensionKeepsItsAreaCode()
+        {
+            ContactPhone phone = InfrastructureMessageTranslationUtility.ToContactPhoneNumber(new IdM.CommPhone { TypeOfContactPhone = "B01", PhoneNumber = "+310-9997777+392" });
+            Assert.Equal("3109997777", phone.Number);
+            Assert.Equal("392", phone.Extension);
+        }
+
         [Fact]
         public void ReferenceDataCollectionReadsBackItsEntries()
         {
