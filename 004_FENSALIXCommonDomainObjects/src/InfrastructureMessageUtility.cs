@@ -439,13 +439,12 @@ namespace FENSALIX.Common.DomainObjects
                 // let's assume we read back what we put here...
                 Asserter.AssertIsNotNullOrEmptyString("payload.Reference", payload.Reference);
                 // This expects the shape that WriteReferenceUser produces, "base/User/name", and
-                // takes the last segment. The name is not unescaped, so escaped characters stay
-                // escaped.
+                // takes the last segment. The name is unescaped, so escaped characters are restored.
                 string[] referenceDataParts = payload.Reference.Split('/');
                 // Split always returns at least one element, so this check always passes; an empty
                 // last segment is caught by the check below it.
                 Asserter.Assert(referenceDataParts.Length > 0, String.Format("Invalid reference data [{0}] detected.", payload.Reference));
-                string username = referenceDataParts[referenceDataParts.Length - 1];
+                string username = Uri.UnescapeDataString(referenceDataParts[referenceDataParts.Length - 1]);
                 Asserter.AssertIsNotNullOrEmptyString("username", username);
                 return username;
             }
