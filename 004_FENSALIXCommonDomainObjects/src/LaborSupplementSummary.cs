@@ -138,7 +138,7 @@ namespace FENSALIX.Common.DomainObjects
 		#region IComparable Members
 
 		/// <summary>
-		/// Returns 0 only when keys match; any other summary returns -1, and a null or non-summary
+		/// Returns 0 only when keys match; any other summary is ordered by key, and a null or non-summary
 		/// returns 1.
 		/// </summary>
 		public int CompareTo(object obj)
@@ -156,7 +156,7 @@ namespace FENSALIX.Common.DomainObjects
 			}
 			else
 			{
-				return -1;
+				return string.CompareOrdinal(this.Key, obs.Key);
 			}
 		}
 
