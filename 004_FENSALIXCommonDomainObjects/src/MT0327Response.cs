@@ -95,7 +95,10 @@ namespace FENSALIX.Common.DomainObjects
                 _locationInformation = default(LocationInformation);
             }
 
-            DuplicateClaimDetected = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.DuplicateClaimDetected);
+            if (versionNumber >= 3)
+            {
+                DuplicateClaimDetected = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.DuplicateClaimDetected);
+            }
         }
 
         public override void WriteXml(XmlWriter xmlWriter, int versionNumber)
@@ -111,7 +114,7 @@ namespace FENSALIX.Common.DomainObjects
                 _locationInformation.WriteFullXml(xmlWriter, versionNumber);
             }
 
-            // Written only from version 3 on; ReadXml always reads it as required.
+            // Written only from version 3 on; ReadXml reads it only from version 3 on.
             XmlUtility.WriteRequiredElementVersionXml(xmlWriter, XmlTag.DuplicateClaimDetected, versionNumber, 3, DuplicateClaimDetected);
         }
 

@@ -99,6 +99,14 @@ namespace FENSALIX.Common.DomainObjects.Tests
         }
 
         [Fact]
+        public void ResponseWrittenForAnOlderVersionReadsBack()
+        {
+            var read = new MT0327Response();
+            read.Deserialize(new MT0327Response(UpdateResult.DataHasBeenModified).Serialize(2), 2);
+            Assert.Equal(UpdateResult.DataHasBeenModified, read.UpdateResult);
+        }
+
+        [Fact]
         public void ReferenceDataCollectionReadsBackItsEntries()
         {
             var codes = new VoidPaymentCodeCollection(new List<VoidPaymentCode>
