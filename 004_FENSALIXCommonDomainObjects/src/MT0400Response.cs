@@ -119,7 +119,7 @@ namespace FENSALIX.Common.DomainObjects
         #endregion Constructors (end)
         /// <summary>
         /// The calendar, the three summary collections and the totals are read in a fixed order
-        /// that matches the full output of WriteXml.
+        /// that matches the output of WriteXml for the given version.
         /// </summary>
         public override void ReadXml( XmlReader xmlReader, int versionNumber )
         {
@@ -132,13 +132,18 @@ namespace FENSALIX.Common.DomainObjects
             CollectionXmlConverter.ReadFullVersionXml<HourlyLaborSummary>( xmlReader, versionNumber, this.HourlyLaborSummaries, XmlTag.HourlyLaborSummaries );
 
             this.NonHourlyLaborSummaries = new List<NonHourlyLaborSummary>();
-            CollectionXmlConverter.ReadFullVersionXml<NonHourlyLaborSummary>( xmlReader, versionNumber, this.NonHourlyLaborSummaries, XmlTag.NonHourlyLaborSummaries );
-
             this.MaterialSummaries = new List<RepairOrderMaterialSummary>();
-            CollectionXmlConverter.ReadFullVersionXml<RepairOrderMaterialSummary>( xmlReader, versionNumber, this.MaterialSummaries, XmlTag.MaterialSummaries );
+            if ( 11 <= versionNumber )
+            {
+                CollectionXmlConverter.ReadFullVersionXml<NonHourlyLaborSummary>( xmlReader, versionNumber, this.NonHourlyLaborSummaries, XmlTag.NonHourlyLaborSummaries );
+                CollectionXmlConverter.ReadFullVersionXml<RepairOrderMaterialSummary>( xmlReader, versionNumber, this.MaterialSummaries, XmlTag.MaterialSummaries );
+            }
 
             this.Totals = new RepairOrderVersionSimple();
-            this.Totals.ReadFullXml( xmlReader );
+            if ( 30 <= versionNumber )
+            {
+                this.Totals.ReadFullXml( xmlReader );
+            }
         }
 
         public override void WriteXml( XmlWriter xmlWriter, int versionNumber )
