@@ -165,9 +165,15 @@ namespace FENSALIX.Common.DomainObjects
                                                    XmlTag.ClockedInWorkerNames,
                                                    XmlTag.ClockedInWorkerNameItem);
             }
-            NumberRecognitions = xmlReader.ReadRequiredElementAsInt32(XmlTag.NumberRecognitions);
-            TotalRecognizedAmount = xmlReader.ReadRequiredElementAsDecimal(XmlTag.TotalRecognizedAmount);
-            TotalRecognizedTaxAmount = xmlReader.ReadRequiredElementAsDecimal(XmlTag.TotalRecognizedTaxAmount);
+            if (12 <= versionNumber)
+            {
+                NumberRecognitions = xmlReader.ReadRequiredElementAsInt32(XmlTag.NumberRecognitions);
+                TotalRecognizedAmount = xmlReader.ReadRequiredElementAsDecimal(XmlTag.TotalRecognizedAmount);
+            }
+            if (19 <= versionNumber)
+            {
+                TotalRecognizedTaxAmount = xmlReader.ReadRequiredElementAsDecimal(XmlTag.TotalRecognizedTaxAmount);
+            }
             PreviousCloseDate = xmlReader.ReadOptionalElementAsDateTime(XmlTag.PreviousCloseDate);
             // Versions before 14 do not write this element, so a missing value reads as false.
             IsExportNecessary = xmlReader.ReadOptionalElementAsBoolean(XmlTag.IsExportNecessary) ?? false;  
@@ -214,8 +220,7 @@ namespace FENSALIX.Common.DomainObjects
             }
             // Each value is written only when the version is at least the given number: 12 for the
             // counts, amounts and previous close date, 19 for the tax amount, and 14 for the
-            // export flag. The reads that match these are required, so reading an older version
-            // relies on the reader's handling of a missing element.
+            // export flag. ReadXml reads the required ones under the same gates.
             xmlWriter.WriteRequiredElementVersionXml(XmlTag.NumberRecognitions, versionNumber, 12, this.NumberRecognitions);
             xmlWriter.WriteRequiredElementVersionXml(XmlTag.TotalRecognizedAmount, versionNumber, 12, this.TotalRecognizedAmount);
             xmlWriter.WriteRequiredElementVersionXml(XmlTag.TotalRecognizedTaxAmount, versionNumber, 19, this.TotalRecognizedTaxAmount);
