@@ -73,7 +73,7 @@ namespace FENSALIX.Common.DomainObjects
 
             // The date and time-zone name are required, so a null display name cannot be treated
             // as an omitted element.
-            XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.RepairFacilityLocalDateTime, RepairFacilityLocalDateTime);
+            XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.RepairFacilityLocalDateTime, XmlConvert.ToString(RepairFacilityLocalDateTime, XmlDateTimeSerializationMode.Unspecified));
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.RepairFacilityTimeZoneDisplayName, RepairFacilityTimeZoneDisplayName);
         }
 
