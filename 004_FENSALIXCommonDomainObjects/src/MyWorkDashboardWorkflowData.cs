@@ -38,8 +38,11 @@ namespace FENSALIX.Common.DomainObjects
             TasksCreatedByMe = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.TasksCreatedByMe);
 
             //Added for new version number
-            MyEstimatesInReview = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.MyEstimatesInReview);
-            MyEstimatesActionRequired = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.MyEstimatesActionRequired);
+            if (versionNumber >= 22)
+            {
+                MyEstimatesInReview = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.MyEstimatesInReview);
+                MyEstimatesActionRequired = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.MyEstimatesActionRequired);
+            }
         }
 
         public override void WriteXml(System.Xml.XmlWriter xmlWriter, int versionNumber)
