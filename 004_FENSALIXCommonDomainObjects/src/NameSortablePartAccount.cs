@@ -25,7 +25,7 @@ namespace FENSALIX.Common.DomainObjects
             // A null name sorts first, even before a null argument.
             if (Name == null)
             {
-                return -1;
+                return (partAccount != null && partAccount.Name == null) ? 0 : -1;
             }
             if (partAccount == null)
             {
