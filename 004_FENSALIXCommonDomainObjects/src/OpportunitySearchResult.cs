@@ -417,9 +417,10 @@ namespace FENSALIX.Common.DomainObjects
             // it can apply its own gating.
             VehicleOwner.WriteFullXml(xmlWriter, versionNumber);
 
-            // The filters below remove notes from LatestNotes itself, not from a copy. After
-            // writing for an old version, this object keeps only the notes that version can take.
+            // The filters below remove notes from a copy of LatestNotes, so this object keeps all
+            // of its notes after writing for an old version.
             // Lower versions pass more filters: version 30, for example, is cut by all four.
+            var notesToWrite = new List<Note>(LatestNotes);
             if (versionNumber < 31)
             {
                 // Versions prior to 31 do not handle some of the newer notes types such as NoteCategoryType.EmailRepairDelayed, NoteCategoryType.TextAutomaticStatusUpdate, etc,
@@ -441,7 +442,7 @@ namespace FENSALIX.Common.DomainObjects
                 };
                 // Removal uses the category of each note's type. A note whose category is in the
                 // array is dropped.
-                LatestNotes.RemoveAll(delegate(Note x) { return removalList.Contains(x.Type.CategoryType); });
+                notesToWrite.RemoveAll(delegate(Note x) { return removalList.Contains(x.Type.CategoryType); });
             }
 
             // Applies to every version below 33, including those already filtered by the block
@@ -449,7 +450,7 @@ namespace FENSALIX.Common.DomainObjects
             if (versionNumber < 33)
             {
                 // These Categories are just to track the msgStatus of a heartbeat update and should Never be sent to an external system.
-                LatestNotes.RemoveAll(delegate(Note x) { return x.Type.CategoryType == NoteCategoryType.CSISurveyReceived
+                notesToWrite.RemoveAll(delegate(Note x) { return x.Type.CategoryType == NoteCategoryType.CSISurveyReceived
                                          || x.Type.CategoryType == NoteCategoryType.PostDeliveryFeedbackReceived
                                          || x.Type.CategoryType == NoteCategoryType.HotSheetAcknowledged
                                          || x.Type.CategoryType == NoteCategoryType.EmailCSISurveySent
@@ -461,7 +462,7 @@ namespace FENSALIX.Common.DomainObjects
             // Email and text categories that versions below 37 do not accept.
             if (versionNumber < 37)
             {
-                LatestNotes.RemoveAll(delegate(Note x) { return x.Type.CategoryType == NoteCategoryType.EmailRepairDelayed
+                notesToWrite.RemoveAll(delegate(Note x) { return x.Type.CategoryType == NoteCategoryType.EmailRepairDelayed
                                          || x.Type.CategoryType == NoteCategoryType.EmailRepairComplete
                                          || x.Type.CategoryType == NoteCategoryType.EmailStatusUpdate
                                          || x.Type.CategoryType == NoteCategoryType.EmailGeneral
@@ -475,12 +476,12 @@ namespace FENSALIX.Common.DomainObjects
             if (versionNumber < 38)
             {
                 // We should only pass Notes that are In the Webspoke Exchange Domain.
-                LatestNotes.RemoveAll(delegate(Note x) { return x.Type.CategoryType == NoteCategoryType.ContactCenter; });
+                notesToWrite.RemoveAll(delegate(Note x) { return x.Type.CategoryType == NoteCategoryType.ContactCenter; });
             }
 
             // Written after the filtering, so the reader on the other end only sees the categories
             // its version accepts.
-            CollectionXmlConverter.WriteFullVersionXml(xmlWriter, versionNumber, LatestNotes, XmlTag.LatestNotes);
+            CollectionXmlConverter.WriteFullVersionXml(xmlWriter, versionNumber, notesToWrite, XmlTag.LatestNotes);
 
             // Added version 91
             XmlUtility.WriteOptionalElementVersionXml(xmlWriter, XmlTag.ChangeReviewPathwaysXmlID, versionNumber, 42, ChangeReviewPathwaysXmlID);
