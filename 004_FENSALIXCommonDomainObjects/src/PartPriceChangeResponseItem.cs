@@ -68,8 +68,11 @@ namespace FENSALIX.Common.DomainObjects
 
         public override void ReadXml(System.Xml.XmlReader xmlReader, int versionNumber)
         {
-            PartPriceChangeItemID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.PartPriceChangeItemID);
-            PartPriceChangeItemType = XmlUtility.ReadRequiredElementAsEnumName<PartPriceChangeItemType>(xmlReader, XmlTag.PartPriceChangeItemType);
+            if (versionNumber >= 2)
+            {
+                PartPriceChangeItemID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.PartPriceChangeItemID);
+                PartPriceChangeItemType = XmlUtility.ReadRequiredElementAsEnumName<PartPriceChangeItemType>(xmlReader, XmlTag.PartPriceChangeItemType);
+            }
             // RepairOrderItemID is optional and stays null when the invoice line has no matching
             // repair order item.
             RepairOrderItemID = XmlUtility.ReadOptionalElementAsInt64(xmlReader, XmlTag.RepairOrderItemID);
@@ -77,6 +80,11 @@ namespace FENSALIX.Common.DomainObjects
             LineNumber = XmlUtility.ReadRequiredElementAsInt16(xmlReader, XmlTag.LineNumber);
             UniqueSequenceNumber = XmlUtility.ReadOptionalElementAsInt32(xmlReader, XmlTag.UniqueSequenceNumber);
             DbReference = XmlUtility.ReadOptionalElementAsInt32(xmlReader, XmlTag.DbReference);
+            if (versionNumber < 12)
+            {
+                PartNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.OemPartNumber);
+                XmlUtility.ReadRequiredElement(xmlReader, XmlTag.IsAlternate);
+            }
             ItemDescription = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.ItemDescription);
             // The part type travels as its integer value, unlike the item type, which is read and
             // written by enum name.
@@ -86,11 +94,13 @@ namespace FENSALIX.Common.DomainObjects
             Quantity = XmlUtility.ReadRequiredElementAsInt16(xmlReader, XmlTag.Quantity);
             VendorName = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.VendorName);
             InvoiceNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.InvoiceNumber);
-            // Both part numbers are read as required whatever versionNumber is, while WriteXml
-            // writes them only from version 12; reading must match what WriteXml produced for the
-            // version in use.
-            PartNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.PartNumber);
-            OriginalPartNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.OriginalPartNumber); 
+            // Both part numbers are read at the end only from version 12, matching what WriteXml
+            // produces for the version in use.
+            if (versionNumber >= 12)
+            {
+                PartNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.PartNumber);
+                OriginalPartNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.OriginalPartNumber); 
+            }
         }
 
         public override void WriteXml(System.Xml.XmlWriter xmlWriter, int versionNumber)
@@ -138,7 +148,7 @@ namespace FENSALIX.Common.DomainObjects
             public const string UniqueSequenceNumber = "uniqueSequenceNumber";
             public const string DbReference = "dbReference";
             /// <summary>
-            /// These two tags are only ever written for versions below 12 and are never read back.
+            /// These two tags are only ever used for versions below 12.
             /// </summary>
             public const string OemPartNumber = "oemPartNumber";
             public const string IsAlternate = "isAlternate";
