@@ -77,27 +77,27 @@ namespace FENSALIX.Common.DomainObjects {
                     // Uses today, not yesterday, so this is the full previous calendar week.
                     return new DateTimeRange(DateTime.Today.AddDays(-7).FirstDayOfWeek(), DateTime.Today.AddDays(-7).LastDayOfWeek());
                 case ReportPastDateRangeType.PreviousWeekSameDates:
-                    // The start uses today and the end uses yesterday. On the first day of a week
-                    // the end falls before the start.
-                    return new DateTimeRange(DateTime.Today.AddDays(-7).FirstDayOfWeek(), yesterday.AddDays(-7));
+                    // Both ends are based on yesterday, matching ThisWeekToYesterday one week
+                    // earlier.
+                    return new DateTimeRange(yesterday.AddDays(-7).FirstDayOfWeek(), yesterday.AddDays(-7));
                 case ReportPastDateRangeType.LastMonth:
                     return new DateTimeRange(DateTime.Today.AddMonths(-1).FirstDayOfMonth(), DateTime.Today.AddMonths(-1).LastDayOfMonth());
                 case ReportPastDateRangeType.PreviousMonthSameDates:
-                    // On the first of a month the end falls in the month before last, before the
-                    // start. Otherwise the end is clamped by AddMonths, so day 31 maps to day 30
+                    // On the first of a month both ends fall in the month before last. The end
+                    // is clamped by AddMonths, so day 31 maps to day 30
                     // of a 30-day month.
-                    return new DateTimeRange(DateTime.Today.AddMonths(-1).FirstDayOfMonth(), yesterday.AddMonths(-1));
+                    return new DateTimeRange(yesterday.AddMonths(-1).FirstDayOfMonth(), yesterday.AddMonths(-1));
                 case ReportPastDateRangeType.LastQuarter:
                     return new DateTimeRange(DateTime.Today.AddMonths(-3).FirstDayOfQuarter(), DateTime.Today.AddMonths(-3).LastDayOfQuarter());
                 case ReportPastDateRangeType.PreviousQuarterSameDate:
-                    // On a quarter's first day the end lands before the start.
-                    return new DateTimeRange(DateTime.Today.AddMonths(-3).FirstDayOfQuarter(), yesterday.AddMonths(-3));
+                    // On a quarter's first day both ends fall in the quarter before last.
+                    return new DateTimeRange(yesterday.AddMonths(-3).FirstDayOfQuarter(), yesterday.AddMonths(-3));
                 case ReportPastDateRangeType.LastYear:
                     return new DateTimeRange(DateTime.Today.AddYears(-1).FirstDayOfYear(), DateTime.Today.AddYears(-1).LastDayOfYear());
                 case ReportPastDateRangeType.PreviousYearSameDates:
-					// On the first day of the year the end is the last day of the year before
-					// last, before the start.
-					return new DateTimeRange(DateTime.Today.AddYears( -1 ).FirstDayOfYear(), yesterday.AddYears( -1 ));
+					// On the first day of the year both ends fall in the year before
+					// last.
+					return new DateTimeRange(yesterday.AddYears( -1 ).FirstDayOfYear(), yesterday.AddYears( -1 ));
 				default:
 					throw new FENSALIXEnumSwitchException(type);
 			}
