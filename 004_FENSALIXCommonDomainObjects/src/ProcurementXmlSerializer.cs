@@ -35,7 +35,7 @@ namespace FENSALIX.Common.DomainObjects
                 // No resolver, so external entities and DTD references in incoming text are not
                 // fetched.
                 reader.XmlResolver = null;
-                var serializer = new XmlSerializer(typeof(T));
+                var serializer = new XmlSerializer(typeof(T), "http://services.partsportal.example/ProcurementServices/ws");
                 return ((T)serializer.Deserialize(reader));
             }
         }
