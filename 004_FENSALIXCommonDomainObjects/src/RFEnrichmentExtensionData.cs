@@ -195,8 +195,7 @@ namespace FENSALIX.Common.DomainObjects
             xmlWriter.WriteRequiredElement(XmlTag.GetDetailResultCode, this.GetDetailResultCode);
             xmlWriter.WriteOptionalElement(XmlTag.SessionKey, this.SessionKey);
             xmlWriter.WriteOptionalElement(XmlTag.ClientVersionTooOld, this.ClientVersionTooOld);
-            // The home location is required here but is not written by WriteXml, so only the root
-            // form carries it.
+            // The home location is required here and is also written by WriteXml.
             xmlWriter.WriteRequiredElement(XmlTag.HomeLocationCode, this.HomeLocationCode);
 
             xmlWriter.WriteOptionalElement(RFApplicationUpdateExtensionData);
@@ -209,11 +208,12 @@ namespace FENSALIX.Common.DomainObjects
         /// <param name="xmlWriter">The xml writer.</param>
         public override void WriteXml(XmlWriter xmlWriter)
         {
-            // Writes no home location element although ReadXml reads it as required through
-            // ReadRootXml; the two stay in step only if that element is present in the stream.
+            // Writes the home location element, which ReadXml reads as required through
+            // ReadRootXml.
             xmlWriter.WriteRequiredElement(XmlTag.GetDetailResultCode, this.GetDetailResultCode);
             xmlWriter.WriteOptionalElement(XmlTag.SessionKey, this.SessionKey);
             xmlWriter.WriteOptionalElement(XmlTag.ClientVersionTooOld, this.ClientVersionTooOld);
+            xmlWriter.WriteRequiredElement(XmlTag.HomeLocationCode, this.HomeLocationCode);
 
             xmlWriter.WriteOptionalElement(this.RFCompanyExtensionData);
             xmlWriter.WriteOptionalElement(this.RFUserExtensionData);
