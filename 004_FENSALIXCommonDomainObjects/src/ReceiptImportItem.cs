@@ -112,9 +112,9 @@ namespace FENSALIX.Common.DomainObjects
             xmlWriter.WriteRequiredElement(XmlTag.ClientGuid, ClientGuid);
             xmlWriter.WriteOptionalElement(XmlTag.ClaimNumber, ClaimNumber);
             xmlWriter.WriteOptionalElement(XmlTag.RepairOrderNumber, RepairOrderNumber);
-            // This is written as required although ReadXml treats it as optional, so a null value
-            // here is not symmetric with reading.
-            xmlWriter.WriteRequiredElement(XmlTag.RepairFacilityNumber, RepairFacilityNumber);
+            // This is written as optional, as ReadXml treats it, so a null value here is symmetric
+            // with reading.
+            xmlWriter.WriteOptionalElement(XmlTag.RepairFacilityNumber, RepairFacilityNumber);
             xmlWriter.WriteOptionalElement(XmlTag.Vin, Vin);
             xmlWriter.WriteOptionalElement(XmlTag.OwnerFirstName, OwnerFirstName);
             xmlWriter.WriteOptionalElement(XmlTag.OwnerLastName, OwnerLastName);
