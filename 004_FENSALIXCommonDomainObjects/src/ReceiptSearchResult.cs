@@ -150,9 +150,9 @@ namespace FENSALIX.Common.DomainObjects
             Status = xmlReader.ReadRequiredElementAsEnumName<ReceiptStatus>(XmlTag.Status);
             IsPostedToAccounting = xmlReader.ReadRequiredElementAsBoolean(XmlTag.IsPostedToAccounting);
             DepositID = xmlReader.ReadOptionalElementAsInt64(XmlTag.DepositId);
-			// IsAdjustment is required on read but written only from version 19 on, so XML from a
-			// lower version fails at this point.
-			IsAdjustment = xmlReader.ReadRequiredElementAsBoolean(XmlTag.IsAdjustment);
+			// IsAdjustment is written only from version 19 on, so it is read only from that version;
+			// lower versions leave it false.
+			IsAdjustment = versionNumber >= 19 && xmlReader.ReadRequiredElementAsBoolean(XmlTag.IsAdjustment);
 		}
         
 		public override void WriteXml(XmlWriter xmlWriter, int versionNumber)
