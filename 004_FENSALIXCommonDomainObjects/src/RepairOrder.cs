@@ -937,9 +937,16 @@ namespace FENSALIX.Common.DomainObjects
 
 			FENSALIX.Framework.Xml.XmlUtility.WriteOptionalElementVersionXml(xmlWriter, XmlTag.FolderID, versionNumber, 15, this.FolderID);
 
-			// Only the string property is written here. Content read into PathwaysXmlStream does
-			// not reach this output.
-			FENSALIX.Framework.Xml.XmlUtility.WriteOptionalElement(xmlWriter, XmlTag.PathwaysXml, this.PathwaysXml);
+			// The string property is written when set. Otherwise content read into
+			// PathwaysXmlStream is written, and the stream is left at its start.
+			string pathwaysXml = this.PathwaysXml;
+			if (null == pathwaysXml && null != this.PathwaysXmlStream)
+			{
+				this.PathwaysXmlStream.Position = 0;
+				pathwaysXml = new StreamReader(this.PathwaysXmlStream, Encoding.UTF8, true).ReadToEnd();
+				this.PathwaysXmlStream.Position = 0;
+			}
+			FENSALIX.Framework.Xml.XmlUtility.WriteOptionalElement(xmlWriter, XmlTag.PathwaysXml, pathwaysXml);
 			
 			FENSALIX.Framework.Xml.XmlUtility.WriteRequiredElementVersionXml(xmlWriter, XmlTag.IsAssignmentUpdated, versionNumber, 3, this.IsAssignmentUpdated);
 			
