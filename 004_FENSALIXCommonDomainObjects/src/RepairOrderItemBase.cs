@@ -434,7 +434,7 @@ namespace FENSALIX.Common.DomainObjects
         public Stream Serialize(Encoding encoding, UInt32 allocationBufferSize)
         {
             SegmentedMemoryStream stream = new SegmentedMemoryStream(allocationBufferSize);
-            using (StreamWriter streamWriter = new StreamWriter(stream, encoding))
+            using (StreamWriter streamWriter = new StreamWriter(stream, encoding, 1024, true))
             {
                 using (XmlWriter xmlWriter = new XmlTextWriter(streamWriter))
                 {
