@@ -287,7 +287,7 @@ namespace FENSALIX.Common.DomainObjects
         public Stream Serialize(Encoding encoding, UInt32 allocationBufferSize)
         {
             SegmentedMemoryStream stream = new SegmentedMemoryStream(allocationBufferSize);
-            using (StreamWriter streamWriter = new StreamWriter(stream, encoding))
+            using (StreamWriter streamWriter = new StreamWriter(stream, encoding, 1024, true))
             {
                 using (XmlWriter xmlWriter = new XmlTextWriter(streamWriter))
                 {
@@ -345,11 +345,10 @@ namespace FENSALIX.Common.DomainObjects
         /// <returns>The copy of the object.</returns>
         public IXmlConvertable Copy()
         {
-            // The copy has the latest version when it deserializes. Serialize writes at this
-            // list's current version, so the two agree only when this list is also at the latest
-            // version.
+            // The copy deserializes at this list's current version, the same version that
+            // Serialize writes at.
             RepairOrderItems dupe = new RepairOrderItems();
-            dupe.Deserialize(this.Serialize());
+            dupe.Deserialize(this.Serialize(), this.CurrentXmlVersion);
             return dupe;
         }
         #endregion

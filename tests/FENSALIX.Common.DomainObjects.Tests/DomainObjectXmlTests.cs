@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using FENSALIX.Common.DomainObjects;
 using FENSALIX.Common.DomainObjects.ReportView;
 using FENSALIX.Framework;
@@ -104,6 +106,14 @@ namespace FENSALIX.Common.DomainObjects.Tests
             var read = new MT0327Response();
             read.Deserialize(new MT0327Response(UpdateResult.DataHasBeenModified).Serialize(2), 2);
             Assert.Equal(UpdateResult.DataHasBeenModified, read.UpdateResult);
+        }
+
+        [Fact]
+        public void StreamOfSerializedItemsCanBeRead()
+        {
+            Stream stream = new RepairOrderItems().Serialize(new UTF8Encoding(false), 1024);
+            stream.Position = 0;
+            Assert.StartsWith("<", new StreamReader(stream).ReadToEnd());
         }
 
         [Fact]
