@@ -96,7 +96,9 @@ namespace FENSALIX.Common.DomainObjects
 				// update cvphase FinalStartDateTime
 				_repairPhase.FinalStartDateTime = value;
 				// re-compute days
-				computeDurationDays(_startDateTime, getComputedEndDate());
+				var endDate = getComputedEndDate();
+				_repairPhase.FinalEndDateTime = endDate;
+				computeDurationDays(_startDateTime, endDate);
 			}
         }
         /// <summary>
