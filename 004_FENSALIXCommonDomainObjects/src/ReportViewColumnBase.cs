@@ -105,9 +105,9 @@ namespace FENSALIX.Common.DomainObjects
 
             NullDisplayType = XmlUtility.ReadRequiredElementAsEnumName<ReportViewColumnNullDisplayType>(xmlReader, XmlTag.NullDisplayType);
             
-            // The saved name is overwritten with DataColumnName here, so after a round trip Name
-            // is null whenever DataColumnName was absent.
-            Name = DataColumnName;
+            // Name follows DataColumnName; a column without a data column name keeps its saved
+            // name.
+            Name = DataColumnName ?? Name;
         }
 
         /// <summary>
