@@ -69,7 +69,8 @@ namespace FENSALIX.Common.DomainObjects
         public override void ReadXml(XmlReader xmlReader, int versionNumber)
         {
             ID = xmlReader.ReadRequiredElementAsInt32(XmlTag.ID);
-            ReportDefinitionID = xmlReader.ReadRequiredElementAsInt16(XmlTag.ReportDefinitionID);
+            if (versionNumber >= 13)
+                ReportDefinitionID = xmlReader.ReadRequiredElementAsInt16(XmlTag.ReportDefinitionID);
             Type = xmlReader.ReadRequiredElementAsEnumName<ReportViewType>(XmlTag.Type);
             // The category is nested under its own root tag, taken from ReportCategory rather than
             // from XmlTag.
@@ -81,8 +82,8 @@ namespace FENSALIX.Common.DomainObjects
         public override void WriteXml(XmlWriter xmlWriter, int versionNumber)
         {
             xmlWriter.WriteRequiredElement(XmlTag.ID, ID);
-            // ReportDefinitionID is written only when the version gate at 13 allows it, yet
-            // ReadXml always requires it, so reading XML from an older writer can fail here.
+            // ReportDefinitionID is written only when the version gate at 13 allows it, and
+            // ReadXml reads it under the same gate.
             xmlWriter.WriteRequiredElementVersionXml(XmlTag.ReportDefinitionID, versionNumber, 13, ReportDefinitionID);
             xmlWriter.WriteRequiredElement(XmlTag.Type, Type);
             xmlWriter.WriteRequiredElement(ReportCategory.XmlRootTag, Category);
