@@ -48,7 +48,7 @@ namespace FENSALIX.Common.DomainObjects
         /// </summary>
         public override void ReadXml(System.Xml.XmlReader xmlReader, int versionNumber)
         {
-            ID = xmlReader.ReadOptionalElementAsInt32(XmlTag.ID);
+            ID = xmlReader.ReadOptionalElementAsInt64(XmlTag.ID);
 
             FormTemplateID = xmlReader.ReadRequiredElementAsInt32(XmlTag.FormTemplateID);
 
