@@ -169,9 +169,9 @@ namespace FENSALIX.Common.DomainObjects
             FirstName = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.FirstName);
             LastName = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.LastName);
             DisplayName = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.DisplayName);
-            // EmailAddress is read as required whatever the version number, so this reader expects
-            // XML of version 10 or later.
-            EmailAddress = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.EmailAddress);
+            // EmailAddress is read as required only for version 10 and later, matching WriteXml;
+            // older versions do not contain it.
+            EmailAddress = versionNumber >= 10 ? XmlUtility.ReadRequiredElement(xmlReader, XmlTag.EmailAddress) : null;
             UserName = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.UserName);
             LicenseNumber = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.LicenseNumber);
 
