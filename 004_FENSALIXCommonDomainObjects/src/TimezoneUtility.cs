@@ -30,12 +30,11 @@ namespace FENSALIX.Common.DomainObjects
                 return dateTime;
             }
 
-            var targetOffsetHours = 0;
+            var targetOffsetHours = 0.0;
             if (targetTimeZone.RawUtcOffset != null)
             {
-                // Integer division keeps only whole hours: -500 gives -5, and -330 gives -3,
-                // dropping the half hour.
-                targetOffsetHours = targetTimeZone.RawUtcOffset.Value / 100;
+                // Hours and minutes are both kept: -500 gives -5, and -330 gives -3.5.
+                targetOffsetHours = targetTimeZone.RawUtcOffset.Value / 100 + targetTimeZone.RawUtcOffset.Value % 100 / 60.0;
             }
 
             // A system zone, when found, takes precedence over the raw offset arithmetic.
@@ -43,13 +42,13 @@ namespace FENSALIX.Common.DomainObjects
 
             if (targetTimezoneInfo == null)
             {
-                // Fallback path: shift the UTC time by the whole-hour offset.
+                // Fallback path: shift the UTC time by the offset.
                 DateTime targetTime = dateTime.ToUniversalTime().AddHours(targetOffsetHours);
                 if (targetTimeZone.IsDst != null)
                 {
                     // One extra hour is added only when the zone claims DST and the shifted time
                     // falls in DST on this machine's local rules.
-                    if (targetTimeZone.IsDst.Value && targetTime.IsDaylightSavingTime())
+                    if (targetTimeZone.IsDst.Value && DateTime.SpecifyKind(targetTime, DateTimeKind.Local).IsDaylightSavingTime())
                     {
                         targetTime = targetTime.AddHours(1);
                     }
@@ -74,8 +73,8 @@ namespace FENSALIX.Common.DomainObjects
             if (targetTimeZone == null)
                 return TimeZoneInfo.Local;
 
-            // Whole hours only, as in the conversion above; a missing offset counts as UTC.
-            var targetOffsetHours = targetTimeZone.RawUtcOffset.HasValue ? targetTimeZone.RawUtcOffset.Value / 100 : 0;
+            // Hours and minutes, as in the conversion above; a missing offset counts as UTC.
+            var targetOffsetHours = targetTimeZone.RawUtcOffset.HasValue ? targetTimeZone.RawUtcOffset.Value / 100 + targetTimeZone.RawUtcOffset.Value % 100 / 60.0 : 0.0;
             TimeZoneInfo targetTimezoneInfo = null;
 
             try
@@ -91,10 +90,10 @@ namespace FENSALIX.Common.DomainObjects
                 targetTimezoneInfo = SystemTimeZoneList.FirstOrDefault(
                     stz =>
                     {
-                        // Takes the first system zone whose rounded base offset matches and whose
+                        // Takes the first system zone whose base offset matches and whose
                         // DST support equals IsDst; a null IsDst never matches, so the result may
                         // be null.
-                        if (Convert.ToInt32(stz.BaseUtcOffset.TotalHours) == targetOffsetHours)
+                        if (stz.BaseUtcOffset.TotalHours == targetOffsetHours)
                             return stz.SupportsDaylightSavingTime == targetTimeZone.IsDst;
                         return false;
                     });
