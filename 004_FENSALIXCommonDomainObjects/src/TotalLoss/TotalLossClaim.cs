@@ -712,7 +712,7 @@ namespace FENSALIX.Common.DomainObjects.TotalLoss
             // The writer encodes to UTF-8 bytes in the memory stream, and UTF8ByteArrayToString
             // decodes them back. Both sides must use the same encoding, or non-ASCII text in the
             // claim is garbled.
-            System.Xml.XmlTextWriter myWriter = new System.Xml.XmlTextWriter(myStream, System.Text.Encoding.UTF8);
+            System.Xml.XmlTextWriter myWriter = new System.Xml.XmlTextWriter(myStream, new System.Text.UTF8Encoding(false));
 
             /*
              * Next, serialize the class into Xml
