@@ -4,6 +4,7 @@ using System.IO;
 using System.Text;
 using FENSALIX.Common.DomainObjects;
 using FENSALIX.Common.DomainObjects.ReportView;
+using FENSALIX.Common.DomainObjects.VehicleCrushData;
 using FENSALIX.Framework;
 using Xunit;
 
@@ -114,6 +115,14 @@ namespace FENSALIX.Common.DomainObjects.Tests
             Stream stream = new RepairOrderItems().Serialize(new UTF8Encoding(false), 1024);
             stream.Position = 0;
             Assert.StartsWith("<", new StreamReader(stream).ReadToEnd());
+        }
+
+        [Fact]
+        public void AnswersParsedAsAllYesAreComplete()
+        {
+            var answers = new AccidentQuestionAnswers();
+            answers.TryParseAccidentQuestionPersistence("UYUUYYUY");
+            Assert.Equal(AccidentAnswerStatusValues.COMPLETE, answers.GetAnswerStatus());
         }
 
         [Fact]

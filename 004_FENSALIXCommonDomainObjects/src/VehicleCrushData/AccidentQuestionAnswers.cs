@@ -12,8 +12,8 @@ namespace FENSALIX.Common.DomainObjects.VehicleCrushData
         }
 
         /// <summary>
-        /// AllCriteriaMet is fixed here and has a private setter. Changing the answer properties
-        /// later never updates it, so it can go stale.
+        /// AllCriteriaMet is set here and has a private setter. GetAnswerStatus and ToString
+        /// recompute it from the current answers.
         /// </summary>
         public AccidentQuestionAnswers(AnswerToEachAccidentQuestion sideSwipe, AnswerToEachAccidentQuestion missingBumper, AnswerToEachAccidentQuestion vehicleModifications, AnswerToEachAccidentQuestion protrudingAttachment)
         {
@@ -27,6 +27,15 @@ namespace FENSALIX.Common.DomainObjects.VehicleCrushData
             this.MissingBumper = missingBumper;
             this.VehicleModifications = vehicleModifications;
             this.ProtrudingAttachment = protrudingAttachment;
+        }
+
+        private void RefreshAllCriteriaMet()
+        {
+            this.AllCriteriaMet = (this.Sideswipe == AnswerToEachAccidentQuestion.YES &&
+                                   this.MissingBumper == AnswerToEachAccidentQuestion.YES &&
+                                   this.VehicleModifications == AnswerToEachAccidentQuestion.YES &&
+                                   this.ProtrudingAttachment == AnswerToEachAccidentQuestion.YES) ?
+                                   AnswersToAllAccidentQuestions.YES : AnswersToAllAccidentQuestions.NO;
         }
 
         public AnswersToAllAccidentQuestions AllCriteriaMet { get; private set; }
@@ -47,9 +56,10 @@ namespace FENSALIX.Common.DomainObjects.VehicleCrushData
         public AccidentAnswerStatusValues GetAnswerStatus()
         {
             AccidentAnswerStatusValues returnValue;
+            this.RefreshAllCriteriaMet();
 
-            // When not all criteria were met, one NO or UNKNOWN answer is enough to treat the set
-            // as complete. Only an all-YES or NOT_ANSWERED mix with no NO/UNKNOWN reaches
+            // When not all criteria are met, one NO or UNKNOWN answer is enough to treat the set
+            // as complete. Only a YES and NOT_ANSWERED mix with no NO/UNKNOWN reaches
             // INCOMPLETE.
             if (this.AllCriteriaMet == AnswersToAllAccidentQuestions.NO)
             {
@@ -67,7 +77,7 @@ namespace FENSALIX.Common.DomainObjects.VehicleCrushData
             }
             else
             {
-                // When all criteria were met at construction, completeness depends on whether
+                // When all criteria are met, completeness depends on whether
                 // ToString still contains a '?' placeholder.
                 returnValue = this.AllQuestionsAnswered() ? AccidentAnswerStatusValues.COMPLETE : AccidentAnswerStatusValues.INCOMPLETE;
             }
@@ -83,9 +93,9 @@ namespace FENSALIX.Common.DomainObjects.VehicleCrushData
         public override string ToString()
         {
             string s = string.Empty;
+            this.RefreshAllCriteriaMet();
 
-            // When all criteria were met, a fixed string is returned without reading the current
-            // answers, so later edits to the properties are not reflected.
+            // When all current answers are YES, a fixed string is returned.
             if (this.AllCriteriaMet == AnswersToAllAccidentQuestions.YES)
             {
               s = "1:U,2:Y,3:U,4:U,5:Y,6:Y,7:U,8:Y";

@@ -98,8 +98,8 @@ namespace FENSALIX.Common.DomainObjects.VehicleCrushData
 			InducedDamagePassengerSide = (int)char.GetNumericValue(shapeString[1]);
 
             shapeString = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.Answers);
-            // Answers is parsed into the existing instance, so its AllCriteriaMet stays as it was
-            // when that instance was built.
+            // Answers is parsed into the existing instance; its AllCriteriaMet is recomputed when
+            // the answer status or text is asked for.
             Answers.TryParseAccidentQuestionPersistence(shapeString);
 
 			// Consumes any remaining content up to the closing CrushData tag, leaving the reader
