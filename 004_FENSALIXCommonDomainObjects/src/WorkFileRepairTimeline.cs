@@ -217,9 +217,9 @@ namespace FENSALIX.Common.DomainObjects
 
             this.SubletAmount = XmlUtility.ReadOptionalElementAsDecimal(xmlReader, XmlTag.SubletAmount);
 
-            // The gate here is CurrentXmlVersion, not the versionNumber argument. Older documents
+            // The gate here is the versionNumber argument, not CurrentXmlVersion. Older documents
             // have no FileStatus or IsCancelled, so both keep their defaults.
-            if (this.CurrentXmlVersion >= 16)
+            if (versionNumber >= 16)
             {
                 this.FileStatus = XmlUtility.ReadRequiredElementAsEnumName<FileStatus>(xmlReader, XmlTag.FileStatus);
                 this.IsCancelled = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsCancelled);
