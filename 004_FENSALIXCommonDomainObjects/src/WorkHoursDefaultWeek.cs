@@ -69,12 +69,12 @@ namespace FENSALIX.Common.DomainObjects
 
         private void sumOpenWorkDaysAndHours(DayOfWeek dayOfWeek, ref int totalOpenDays, ref double totalOpenHours)
         {
-            // The indexer throws KeyNotFoundException when a weekday is missing, so all seven days
-            // must be present.
-            if (this.Days[dayOfWeek].IsOpen)
+            // A weekday missing from Days is treated as closed.
+            WorkHoursDay day;
+            if (this.Days.TryGetValue(dayOfWeek, out day) && day.IsOpen)
             {
                 totalOpenDays++;
-                totalOpenHours += this.Days[dayOfWeek].GetOpenHours();
+                totalOpenHours += day.GetOpenHours();
             }
         }
 

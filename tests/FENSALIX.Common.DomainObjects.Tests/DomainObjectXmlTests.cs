@@ -126,6 +126,12 @@ namespace FENSALIX.Common.DomainObjects.Tests
         }
 
         [Fact]
+        public void WeekWithoutDaysGivesTheDefaultAverage()
+        {
+            Assert.Equal(8, new WorkHoursDefaultWeek().GetAverageWorkingHours());
+        }
+
+        [Fact]
         public void ReferenceDataCollectionReadsBackItsEntries()
         {
             var codes = new VoidPaymentCodeCollection(new List<VoidPaymentCode>
