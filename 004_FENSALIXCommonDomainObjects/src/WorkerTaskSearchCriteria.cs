@@ -44,9 +44,8 @@ namespace FENSALIX.Common.DomainObjects
                 // The length limit of 20 is checked on the raw value, before LIKE escaping, so the
                 // stored escaped string can be longer.
                 Asserter.AssertIsValidString("RepairOrderNumber", value, 0, 20, true);
-                // The stored value is already escaped for a LIKE pattern. Reading XML runs the
-                // setter again, so a value that went through a write and read may be escaped
-                // twice.
+                // The stored value is already escaped for a LIKE pattern. Reading XML assigns the
+                // stored value directly, so it is not escaped a second time.
                 _repairOrderNumber = StringUtility.GetLikeEscapedString(value);
             }
         }
@@ -64,7 +63,7 @@ namespace FENSALIX.Common.DomainObjects
                 // Searching only unassigned tasks cannot be combined with an assignee filter. This
                 // check runs only when SearchOnlyUnassigned is set, so the assignee has to be set
                 // before this flag; assigning a worker afterwards is not checked.
-                Asserter.Assert(!value.HasValue || (AssignedToWorkerID == null && AssignedToDisplayName == null), "Cannot search by unassigned when searching for all tasks assigned to a user.");
+                Asserter.Assert(value != true || (AssignedToWorkerID == null && AssignedToDisplayName == null), "Cannot search by unassigned when searching for all tasks assigned to a user.");
                 _searchOnlyUnassigned = value;
             }
         }
@@ -84,7 +83,7 @@ namespace FENSALIX.Common.DomainObjects
             // Status is read by enum name here, while WorkerTask stores it by numeric ID.
             Status = XmlUtility.ReadOptionalElementAsEnumName<WorkerTaskStatus>(xmlReader, XmlTag.Status);
             TypeID = XmlUtility.ReadOptionalElementAsInt32(xmlReader, XmlTag.TypeID);
-            RepairOrderNumber = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.RepairOrderNumber);
+            _repairOrderNumber = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.RepairOrderNumber);
             DueDate = XmlUtility.ReadOptionalElementAsDateTime(xmlReader, XmlTag.DueDate);
             DueDateSearchType = XmlUtility.ReadOptionalElementAsEnumName<DateSearchType>(xmlReader, XmlTag.DueDateSearchType);
             IsOverdue = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsOverdue);

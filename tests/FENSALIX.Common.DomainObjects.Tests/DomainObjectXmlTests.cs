@@ -132,6 +132,15 @@ namespace FENSALIX.Common.DomainObjects.Tests
         }
 
         [Fact]
+        public void TaskSearchCriteriaReadBackAsWritten()
+        {
+            var criteria = new WorkerTaskSearchCriteria { AssignedToWorkerID = 7, SearchOnlyUnassigned = false, RepairOrderNumber = "RO_1001" };
+            var read = new WorkerTaskSearchCriteria();
+            read.Deserialize(criteria.Serialize());
+            Assert.Equal(criteria.RepairOrderNumber, read.RepairOrderNumber);
+        }
+
+        [Fact]
         public void ReferenceDataCollectionReadsBackItsEntries()
         {
             var codes = new VoidPaymentCodeCollection(new List<VoidPaymentCode>
