@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using FENSALIX.Framework;
 using FENSALIX.Framework.Tracing;
@@ -265,7 +266,7 @@ namespace FENSALIX.Common.DomainObjects
                         // setValue only stores a decimal (already rounded) when fraction digits
                         // are non-zero.
                         decimal value = (decimal)_value;
-                        string valueString = value.ToString();
+                        string valueString = value.ToString(CultureInfo.InvariantCulture);
 
                         int wholeDigitCount;
                         int fractionCount;
@@ -452,9 +453,9 @@ namespace FENSALIX.Common.DomainObjects
         /// <param name="fractionDigitCount">The fraction digit count.</param>
         private static void getDecimalDigitCount(decimal number, out int wholeDigitCount, out int fractionDigitCount)
         {
-            // Works from the text form, so the result follows the current culture's number format
-            // and counts decimal trailing zeros.
-            string value = number.ToString();
+            // Works from the invariant text form, so the point is always "." and decimal trailing
+            // zeros are counted.
+            string value = number.ToString(CultureInfo.InvariantCulture);
 
             // The position of "." is the number of characters before the point, including any
             // minus sign.

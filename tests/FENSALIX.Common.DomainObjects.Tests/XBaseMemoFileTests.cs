@@ -62,5 +62,21 @@ namespace FENSALIX.Common.DomainObjects.Tests
             Assert.Equal(memo, fptFile.Data(1));
             Assert.Equal("Hood", fptFile.Data(3));
         }
+
+        [Fact]
+        public void DecimalFieldIsWrittenWithAPointUnderACommaCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var field = new XBaseField("AMOUNT", FieldType.Number, 8, 2) { Value = 1.5m };
+                Assert.Equal("    1.50", Encoding.ASCII.GetString(field.GetData()));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }
