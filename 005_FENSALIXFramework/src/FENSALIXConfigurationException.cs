@@ -25,7 +25,6 @@ namespace FENSALIX.Framework
 		{
 			base.GetObjectData(serializeInfo, context);
 
-			serializeInfo.AddValue("guid", Guid.ToString());
 			// The setting name goes into the serialized data next to the message.
 			serializeInfo.AddValue("settingName", _settingName);
 		}
