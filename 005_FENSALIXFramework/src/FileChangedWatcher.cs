@@ -159,8 +159,8 @@ namespace FENSALIX.Framework
                                 break;
                             }
 
-                            if (retries == 0)
-                                throw new FENSALIXException(string.Format("FileChangedWatcher: Could not read detected file: {0}", e.FullPath));
+                            if (retries < 0)
+                                return;
 
                             // Disposal and the Start/Stop state are checked again here, since
                             // either may have changed during the wait.
