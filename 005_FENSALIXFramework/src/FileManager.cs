@@ -219,9 +219,9 @@ namespace FENSALIX.Framework
                     {
                         int lengthToCopy = (int)Math.Min(source.Length - source.Position, bufferSize);
 
-                        // The byte count returned by Read is not checked, so the loop relies on
-                        // each Read filling the requested length.
-                        source.Read(buffer, 0, lengthToCopy);
+                        // Read may return fewer bytes than requested, so only the bytes it
+                        // actually read are written.
+                        lengthToCopy = source.Read(buffer, 0, lengthToCopy);
                         dest.Write(buffer, 0, lengthToCopy);
                     }
                 }
