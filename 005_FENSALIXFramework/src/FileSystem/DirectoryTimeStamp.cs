@@ -69,6 +69,7 @@ namespace FENSALIX.Framework.FileSystem
 						writer.WriteLine(DateTime.Now);
 					}
 				}
+				_fileInfo.Refresh();
 			}
 			catch (IOException ex)
 			{
