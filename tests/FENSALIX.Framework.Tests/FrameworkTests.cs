@@ -5,6 +5,7 @@ using System.Threading;
 using System.Xml;
 using FENSALIX.Framework;
 using FENSALIX.Framework.DataCompression;
+using FENSALIX.Framework.IO;
 using FENSALIX.Framework.Xml;
 using Xunit;
 
@@ -97,6 +98,25 @@ namespace FENSALIX.Framework.Tests
             byte[] compressed = compressor.Compress(data);
             Assert.True(compressed.Length < data.Length);
             Assert.Equal(data, compressor.Decompress(compressed));
+        }
+
+        [Fact]
+        public void SegmentedStreamReadsFromTheSoughtPosition()
+        {
+            byte[] data = Encoding.ASCII.GetBytes("0123456789abcdef");
+            using (var stream = new SegmentedMemoryStream(4))
+            {
+                stream.Write(data, 0, data.Length);
+                byte[] read = new byte[3];
+
+                stream.Position = 5;
+                Assert.Equal(3, stream.Read(read, 0, 3));
+                Assert.Equal("567", Encoding.ASCII.GetString(read));
+
+                stream.Seek(-3, SeekOrigin.End);
+                Assert.Equal(3, stream.Read(read, 0, 3));
+                Assert.Equal("def", Encoding.ASCII.GetString(read));
+            }
         }
 
         [Fact]

@@ -149,10 +149,7 @@ namespace FENSALIX.Framework.IO
             set 
             { 
                 this._position = value;
-                // Moving the position resets the offset within the segment to zero. After a seek
-                // into the middle of a block, the next read starts at the beginning of that block
-                // and not at the offset within it.
-                this._currentSegmentPosition = 0;
+                // Reads take the offset within the segment from the position.
             }
         }
 
@@ -186,10 +183,10 @@ namespace FENSALIX.Framework.IO
                 doneReading = true;
             }
 
-            // A new segment starts reading from its first byte.
+            // The offset within the segment follows from the position.
+            long readSegmentPosition = this._position % this._bufferBlockSize;
             if (_lastReadSegment != currentSegment)
             {
-                this._currentSegmentPosition = 0;
                 _lastReadSegment = currentSegment;
             }
 
@@ -204,19 +201,19 @@ namespace FENSALIX.Framework.IO
 
                 if (!isAtEndOfSegment)
                 {
-                    bytesToRead = Math.Min(bytesToRead, (int)(this._segmentPositions[currentSegment] - this._currentSegmentPosition));
+                    bytesToRead = Math.Min(bytesToRead, (int)(this._segmentPositions[currentSegment] - readSegmentPosition));
                 }
                 else
                 {
-                    bytesToRead = Math.Min(bytesToRead, (int)(this._bufferBlockSize - this._currentSegmentPosition));
+                    bytesToRead = Math.Min(bytesToRead, (int)(this._bufferBlockSize - readSegmentPosition));
                 }
 
                 if (bytesToRead > 0)
                 {
-                    Buffer.BlockCopy(currentSegment.Array, (int)this._currentSegmentPosition, buffer, offset, bytesToRead);
+                    Buffer.BlockCopy(currentSegment.Array, (int)readSegmentPosition, buffer, offset, bytesToRead);
 
                     this._position += bytesToRead;
-                    this._currentSegmentPosition += bytesToRead;
+                    readSegmentPosition += bytesToRead;
                     totalBytesRead = bytesToRead;
 
                     if (count - bytesToRead > 0)
@@ -246,17 +243,17 @@ namespace FENSALIX.Framework.IO
             switch(origin)
             {
                 case SeekOrigin.Begin:
-                    // Seek only updates the position. Unlike the Position setter, it does not
-                    // reset the offset within the segment.
+                    // Seek only updates the position. Reads take the offset within the segment
+                    // from the position.
                     this._position = offset;
                     break;
                 case SeekOrigin.Current:
                     this._position += offset;
                     break;
                 case SeekOrigin.End:
-                    // For SeekOrigin.End, the offset is subtracted from the length, so a positive
+                    // For SeekOrigin.End, the offset is added to the length, so a negative
                     // offset moves backward.
-                    this._position = this._length - offset;
+                    this._position = this._length + offset;
                     break;
             }
 
@@ -272,8 +269,39 @@ namespace FENSALIX.Framework.IO
         /// <exception cref="T:System.ObjectDisposedException">Methods were called after the stream was closed. </exception>
         public override void SetLength(long value)
         {
-            // Only the recorded length changes. No blocks are allocated or freed.
-            this._length = value;
+            // Shrinking drops the blocks past the new end; growing appends zero bytes. The
+            // position is kept.
+            long position = this._position;
+            if (value < this._length)
+            {
+                int keep = (int)((value + this._bufferBlockSize - 1) / this._bufferBlockSize);
+                for (int i = keep; i < this._bufferList.Count; i++)
+                {
+                    this._segmentPositions.Remove(this._bufferList[i]);
+                }
+                this._bufferList.RemoveRange(keep, this._bufferList.Count - keep);
+                if (keep == 0)
+                {
+                    this._currentSegment = new ArraySegment<byte>();
+                    this._currentSegmentPosition = 0;
+                }
+                else
+                {
+                    this._currentSegment = this._bufferList[keep - 1];
+                    this._currentSegmentPosition = value - (keep - 1) * (long)this._bufferBlockSize;
+                    this._segmentPositions[this._currentSegment] = this._currentSegmentPosition;
+                }
+                this._length = value;
+            }
+            else if (value > this._length)
+            {
+                byte[] zeros = new byte[this._bufferBlockSize];
+                while (this._length < value)
+                {
+                    this.Write(zeros, 0, (int)Math.Min(zeros.Length, value - this._length));
+                }
+            }
+            this._position = position;
         }
 
         /// <summary>
@@ -284,33 +312,35 @@ namespace FENSALIX.Framework.IO
         /// <param name="count">The count.</param>
         public override void Write(byte[] buffer, int offset, int count)
         {
-            // Allocation is lazy. The first block appears on the first write, and each new block
-            // appears only when the current one is full.
-            if (this.shouldGrowInternalBuffer())
+            do
             {
-                this.growInternalBuffer();
-            }
-
-            // Writes at most the room left in the current block. For example, with 8192-byte
-            // blocks, 8000 bytes used and a 500-byte write, 192 bytes go here and 308 go to a new
-            // block.
-            int bytesToWrite = Math.Min((int)this._bufferBlockSize - (int)this._currentSegmentPosition, count);
-
-            if (bytesToWrite > 0)
-            {
-                Buffer.BlockCopy(buffer, offset, this._currentSegment.Array, (int)this._currentSegmentPosition, bytesToWrite);
-                this._currentSegmentPosition += bytesToWrite;
-                this._length += bytesToWrite;
-                this._position += bytesToWrite;
-                // Records how full this block now is, for Read to use.
-                this._segmentPositions[this._currentSegment] = _currentSegmentPosition;
-
-                if (count - bytesToWrite > 0)
+                // Allocation is lazy. The first block appears on the first write, and each new block
+                // appears only when the current one is full.
+                if (this.shouldGrowInternalBuffer())
                 {
-                    // The remainder is written by recursing, which grows a new block first.
-                    this.Write(buffer, offset + bytesToWrite, count - bytesToWrite);
+                    this.growInternalBuffer();
                 }
+
+                // Writes at most the room left in the current block. For example, with 8192-byte
+                // blocks, 8000 bytes used and a 500-byte write, 192 bytes go here and 308 go to a new
+                // block.
+                int bytesToWrite = Math.Min((int)this._bufferBlockSize - (int)this._currentSegmentPosition, count);
+
+                if (bytesToWrite > 0)
+                {
+                    Buffer.BlockCopy(buffer, offset, this._currentSegment.Array, (int)this._currentSegmentPosition, bytesToWrite);
+                    this._currentSegmentPosition += bytesToWrite;
+                    this._length += bytesToWrite;
+                    this._position += bytesToWrite;
+                    // Records how full this block now is, for Read to use.
+                    this._segmentPositions[this._currentSegment] = _currentSegmentPosition;
+                }
+
+                // The remainder is written by the next pass, which grows a new block first.
+                offset += bytesToWrite;
+                count -= bytesToWrite;
             }
+            while (count > 0);
         }
 
         /// <summary>
