@@ -81,7 +81,7 @@ namespace FENSALIX.Framework.ImageCompression
       }
       
       /// <summary>
-      /// The ratio is zero when no resize happened, so this reads 1 then; for a 4000 wide image cut
+      /// The ratio is one when no resize happened, so this reads 0 then; for a 4000 wide image cut
       /// to 1000 the ratio is 0.25 and this gives 0.75.
       /// </summary>
       public double SizeCompressionPercent
@@ -291,17 +291,16 @@ namespace FENSALIX.Framework.ImageCompression
          // Check that the size isn't already smaller than the max
          if (currentSize.Width <= maxWidthPixels && currentSize.Height <= maxHeightPixels)
          {
-            _sizeCompressionRatio = 0;
+            _sizeCompressionRatio = 1;
             return currentSize;
          }
          
          // A square image is scaled to the smaller of the two limits
          if (currentSize.Width == currentSize.Height)
          {
-            // A square is scaled but its ratio stays zero, so SizeCompressionPercent reports 1 for
-            // it.
-            _sizeCompressionRatio = 0;
+            // A square is scaled by the ratio of the new side to the old one.
             int side = System.Math.Min(maxWidthPixels, maxHeightPixels);
+            _sizeCompressionRatio = (double)side / (double)currentSize.Width;
             return new System.Drawing.Size(side, side);
          }
 
