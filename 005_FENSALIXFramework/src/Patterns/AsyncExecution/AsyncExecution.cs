@@ -690,11 +690,12 @@ namespace FENSALIX.Framework.Patterns.AsyncExecution
                     // The busy flag is cleared before completion is posted. A completion handler
                     // can therefore call CallMethodAsync again straight away, and a new run can
                     // start before this completion event has been delivered.
+                    AsyncOperation completedOp = this._asyncOp;
                     this._isBusy = false;
                     // Completion is always posted, even after a failure; the exception travels in
                     // the event args and is not thrown. PostOperationCompleted ends _asyncOp, so
                     // no progress report can be posted after this point.
-                    this.callMethodCompletionMethod(new CallMethodAsyncState(exception, this._asyncOp));
+                    this.callMethodCompletionMethod(new CallMethodAsyncState(exception, completedOp));
                 }
             }
             /// <summary>
