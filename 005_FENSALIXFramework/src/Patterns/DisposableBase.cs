@@ -99,7 +99,7 @@ namespace FENSALIX.Framework.Patterns
         {
             // Guards re-entry, so a Dispose call made from Dispose(true) or from a Disposed
             // handler returns at once.
-            if (!Disposing)
+            if (!Disposing && !IsDisposed)
             {
                 try
                 {
