@@ -124,9 +124,8 @@ namespace FENSALIX.Framework.Patterns.GraphPattern
         /// </summary>
         public IEnumerator GetEnumerator()
         {
-            // Enumerates DictionaryEntry items from the Hashtable, not GraphNode objects directly;
-            // the value of each entry is the node.
-            return _hashtable.GetEnumerator();
+            // Enumerates the Hashtable values, which are the GraphNode objects themselves.
+            return _hashtable.Values.GetEnumerator();
         }
 
         /// <summary>
