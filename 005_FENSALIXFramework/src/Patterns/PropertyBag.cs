@@ -10,8 +10,7 @@ namespace FENSALIX.Framework.Patterns
         /// </summary>
         private readonly Dictionary<string, object> _properties = new Dictionary<string, object>();
         /// <summary>
-        /// Writes, typed reads, Remove and Clone take this lock; the indexer, Exists, Count and
-        /// enumeration read without it.
+        /// Writes, reads, Remove and Clone take this lock; enumeration reads without it.
         /// </summary>
         private readonly object _syncLock = new object();
 
@@ -19,17 +18,20 @@ namespace FENSALIX.Framework.Patterns
         {
             // Throws KeyNotFoundException for a missing name, unlike GetValue, which throws
             // FENSALIXException.
-            get { return _properties[name]; }
+            get { lock (_syncLock) { return _properties[name]; } }
         }
 
         public bool Exists(string name)
         {
-            return _properties.ContainsKey(name);
+            lock (_syncLock)
+            {
+                return _properties.ContainsKey(name);
+            }
         }
 
         public int Count
         {
-            get { return _properties.Count; }
+            get { lock (_syncLock) { return _properties.Count; } }
         }
 
         /// <summary>
