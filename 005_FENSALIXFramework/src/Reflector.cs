@@ -12,6 +12,28 @@ namespace FENSALIX.Framework
 	/// </summary>
 	public static class Reflector
 	{
+		/// <summary>
+		/// Objects currently being walked on this thread, outermost first.
+		/// </summary>
+		[ThreadStatic]
+		private static ArrayList ancestors;
+
+		/// <summary>
+		/// Records an object as being walked, unless it is already being walked further up.
+		/// </summary>
+		/// <param name="obj">Object about to be walked.</param>
+		/// <returns>False when the object is already being walked.</returns>
+		private static bool enterObject(object obj)
+		{
+			if (null == ancestors)
+				ancestors = new ArrayList();
+			foreach (object o in ancestors)
+				if (object.ReferenceEquals(o, obj))
+					return false;
+			ancestors.Add(obj);
+			return true;
+		}
+
 		#region Dump Object To String
 
 		/// <summary>
@@ -58,6 +80,10 @@ namespace FENSALIX.Framework
 			//
 			if(null == obj)
 				return;
+			if(!enterObject(obj))
+				return;
+			try
+			{
 
 			//
 			// Reflect as a collection.
@@ -87,6 +113,8 @@ namespace FENSALIX.Framework
 				return;
 			foreach(PropertyInfo p in properties)
 			{
+				if (p.GetIndexParameters().Length > 0)
+					continue;
 				string type = p.PropertyType.Name;
 				object val = p.GetValue(obj, null);
 				string name = p.Name;
@@ -104,6 +132,11 @@ namespace FENSALIX.Framework
 					formattedMessage.Append(getTab(depth) + name + "(" + type + ")" + Environment.NewLine);
 					walkObjectGraph(ref formattedMessage, val, depth + 1);
 				}
+			}
+			}
+			finally
+			{
+				ancestors.RemoveAt(ancestors.Count - 1);
 			}
 
 			return;		
@@ -176,6 +209,10 @@ namespace FENSALIX.Framework
 			//
 			if(null == obj)
 				return;
+			if(!enterObject(obj))
+				return;
+			try
+			{
 
 			//
 			// Reflect as a collection.
@@ -202,6 +239,8 @@ namespace FENSALIX.Framework
 				return;
 			foreach(PropertyInfo p in properties)
 			{
+				if (p.GetIndexParameters().Length > 0)
+					continue;
 				object val = p.GetValue(obj, null);
 				string name = p.Name;
 
@@ -213,9 +252,9 @@ namespace FENSALIX.Framework
 					Type t = val.GetType();
 					if (t == typeof(DateTime))
 					{
-						// Passing through ToString and Parse keeps only whole seconds and yields
-						// Kind Unspecified. Utc mode treats that as local time and converts it.
-						xmlWriter.WriteString(XmlConvert.ToString(DateTime.Parse(val.ToString()), XmlDateTimeSerializationMode.Utc));
+						// Utc mode converts local and unspecified values to UTC and keeps UTC
+						// values and fractions of a second as they are.
+						xmlWriter.WriteString(XmlConvert.ToString((DateTime)val, XmlDateTimeSerializationMode.Utc));
 					}
 					else if (t == typeof(bool))
 					{
@@ -234,6 +273,11 @@ namespace FENSALIX.Framework
 				}
 
 				xmlWriter.WriteEndElement();
+			}
+			}
+			finally
+			{
+				ancestors.RemoveAt(ancestors.Count - 1);
 			}
 			return;		
 		}
