@@ -34,7 +34,7 @@ namespace FENSALIX.Framework
             // At capacity, the oldest line is dropped before the new one is added, so the count
             // never exceeds the maximum. With a maximum of 0 nothing is removed, and the list
             // grows without limit.
-            if (this._lines.Count == this._maxNumberOfLines)
+            if (this._maxNumberOfLines > 0 && this._lines.Count == this._maxNumberOfLines)
             {
                 this._lines.RemoveAt(0);
             }
