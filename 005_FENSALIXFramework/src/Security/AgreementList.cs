@@ -77,7 +77,8 @@ namespace FENSALIX.Framework.Security {
 				_agreementDictionary.Add(key: agreementTypeCode, value: agreementTypeCode);
 
 				// Skip to the next agreement
-				xmlReader.Read();
+				xmlReader.Skip();
+				xmlReader.MoveToContent();
 			}
 
 			// Create internal list of values
