@@ -18,7 +18,7 @@ namespace FENSALIX.Framework.Security
         /// <summary>
         /// Name starts as null here, so UserID throws unless Name is later set to a number.
         /// </summary>
-        internal CoiaIdentity() : base(IdentityType.Worker, null)
+        internal CoiaIdentity() : base(IdentityType.Coia, null)
         {
 
         }
