@@ -139,12 +139,15 @@ namespace FENSALIX.Framework.Security
 		{
 			// allocationBufferSize is passed to SegmentedMemoryStream as the size of each chunk.
 			SegmentedMemoryStream stream = new SegmentedMemoryStream(allocationBufferSize);
-			using (StreamWriter tw = new StreamWriter(stream, encoding))
-			using (XmlWriter xmlWriter = new XmlTextWriter(tw))
+			// The writers are flushed but not disposed, so the returned stream stays open.
+			StreamWriter tw = new StreamWriter(stream, encoding);
+			XmlWriter xmlWriter = new XmlTextWriter(tw);
 			{
 				try
 				{
 					this.WriteFullXml(xmlWriter);
+					xmlWriter.Flush();
+					stream.Position = 0;
 					return stream;
 				}
 				catch (Exception e)
