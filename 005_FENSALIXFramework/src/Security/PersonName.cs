@@ -174,7 +174,7 @@ namespace FENSALIX.Framework.Security {
 				= new SegmentedMemoryStream(allocationBlockSize: allocationBufferSize)
 				;
 
-			using(StreamWriter streamWriter = new StreamWriter(stream: serializedStream, encoding: encoding)) {
+			using(StreamWriter streamWriter = new StreamWriter(stream: serializedStream, encoding: encoding, bufferSize: 1024, leaveOpen: true)) {
 				using(XmlWriter xmlWriter = new XmlTextWriter(w: streamWriter)) {
 					try {
 						// Start root element
