@@ -121,7 +121,7 @@ namespace FENSALIX.Framework
                 }
                 else
                 {
-                    return this._weak_cache.Target as String;
+                    return (this._weak_cache.Target as String) ?? String.Concat(this._list.ToArray());
                 }
             }
         }
