@@ -21,12 +21,7 @@ namespace FENSALIX.Framework
             {
                 output.Write(buffer, 0, bytesRead);
 
-                // A short read is taken as the end of the stream, but streams such as network
-                // streams may return short reads earlier, which would stop the copy too soon.
-                if (bytesRead < COPY_STREAM_BUFFER_SIZE)
-                {
-                    break;  //we are done reading an incomplete number of bytes
-                }
+                // Only a read of zero bytes marks the end of the stream; short reads continue.
             }
 
             //flush the output buffer
@@ -39,12 +34,12 @@ namespace FENSALIX.Framework
             int bytesRead = bytes.Length;
             var strmReader = new StreamReader(input, textEncoding);
             var strmWriter = new StreamWriter(output, textEncoding);
-            while (bytesRead == bytes.Length)
+            while (bytesRead > 0)
             {
-                // charProcessor receives the whole buffer, including stale characters past
-                // bytesRead on the last short read. Only bytesRead characters are written.
+                // charProcessor receives only the bytesRead characters that were just read.
+                // Only bytesRead characters are written.
                 bytesRead = strmReader.Read(bytes, 0, bytes.Length);
-                charProcessor?.Invoke(bytes, 0, bytes.Length);
+                charProcessor?.Invoke(bytes, 0, bytesRead);
                 strmWriter.Write(bytes, 0, bytesRead);
             }
             strmWriter.Flush();
@@ -66,11 +61,10 @@ namespace FENSALIX.Framework
                 totalBytesRead += bytesRead;
                 output.Write(bytes, 0, bytesRead);
 
-                // Even the planned final partial read ends the loop here. Any short read also
-                // stops the copy before byteCount is reached.
-                if (bytesRead < COPY_STREAM_BUFFER_SIZE)
+                // The loop ends once byteCount bytes have been copied; short reads continue.
+                if (totalBytesRead >= byteCount)
                 {
-                    break;  //we are done reading an incomplete number of bytes
+                    break;  //we are done reading the requested number of bytes
                 }
             }
 

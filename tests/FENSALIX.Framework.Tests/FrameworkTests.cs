@@ -120,6 +120,19 @@ namespace FENSALIX.Framework.Tests
         }
 
         [Fact]
+        public void TextCopyHandsOnlyTheCharactersReadToTheProcessor()
+        {
+            string text = new string('a', 4096) + "tail";
+            var processed = new StringBuilder();
+            using (var input = new MemoryStream(Encoding.UTF8.GetBytes(text)))
+            using (var output = new MemoryStream())
+            {
+                StreamUtility.CopyStream(input, output, Encoding.UTF8, (chars, index, count) => processed.Append(chars, index, count));
+            }
+            Assert.Equal(text, processed.ToString());
+        }
+
+        [Fact]
         public void FileWatchersFireOnChangeAndCreation()
         {
             string directory = Path.Combine(Path.GetTempPath(), "fensalix-watch-" + Guid.NewGuid().ToString("N"));
