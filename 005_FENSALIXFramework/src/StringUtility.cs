@@ -122,7 +122,7 @@ namespace FENSALIX.Framework
                 // Surrounding whitespace is dropped before escaping. Null stays null.
                 returnValue = returnValue.Trim();
                 returnValue = returnValue.Replace("[", "[[]");
-                returnValue = returnValue.Replace("]", "[]]");
+                returnValue = Regex.Replace(returnValue, @"(?<!\[\[)\]", "[]]");
                 // _ and % are wrapped after the bracket replacements, so the brackets added here
                 // are not escaped again. Inside brackets they match literally in a SQL Server LIKE
                 // pattern.
