@@ -108,6 +108,8 @@ namespace FENSALIX.Framework.Threading
         public void Dispose()
         {
             this.Kill();
+            if (!this.IsAlive)
+                this._threadHandle.Close();
         }
 
         public virtual void Run()
@@ -125,9 +127,8 @@ namespace FENSALIX.Framework.Threading
             finally
             {
                 this._threadHandle.Set();
-                // The handle is set before it is closed, so waiters are released first. Once Run
-                // ends, Handle must not be waited on again.
-                this._threadHandle.Close();
+                // The handle stays open after Run ends so consumers can still wait on it; Dispose
+                // closes it once the thread has ended.
             }
         }
 
