@@ -45,9 +45,9 @@ namespace FENSALIX.Framework.Xml {
 			string enumString = getNavigator(xPath, true).Value;
 			foreach (T enumMatchItem in System.Enum.GetValues(typeof(T))) {
 				// Matches on the member's ToString, so this compares names case-insensitively,
-				// then parses with the original text.
+				// then returns the matched member.
 				if (string.Compare(enumString, enumMatchItem!.ToString(), true) == 0) {
-					return (T)System.Enum.Parse(typeof(T), enumString);
+					return enumMatchItem;
 				}
 			}
 			throw new FENSALIXException($"Unknown enum value '{enumString}'");
