@@ -141,7 +141,7 @@ namespace FENSALIX.Framework.Xml
             {
                 if (String.Compare(nodeText, enumValue.ToString(), true) == 0)
                 {
-                    return (T)Enum.Parse(enumType, nodeText);
+                    return enumValue;
                 }
             }
 
