@@ -84,7 +84,7 @@ namespace FENSALIX.Framework.Xml {
 				if (string.Compare(enumString, enumMatchItem!.ToString(), true) == 0) {
 					// The original text is parsed, not the matched item, so the result is boxed as
 					// enumType rather than T.
-					return System.Enum.Parse(enumType, enumString);
+					return System.Enum.Parse(enumType, enumString, true);
 				}
 			}
 			// An unmatched value raises FENSALIXException rather than the parse exception used for
