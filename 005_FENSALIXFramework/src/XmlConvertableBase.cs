@@ -318,15 +318,11 @@ namespace FENSALIX.Framework
                 // here and are wrapped.
                 stream.Position = 0;
 
-                // Forces UTF-8 decoding whatever encoding was used to write, although a byte-order
-                // mark can still switch it. Disposing the StreamReader also closes the caller's
-                // stream.
-                using (StreamReader streamReader = new StreamReader(stream, Encoding.UTF8))
+                // The reader detects the encoding from a byte-order mark or the XML declaration,
+                // defaulting to UTF-8. The caller's stream is left open.
+                using (XmlReader reader = XmlReader.Create(stream, settings))
                 {
-                    using (XmlReader reader = XmlReader.Create(streamReader, settings))
-                    {
-                        ReadFullXml(reader);
-                    }
+                    ReadFullXml(reader);
                 }
             }
             catch (FENSALIXException)
@@ -396,6 +392,7 @@ namespace FENSALIX.Framework
 
             try
             {
+                xmlWriter.WriteStartDocument();
                 this.WriteFullXml(xmlWriter);
                 xmlWriter.Flush();
                 // The stream's position is left at its end after writing; Deserialize(Stream)

@@ -66,6 +66,16 @@ namespace FENSALIX.Framework.Tests
         }
 
         [Fact]
+        public void StreamSerializedInALatinEncodingReadsBackTheSameText()
+        {
+            var item = new PricedItem { Name = "Pare-chocs \u00e9largi", Price = 3m, Created = new DateTime(2020, 1, 2, 3, 4, 5, DateTimeKind.Utc) };
+
+            var copy = new PricedItem();
+            copy.Deserialize(item.Serialize(Encoding.GetEncoding("iso-8859-1"), 1024));
+            Assert.Equal(item.Name, copy.Name);
+        }
+
+        [Fact]
         public void RequiredElementMissingThrowsAndOptionalGivesNull()
         {
             using (XmlReader reader = XmlReader.Create(new StringReader("<root><present>7</present></root>")))
