@@ -66,9 +66,11 @@ namespace FENSALIX.Framework
             int rootDepth = xmlReader.Depth;
 
             xmlReader.ReadStartElement(xmlTagRoot);
+            xmlReader.MoveToContent();
             while (xmlReader.Depth > rootDepth)
             {
                 ReadItemXml(xmlReader, collection);
+                xmlReader.MoveToContent();
             }
 
             xmlReader.ReadEndElement();

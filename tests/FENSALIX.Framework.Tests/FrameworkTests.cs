@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Xml;
@@ -73,6 +75,19 @@ namespace FENSALIX.Framework.Tests
             var copy = new PricedItem();
             copy.Deserialize(item.Serialize(Encoding.GetEncoding("iso-8859-1"), 1024));
             Assert.Equal(item.Name, copy.Name);
+        }
+
+        [Fact]
+        public void FactoryReadsAnIndentedCollection()
+        {
+            var factory = new XmlDeserializationFactory<PricedItem>();
+            factory.RegisterType(typeof(PricedItem));
+            string xml = "<collection>\n  " + new PricedItem { Name = "a", Price = 1m }.Serialize()
+                + "\n  " + new PricedItem { Name = "b", Price = 2m }.Serialize() + "\n</collection>";
+
+            var items = new List<PricedItem>();
+            factory.Deserialize(items, xml);
+            Assert.Equal(new[] { "a", "b" }, items.Select(i => i.Name));
         }
 
         [Fact]
