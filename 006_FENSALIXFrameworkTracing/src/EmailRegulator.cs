@@ -70,7 +70,7 @@ namespace FENSALIX.Framework.Tracing
       // Entries are dropped only while the count is at or over the maximum, so the queue may hold
       // older times below it. With maximum 3 and period 10 min, a fourth send waits until the
       // oldest is 10 minutes old.
-      while (_sentNotificationQueue.Count >= _emailThreholdMaximum)
+      while (_sentNotificationQueue.Count > 0 && _sentNotificationQueue.Count >= _emailThreholdMaximum)
       {
         messageDate = _sentNotificationQueue.Peek();
         if (messageDate <= expireDate)

@@ -60,6 +60,19 @@ namespace FENSALIX.Framework.Tests
         }
 
         [Fact]
+        public void EmailListenerWithAMaximumOfZeroSendsNothing()
+        {
+            using (var listener = new EmailTraceListener("smtpServerName:=127.0.0.1|from:=trace@localhost|to:=ops@localhost|emailThresholdMinutes:=10|emailThresholdMaximum:=0"))
+            {
+                TraceResult result = null;
+                listener.TraceEvent += e => result = e.TraceResult;
+
+                listener.Write(new TraceMessage(TraceEventType.Error, "orders", "disk full"));
+                Assert.Equal(LogStores.None, result.LogStore);
+            }
+        }
+
+        [Fact]
         public void TracerRaisesToTheConfiguredListenerAtItsLevel()
         {
             // app.config: source "FENSALIX.Framework.Tests" at Information, rolling file listener.
