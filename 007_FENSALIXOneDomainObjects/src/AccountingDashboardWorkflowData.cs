@@ -122,9 +122,9 @@ namespace FENSALIX.One.DomainObjects
             ReceiptsLastExportDate = XmlUtility.ReadOptionalElementAsDateTime(xmlReader, AccountingDashboardWorkflowData.XmlTag.ReceiptsLastExportDate);
             VendorBillsCreditsLastExportDate = XmlUtility.ReadOptionalElementAsDateTime(xmlReader, AccountingDashboardWorkflowData.XmlTag.VendorBillsCreditsLastExportDate);
 
-            // This branch uses CurrentXmlVersion, not the versionNumber argument, so whether
-            // ClosedNotDelivered is read does not depend on the version passed in.
-            if (CurrentXmlVersion >= (int)Version.AddedClosedNotDelivered)
+            // This branch uses the versionNumber argument, so ClosedNotDelivered is read only
+            // when the version passed in is at least AddedClosedNotDelivered.
+            if (versionNumber >= (int)Version.AddedClosedNotDelivered)
             {
                 // When this element is not read, ClosedNotDelivered keeps its previous value, 0 on
                 // a new instance.
