@@ -70,7 +70,7 @@ namespace FENSALIX.One.DomainObjects
       {
         switch (xmlReader.Name)
         {
-          // Only these three types are read back. Any other element name matches no case here.
+          // Only these three types are read back. Any other element is skipped.
           case AccountingExportItem.XmlRootTag:
             Items.Add(new AccountingExportItem().ReadFullXml(xmlReader, versionNumber));
             break;
@@ -81,6 +81,10 @@ namespace FENSALIX.One.DomainObjects
 
           case AccountingExportDepositItem.XmlRootTag:
             Items.Add(new AccountingExportDepositItem().ReadFullXml(xmlReader, versionNumber));
+            break;
+
+          default:
+            xmlReader.Skip();
             break;
         }
       }
