@@ -90,9 +90,9 @@ namespace FENSALIX.One.DomainObjects
             if (String.IsNullOrEmpty(other.ExternalAccountingID) != String.IsNullOrEmpty(ExternalAccountingID))
             {
                 if (!String.IsNullOrEmpty(other.ExternalAccountingID))
-                { return 1; }
+                { return -1; }
 
-                return -1;
+                return 1;
             }
 
             return VendorName.CompareTo(other.VendorName);

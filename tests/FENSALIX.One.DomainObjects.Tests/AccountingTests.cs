@@ -18,8 +18,8 @@ namespace FENSALIX.One.DomainObjects.Tests
                 QuickBooksSalesTaxRateName = "State"
             };
             group.RepairFacilities.Add(new AccountingGroupRepairFacility { RepairFacilityID = 12, QuickBooksClassName = "Body", RepairFacilityNumber = "012" });
-            group.Vendors.Add(new AccountingGroupVendor { VendorID = 1, VendorName = "Zeta Parts", ExternalAccountingID = "80-1" });
             group.Vendors.Add(new AccountingGroupVendor { VendorID = 2, VendorName = "Alpha Glass" });
+            group.Vendors.Add(new AccountingGroupVendor { VendorID = 1, VendorName = "Zeta Parts", ExternalAccountingID = "80-1" });
             var overview = new AccountingWorkOverview { NumberVendorInvoices = 2, AmountVendorInvoices = 310.50m, NumberCustomerDeposits = 1, AmountCustomerDeposits = 75m };
 
             var message = XmlRoundTrip.Copy(new MT3000Response(group, overview));
