@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using FENSALIX.Common.DomainObjects;
 using Xunit;
 
 namespace FENSALIX.One.DomainObjects.Tests
@@ -62,6 +63,18 @@ namespace FENSALIX.One.DomainObjects.Tests
 
             Assert.Equal(15m, copy.DepositAmount);
             Assert.Empty(copy.Items);
+        }
+
+        [Fact]
+        public void AccountsReceivableResultForReaderBeforeVersion13ReadsBack()
+        {
+            var result = new AccountsReceivableSearchResult { RepairOrderID = 100, RepairOrderNumber = "RO-100", IsLinked = true, FileStatus = FileStatus.Closed, TotalReceiptAmount = 180m, Priority = new RepairOrderPriority { Name = "Normal", Color = "Green" } };
+
+            var copy = new AccountsReceivableSearchResult();
+            copy.Deserialize(result.Serialize(12), 12);
+
+            Assert.Equal(180m, copy.TotalReceiptAmount);
+            Assert.Equal("Normal", copy.Priority.Name);
         }
 
         [Fact]
