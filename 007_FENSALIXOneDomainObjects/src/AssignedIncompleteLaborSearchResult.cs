@@ -94,9 +94,11 @@ namespace FENSALIX.One.DomainObjects {
 
       RepairOrderNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairOrderNumber);
 
-      // Required on read although written through the version-aware writer with 13 as the version
+      // Read only from version 13 on, matching the version-aware writer with 13 as the version
       // argument.
-      IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+      if (versionNumber >= 13) {
+        IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+      }
 
 
       // The worker is read before the labor account and priority, although the properties are
