@@ -65,9 +65,9 @@ namespace FENSALIX.One.DomainObjects
         {
             RepairOrderID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderID);
             RepairOrderNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairOrderNumber);
-            // Required on read even though WriteXml omits it below the version gate, so
-            // lower-version output does not read back with this method.
-            IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+            // Read only at or above the version gate WriteXml uses; lower-version output
+            // leaves it false.
+            IsLinked = versionNumber >= 13 && XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
             ServiceWriterDisplayName = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.ServiceWriterDisplayName);
             InsuranceCompanyName = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.InsuranceCompanyName);
             InsuranceClaimNumber = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.InsuranceClaimNumber);
