@@ -183,9 +183,11 @@ namespace FENSALIX.One.DomainObjects
             this.CreditMemoID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.CreditMemoID);
             this.RepairOrderID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderID);
             this.RepairFacilityName = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairFacilityName);
-            // Read as a required element even though WriteXml leaves it out below version 3, so a
-            // document written for such a version will not read back through this method.
-            this.CreditMemoType = XmlUtility.ReadRequiredElementAsEnumName<CreditMemoType>(xmlReader, XmlTag.CreditMemoType);
+            // Read only from version 3 on, matching WriteXml, which leaves it out below version 3.
+            if (versionNumber >= 3)
+            {
+                this.CreditMemoType = XmlUtility.ReadRequiredElementAsEnumName<CreditMemoType>(xmlReader, XmlTag.CreditMemoType);
+            }
             this.CreditMemoStatus = XmlUtility.ReadRequiredElementAsEnumName<CreditMemoStatus>(xmlReader, XmlTag.CreditMemoStatus);
             this.CreditMemoNumber = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.CreditMemoNumber);
             this.CreditMemoTotalAmount = XmlUtility.ReadRequiredElementAsDecimal(xmlReader, XmlTag.CreditMemoTotalAmount);
