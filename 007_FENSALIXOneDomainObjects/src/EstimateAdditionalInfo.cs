@@ -139,26 +139,26 @@ namespace FENSALIX.One.DomainObjects {
 		#region Serializers
 
 		public Stream Serialize(Encoding encoding, uint allocationBufferSize) {
-			// The stream is returned while the writers still hold it, and disposing them closes
-			// it. Callers receive an already-closed stream.
+			// The writers are flushed but not disposed, so the returned stream stays open and is
+			// positioned at its start.
 			SegmentedMemoryStream stream = new SegmentedMemoryStream(allocationBufferSize);
-			using (StreamWriter streamWriter = new StreamWriter(stream, encoding)) {
-				using (XmlWriter xmlWriter = new XmlTextWriter(streamWriter)) {
-					try {
-						xmlWriter.WriteStartElement(tagRoot);
-						xmlWriter.WriteStartElement(tagEstimateLineItems);
-						foreach (EstimateLineDescriptor estimateLineDescriptor in _estimateLineDescriptors) {
-							estimateLineDescriptor.WriteXml(xmlWriter);
-						}
-						xmlWriter.WriteEndElement();
-						xmlWriter.WriteEndElement();
-						return stream;
-					}
-					catch (Exception ex) {
-						string message = string.Format("Error generating XML for [{0}].", this.GetType().Name);
-						throw new FENSALIXException(message, ex);
-					}
+			StreamWriter streamWriter = new StreamWriter(stream, encoding);
+			XmlWriter xmlWriter = new XmlTextWriter(streamWriter);
+			try {
+				xmlWriter.WriteStartElement(tagRoot);
+				xmlWriter.WriteStartElement(tagEstimateLineItems);
+				foreach (EstimateLineDescriptor estimateLineDescriptor in _estimateLineDescriptors) {
+					estimateLineDescriptor.WriteXml(xmlWriter);
 				}
+				xmlWriter.WriteEndElement();
+				xmlWriter.WriteEndElement();
+				xmlWriter.Flush();
+				stream.Position = 0;
+				return stream;
+			}
+			catch (Exception ex) {
+				string message = string.Format("Error generating XML for [{0}].", this.GetType().Name);
+				throw new FENSALIXException(message, ex);
 			}
 		}
 
