@@ -83,10 +83,10 @@ namespace FENSALIX.One.DomainObjects {
       RepairOrderID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderID);
       RepairOrderNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairOrderNumber);
 
-      // IsLinked is read as required even though WriteXml passes the version number and 13 to a
-      // version-aware writer, so the read side assumes the element is present for the versions it
-      // receives.
-      IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+      // IsLinked is only present from version 13 on, matching the version-aware writer in WriteXml.
+      if (versionNumber >= 13) {
+        IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+      }
 
 
       // The worker, labor account and priority are nested objects read by their own ReadFullXml,
