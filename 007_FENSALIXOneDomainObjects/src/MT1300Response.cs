@@ -107,8 +107,9 @@ namespace FENSALIX.One.DomainObjects
             {
                 FirstUseMasterVendors = new List<MasterVendor>();
 
-                CollectionXmlConverter.ReadFullXml<MasterVendor>(
+                CollectionXmlConverter.ReadFullVersionXml(
                     xmlReader,
+                    versionNumber,
                     FirstUseMasterVendors,
                     XmlTag.FirstUseMasterVendors);
             }
