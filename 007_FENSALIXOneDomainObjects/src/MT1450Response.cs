@@ -52,7 +52,7 @@ namespace FENSALIX.One.DomainObjects
         {
             _invoiceChangeResultCode = (InvoiceChangeResultCode)XmlUtility.ReadRequiredElementAsEnumName<InvoiceChangeResultCode>(xmlReader, XmlTag.InvoiceChangeResultCode);
             // The repair order is optional; when the element is absent it comes back null.
-            _repairOrder = XmlUtility.ReadOptionalElement<RepairOrder>(xmlReader, XmlTag.RepairOrder);
+            _repairOrder = XmlUtility.ReadOptionalVersionedElement<RepairOrder>(xmlReader, XmlTag.RepairOrder, versionNumber);
         }
 
         public override void WriteXml(XmlWriter xmlWriter, int versionNumber)
