@@ -167,18 +167,21 @@ namespace FENSALIX.One.DomainObjects
             // a presence check.
             AccountingSessionSearchResult.ReadFullXml(xmlReader, versionNumber);
 
-            // Repair orders, payments, bills, credits and deposits use the versioned collection
-            // format. Vendors and facilities use the plain format.
+            // Repair orders, invoices, payments, bills, credits and deposits use the versioned
+            // collection format. Vendors and facilities use the plain format.
             CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, RepairOrders, XmlTag.RepairOrders);
 
-            CollectionXmlConverter.ReadFullXml(xmlReader, RepairOrderInvoices, XmlTag.RepairOrderInvoices);
+            CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, RepairOrderInvoices, XmlTag.RepairOrderInvoices);
 
             CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, RepairOrderPayments, XmlTag.RepairOrderPayments);
 
             CollectionXmlConverter.ReadFullXml(xmlReader, Vendors, XmlTag.Vendors);
             CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, VendorBills, XmlTag.VendorBills);
             CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, VendorCredits, XmlTag.VendorCredits);
-            CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, Deposits, XmlTag.Deposits);
+            if (versionNumber >= 18)
+            {
+                CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, Deposits, XmlTag.Deposits);
+            }
             CollectionXmlConverter.ReadFullXml(xmlReader, RepairFacilities, XmlTag.RepairFacilities);
         }
 

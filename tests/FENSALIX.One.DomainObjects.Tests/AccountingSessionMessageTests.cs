@@ -23,5 +23,20 @@ namespace FENSALIX.One.DomainObjects.Tests
             Assert.Equal("Lee Hauling", copy.RepairOrders.Single().Customer.CompanyName);
             Assert.Equal("Alpha Glass", copy.Vendors.Single().Name);
         }
+
+        [Fact]
+        public void AccountingSessionMessageForReaderBeforeVersion18ReadsBackWithoutDeposits()
+        {
+            var session = new AccountingSessionSearchResult { ID = 8, GroupID = 3, GroupName = "North", WorkerDisplayName = "Pat Lee", AccountingPackageType = AccountingPackageType.QuickBooks, SessionStatus = AccountingSessionStatus.Completed };
+            var vendor = new AccountingVendor { ID = 2, AccountingGroupID = 3, Name = "Alpha Glass", AccountNumber = "A-1" };
+            var message = new MT3096Response(8, session, new List<AccountingRepairOrder>(), new List<AccountingRepairOrderInvoice>(), new List<AccountingRepairOrderPayment>(),
+                new List<AccountingVendor> { vendor }, new List<AccountingVendorBill>(), new List<AccountingVendorCredit>(), new List<AccountingDeposit>(), new List<RepairFacilitySearchResult>());
+
+            var copy = new MT3096Response();
+            copy.Deserialize(message.Serialize(17), 17);
+
+            Assert.Equal("Alpha Glass", copy.Vendors.Single().Name);
+            Assert.Empty(copy.Deposits);
+        }
     }
 }
