@@ -167,7 +167,7 @@ namespace FENSALIX.One.DomainObjects
 
             CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, RepairOrders, XmlTag.RepairOrders);
 
-            CollectionXmlConverter.ReadFullXml(xmlReader, RepairOrderInvoices, XmlTag.RepairOrderInvoices);
+            CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, RepairOrderInvoices, XmlTag.RepairOrderInvoices);
 
             CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, RepairOrderPayments, XmlTag.RepairOrderPayments);
 
@@ -177,7 +177,10 @@ namespace FENSALIX.One.DomainObjects
 
             CollectionXmlConverter.ReadFullXml(xmlReader, RepairFacilities, XmlTag.RepairFacilities);
             // Deposits follow the repair facilities in this message.
-            CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, Deposits, XmlTag.Deposits);
+            if (versionNumber >= 18)
+            {
+                CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, Deposits, XmlTag.Deposits);
+            }
 
             // The search result is an optional trailing element. It is recognised by its root tag
             // name, and when it is absent the property stays null.
