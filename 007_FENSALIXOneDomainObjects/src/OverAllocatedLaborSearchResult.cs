@@ -60,7 +60,8 @@ namespace FENSALIX.One.DomainObjects
             RepairOrderID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderID);
             LaborAssignmentID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.LaborAssignmentID);
             RepairOrderNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairOrderNumber);
-            IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+            if (versionNumber >= (short)SoftwareComponentVersion.Version13)
+                IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
             // AbstractWorker and Priority are read without the version number while LaborAccount
             // takes it, so only the labor account's layout can vary with the version.
             AbstractWorker = (AbstractWorker)new AbstractWorker().ReadFullXml(xmlReader);
@@ -94,7 +95,7 @@ namespace FENSALIX.One.DomainObjects
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.LaborAssignmentID, LaborAssignmentID);
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.RepairOrderNumber, RepairOrderNumber);
             // IsLinked is written through the versioned helper with Version13 as its threshold, so
-            // output for other versions can differ here while ReadXml always expects the element.
+            // output for other versions can differ here, and ReadXml applies the same threshold.
             XmlUtility.WriteRequiredElementVersionXml(xmlWriter, XmlTag.IsLinked, versionNumber, (short)SoftwareComponentVersion.Version13, IsLinked);
             AbstractWorker.WriteFullXml(xmlWriter);
             LaborAccount.WriteFullXml(xmlWriter, versionNumber);
