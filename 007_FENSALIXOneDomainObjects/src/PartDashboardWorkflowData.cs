@@ -76,10 +76,17 @@ namespace FENSALIX.One.DomainObjects
             this.OrderedNotReceived = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.OrderedNotReceived);
             this.PendingCredit = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.PendingCredit);
             this.UnappliedPartPriceChanges = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.UnappliedPartPriceChanges);
-            this.DraftInvoices = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.DraftInvoices);
-            // The reader takes no version argument here, so every count is read through the same
-            // required-element call whatever versionNumber is passed in.
-            this.FailedToOrder = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.FailedToOrder);
+            if (versionNumber >= 25)
+            {
+                this.DraftInvoices = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.DraftInvoices);
+            }
+
+            // The last two counts are read only for the format versions whose writer includes them,
+            // using the same thresholds as WriteXml.
+            if (versionNumber >= 31)
+            {
+                this.FailedToOrder = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.FailedToOrder);
+            }
         }
 
         /// <summary>
