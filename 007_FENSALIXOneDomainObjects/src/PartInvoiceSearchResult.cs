@@ -136,8 +136,8 @@ namespace FENSALIX.One.DomainObjects
             // belongs at the end of both methods so older documents still line up.
             RepairOrderID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderID);
             RepairOrderNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairOrderNumber);
-            // IsLinked is read as required, while WriteXml ties it to format version 13.
-            IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+            // IsLinked is read as required from format version 13 on, matching WriteXml.
+            IsLinked = versionNumber >= 13 ? XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked) : false;
             // Priority reads its own element in place, at this exact position between IsLinked and
             // the customer name; a new instance is built each time, so nothing from an earlier
             // value carries over.
