@@ -81,9 +81,11 @@ namespace FENSALIX.One.DomainObjects
             FileStatus = XmlUtility.ReadRequiredElementAsEnumID<FileStatus>(xmlReader, XmlTag.FileStatus);
             CreditMemoID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.CreditMemoID);
             RepairOrderNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairOrderNumber);
-            IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+            if (versionNumber >= 13)
+                IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
             // CreditMemoType is read by enum name, unlike FileStatus, which is read by ID.
-            CreditMemoType = XmlUtility.ReadRequiredElementAsEnumName<CreditMemoType>(xmlReader, XmlTag.CreditMemoType);
+            if (versionNumber >= 3)
+                CreditMemoType = XmlUtility.ReadRequiredElementAsEnumName<CreditMemoType>(xmlReader, XmlTag.CreditMemoType);
             CreditMemoNumber = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.CreditMemoNumber);
             VendorName = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.VendorName);
             // Nested priority object read at this fixed position; it must line up with the
