@@ -95,9 +95,11 @@ namespace FENSALIX.One.DomainObjects
         {   
             RepairOrderID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderID);
             RepairOrderNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairOrderNumber);
-            // Read as required for every versionNumber, while the writer passes the version number
-            // and 13.
-            IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+            // Present only from version 13 on, matching the version number and 13 the writer passes.
+            if (versionNumber >= 13)
+                IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+            else
+                IsLinked = false;
 
             ServiceWriterDisplayName = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.ServiceWriterDisplayName);
 
