@@ -252,7 +252,7 @@ namespace FENSALIX.One.DomainObjects
 			if (startDay <= secondPayDay)
 			{
 				// Just fix up the number of days, its still the same month
-				return new DateTime(returnDate.Year, returnDate.Month, secondPayDay);
+				return new DateTime(returnDate.Year, returnDate.Month, Math.Min(secondPayDay, DateTime.DaysInMonth(returnDate.Year, returnDate.Month)));
 			}
 
 			// Once past both pay days, the period ends on the first pay day of the next month. For

@@ -59,6 +59,14 @@ namespace FENSALIX.One.DomainObjects.Tests
             Assert.Equal(new[] { "01/01-01/15", "01/16-01/31", "02/01-02/15", "02/16-02/29" }, TimePeriodFactory.Create(info).Select(Text));
         }
 
+        [Fact]
+        public void TwiceAMonthPayPeriodForPayDay30EndsOnTheLastDayOfFebruary()
+        {
+            var info = new TimePeriodRecurrenceInfo(TimePeriodFrequency.TwiceAMonth, TimePeriodRecurrence.EndDate, new DateTime(2023, 2, 1), new DateTime(2023, 3, 20), null, 15, 30);
+
+            Assert.Equal(new[] { "02/01-02/15", "02/16-02/28", "03/01-03/15", "03/16-03/30" }, TimePeriodFactory.Create(info).Select(Text));
+        }
+
         private static string Text(TimePeriod period)
         {
             return period.StartDate.ToString("MM/dd") + "-" + period.EndDate.ToString("MM/dd");
