@@ -945,9 +945,8 @@ namespace FENSALIX.One.DomainObjects
       xmlWriter.WriteStartElement( XmlTag.ContinuingJobs );
       foreach( long continuingJob in ContinuingJobs )
       {
-        // The IDs are held as long values but written as int, so an ID outside the int range loses
-        // its high bits here. The reader parses them back as Int64.
-        int jobID = ( int )continuingJob;
+        // The IDs are held as long values and written as long. The reader parses them back as Int64.
+        long jobID = continuingJob;
         xmlWriter.WriteRequiredElement( XmlTag.Job, jobID );
       }
       xmlWriter.WriteEndElement();

@@ -105,6 +105,17 @@ namespace FENSALIX.One.DomainObjects.Tests
         }
 
         [Fact]
+        public void ClockInRequestKeepsContinuingJobIDsBeyondTheInt32Range()
+        {
+            var request = new TimecardClockInRequest(7, 12, new[] { 5000000001L, 42L });
+
+            var copy = new TimecardClockInRequest();
+            copy.Deserialize(request.Serialize());
+
+            Assert.Equal(new[] { 5000000001L, 42L }, copy.ContinuingJobs);
+        }
+
+        [Fact]
         public void TimecardSessionSendsRevisedClockTimesToReadersBeforeV25()
         {
             var clockIn = new DateTime(2024, 3, 5, 7, 0, 0);
