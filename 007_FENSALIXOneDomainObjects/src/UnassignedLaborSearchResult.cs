@@ -53,7 +53,8 @@ namespace FENSALIX.One.DomainObjects
         {
             RepairOrderID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderID);
             RepairOrderNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairOrderNumber);
-            IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+            if (versionNumber >= (short)SoftwareComponentVersion.Version13)
+                IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
             // Priority reads its own root element without the version number, so its layout does
             // not vary with versionNumber.
             Priority = (RepairOrderPriority)new RepairOrderPriority().ReadFullXml(xmlReader);
@@ -79,8 +80,8 @@ namespace FENSALIX.One.DomainObjects
         {
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.RepairOrderID, RepairOrderID);
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.RepairOrderNumber, RepairOrderNumber);
-            // IsLinked goes through the versioned helper with Version13 as its threshold, while
-            // ReadXml always reads it as required. Output for other versions can therefore differ.
+            // IsLinked goes through the versioned helper with Version13 as its threshold, and
+            // ReadXml reads it only from that version on. Output for other versions can therefore differ.
             XmlUtility.WriteRequiredElementVersionXml(xmlWriter, XmlTag.IsLinked, versionNumber, (short)SoftwareComponentVersion.Version13, IsLinked);
             Priority.WriteFullXml(xmlWriter);
             XmlUtility.WriteOptionalElement(xmlWriter, XmlTag.CustomerFirstName, CustomerFirstName);
