@@ -87,9 +87,9 @@ namespace FENSALIX.One.DomainObjects
         {   
             RepairOrderID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderID);
             RepairOrderNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairOrderNumber);
-            // Read as required for every versionNumber, while the writer passes the version number
-            // and 13.
-            IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+            // Read as required only from version 13 on, matching the writer, which passes the
+            // version number and 13.
+            IsLinked = versionNumber >= 13 ? XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked) : false;
 
             InsuranceCompanyName = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.InsuranceCompanyName);
             InsuranceClaimNumber = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.InsuranceClaimNumber);
