@@ -55,14 +55,14 @@ namespace FENSALIX.One.DomainObjects
 			// Team items are read before timecard items, the same order writeXml uses. Both come
 			// after the base class's elements.
 			CollectionXmlConverter.ReadFullXml(xmlReader, TeamItems, XmlTag.TeamItems);
-			CollectionXmlConverter.ReadFullXml(xmlReader, TimecardItems, XmlTag.TimecardItems);
+			CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, TimecardItems, XmlTag.TimecardItems);
 		}
 
 		protected override void writeXml(XmlWriter xmlWriter, int versionNumber)
 		{
 			CollectionXmlConverter.WriteFullXml(xmlWriter, TeamItems, XmlTag.TeamItems);
-			// Timecard items are written with the version number, while the read side uses the
-			// unversioned collection reader.
+			// Timecard items are written with the version number, and the read side uses the
+			// versioned collection reader.
 			CollectionXmlConverter.WriteFullVersionXml(xmlWriter, versionNumber, TimecardItems, XmlTag.TimecardItems);
 		}
 	}
