@@ -184,10 +184,14 @@ WHERE estm.[FIRST_NAME]=@FirstName
                 else
                 {
                     // Other formats are parsed on their own with the current culture; a time with
-                    // no date part lands on today's date.
-                    if (DateTime.TryParse(item.StartTime, out beginTime))
+                    // no date part lands on the booking date.
+                    if (DateTime.TryParse(item.StartTime, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.NoCurrentDateDefault, out beginTime))
                     {
                         //Good fallback
+                        if (beginTime.Date == DateTime.MinValue.Date)
+                        {
+                            beginTime = (item.Date ?? DateTime.Today).Date.Add(beginTime.TimeOfDay);
+                        }
                     }
                     else
                     {
