@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Security.Cryptography;
 using ELVIREN.MeldaZa.Domain;
 using ELVIREN.MeldaZa.Domain.Contract.Service;
 using ELVIREN.MeldaZa.Infrastructure;
@@ -154,9 +155,15 @@ namespace ELVIREN.MeldaZa.Application.RepairShopPortal
 
         private static string GeneratePassword()
         {
-            // Always 10 characters: "Bo1@T" plus the first 5 hex digits of a new GUID, so the
+            // "Bo1@T" plus 16 hex digits from a cryptographic random source, so the
             // fixed prefix supplies the upper case, lower case, digit and symbol.
-            return $"Bo1@T{Guid.NewGuid()}".Substring(0, 10);
+            var bytes = new byte[8];
+            using (var rng = RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(bytes);
+            }
+
+            return "Bo1@T" + BitConverter.ToString(bytes).Replace("-", string.Empty).ToLowerInvariant();
         }
 
         /// <inheritdoc />
