@@ -40,5 +40,13 @@ namespace ELVIREN.MeldaZa.Infrastructure.Tests
             Assert.False(dataAccess.TestConnection("Driver=NoSuchDriver", out var error));
             Assert.False(string.IsNullOrEmpty(error));
         }
+
+        [Fact]
+        public void Processor_keeps_a_column_whose_name_starts_with_from()
+        {
+            var processor = new ELVIREN.MeldaZa.Application.ShopManagement.Shops.StandardShopProcessor();
+            Assert.Equal("SELECT rono, fromdate, total, 'A1' AS BigID FROM ro",
+                processor.PrepareSelectQuery("ro", "SELECT [rono], [fromdate], total, @BigID FROM ro", null, "A1", null));
+        }
     }
 }

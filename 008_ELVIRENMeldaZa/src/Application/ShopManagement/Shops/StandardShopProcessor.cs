@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Serilog;
 
 namespace ELVIREN.MeldaZa.Application.ShopManagement.Shops
@@ -47,9 +48,10 @@ namespace ELVIREN.MeldaZa.Application.ShopManagement.Shops
             string cleanQuery = rawQuery.Replace("[", "").Replace("]", "").Replace("\r\n", " ").Replace("\n", " ").Replace("\t", " ").Trim();
             // The 6 added below is the length of "SELECT".
             int selectIdx = cleanQuery.IndexOf("SELECT", StringComparison.OrdinalIgnoreCase);
-            // This is the first "FROM" anywhere, so a column whose name contains "from" cuts the
-            // list short at that point.
-            int fromIdx = cleanQuery.IndexOf("FROM", StringComparison.OrdinalIgnoreCase);
+            // This is the first "FROM" standing as a whole word, so a column whose name merely
+            // contains "from" does not cut the list short.
+            Match fromMatch = Regex.Match(cleanQuery, @"\bFROM\b", RegexOptions.IgnoreCase);
+            int fromIdx = fromMatch.Success ? fromMatch.Index : -1;
 
             string columnsStr;
             // For "SELECT a, b FROM t", selectIdx is 0 and fromIdx is 12, so the substring from 6
