@@ -41,9 +41,9 @@ namespace ELVIREN.MeldaZa.Application.ShopManagement.ValueObjects
 		public int GetHashCode(DataRow obj)
 		{
 			// The hash uses only the first key, which stays consistent with Equals because equal
-			// rows always share that key's string form. It hashes the raw value, though, while
-			// Equals compares strings.
-			return obj[singleKey].GetHashCode();
+			// rows always share that key's string form. It hashes that string form, as Equals
+			// compares strings.
+			return obj[singleKey].ToString().GetHashCode();
 		}
 	}
 }
