@@ -37,7 +37,7 @@ public class DataCompareService
                 dataTable ??= current.Clone();
                 foreach (DataRow row in current.Rows)
                 {
-                    if (!uniqueRowSet.Contains(row))
+                    if (uniqueRowSet.Add(row))
                     {
                         totalUniqueRows++;
                         dataTable.ImportRow(row);
