@@ -118,7 +118,7 @@ namespace ELVIREN.MeldaZa.Application.ShopManagementSystem.DataSync
                     // chunk that sent nothing is compared again on the next run.
                     if (count > 0)
                     {
-                        _local.Execute($"INSERT INTO {table} ({nameof(RoaheadModel.PRIRAHID)}) VALUES (@{nameof(RoaheadModel.PRIRAHID)})", data);
+                        _local.Execute($"INSERT INTO {table} ({nameof(RoaheadModel.PRIRAHID)}) VALUES (@{nameof(RoaheadModel.PRIRAHID)})", uniqueData);
                     }
 
                     Log.Debug("{0:N0} inserted. Local: {1:N0}, Live: {2:N0}, Unique: {3:N0}", count, existingData.Count, data.Count, uniqueData.Count);
@@ -153,7 +153,7 @@ namespace ELVIREN.MeldaZa.Application.ShopManagementSystem.DataSync
                     var count = _client.InsertCustomer2(uniqueData);
                     if (count > 0)
                     {
-                        _local.Execute($"INSERT INTO {table} ({nameof(Customer2Model.PRICUSRID)}, {nameof(Customer2Model.CUSTNO)}) VALUES (@{nameof(Customer2Model.PRICUSRID)}, @{nameof(Customer2Model.CUSTNO)})", data);
+                        _local.Execute($"INSERT INTO {table} ({nameof(Customer2Model.PRICUSRID)}, {nameof(Customer2Model.CUSTNO)}) VALUES (@{nameof(Customer2Model.PRICUSRID)}, @{nameof(Customer2Model.CUSTNO)})", uniqueData);
                     }
 
                     Log.Debug("{0:N0} inserted. Local: {1:N0}, Live: {2:N0}, Unique: {3:N0}", count, existingData.Count, data.Count, uniqueData.Count);
@@ -188,7 +188,7 @@ namespace ELVIREN.MeldaZa.Application.ShopManagementSystem.DataSync
                     var count = _client.InsertCustomer(uniqueData);
                     if (count > 0)
                     {
-                        _local.Execute($"INSERT INTO {table} ({nameof(Customer2Model.CUSTNO)}) VALUES (@{nameof(Customer2Model.CUSTNO)})", data);
+                        _local.Execute($"INSERT INTO {table} ({nameof(Customer2Model.CUSTNO)}) VALUES (@{nameof(Customer2Model.CUSTNO)})", uniqueData);
                     }
 
                     Log.Debug("{0:N0} inserted. Local: {1:N0}, Live: {2:N0}, Unique: {3:N0}", count, existingData.Count, data.Count, uniqueData.Count);
@@ -221,7 +221,7 @@ namespace ELVIREN.MeldaZa.Application.ShopManagementSystem.DataSync
                     var count = _client.InsertCustinvt(uniqueData);
                     if (count > 0)
                     {
-                        _local.Execute($"INSERT INTO {table} ({nameof(CustinvtModel.PRIUNID)}) VALUES (@{nameof(CustinvtModel.PRIUNID)})", data);
+                        _local.Execute($"INSERT INTO {table} ({nameof(CustinvtModel.PRIUNID)}) VALUES (@{nameof(CustinvtModel.PRIUNID)})", uniqueData);
                     }
 
                     Log.Debug("{0:N0} inserted. Local: {1:N0}, Live: {2:N0}, Unique: {3:N0}", count, existingData.Count, data.Count, uniqueData.Count);
