@@ -113,11 +113,16 @@ namespace ELVIREN.MeldaZa.Data
                 .AddQueryParameter("macId", GetMACAddress())
                 .AddQueryParameter("ip", GetLocalIPAddress());
             var response = GetJobData<DataSet>(request);
+            if (response == null)
+            {
+                return null;
+            }
+
             // The job endpoint returns a DataSet whose tables are re-sorted here so the newest
             // SMSRODate comes first. The table is copied, emptied and refilled so its columns,
             // name and place in the DataSet stay the same and callers keep the same DataTable
             // object. A date that fails to parse becomes DateTime.MinValue, so such rows sort
-            // last. If the job times out, GetJobData returns null and this line throws.
+            // last. If the job times out, GetJobData returns null and so does this method.
             if (response.Data.Tables.Contains("Table"))
             {
                 var dt = response.Data.Tables["Table"];
@@ -864,7 +869,7 @@ namespace ELVIREN.MeldaZa.Data
             {
                 foreach (var workingDetailModel in response.Data)
                 {
-                    workingDetailModel.VehicleMileage = TrimNumber(workingDetailModel.VehicleMileage);
+                    workingDetailModel.VehicleMileage = workingDetailModel.VehicleMileage == null ? null : TrimNumber(workingDetailModel.VehicleMileage);
                 }
             }
 
@@ -1163,10 +1168,9 @@ namespace ELVIREN.MeldaZa.Data
 
         public RspCredentialsResponse GetRspCredentials(String bigID)
         {
-            // The path already holds a customerID value and a second one is added, so the query
-            // string carries customerID twice.
+            // The customer id is sent as the customerID query parameter.
             var request =
-                new RestRequest("/api/Rsp/Credentials?customerID=abcd")
+                new RestRequest("/api/Rsp/Credentials")
                     .AddQueryParameter("customerID", bigID);
             return Client.Get<RspCredentialsResponse>(request).Data;
         }
