@@ -137,6 +137,7 @@ namespace ELVIREN.MeldaZa.Data
 
                 ParseDashboard();
                 _username = username;
+                ShopId = GetShopId();
                 Categories = GetCategories();
 
                 return response.IsSuccessful;
