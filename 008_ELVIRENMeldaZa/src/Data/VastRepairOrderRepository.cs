@@ -48,10 +48,12 @@ public class VastRepairOrderRepository : IRepairOrderRepository
                     AND COL_LENGTH('dbo.CUSTOMER', 'Member_ID_ExpDate') IS NOT NULL
             )
             BEGIN
-                UPDATE dbo.CUSTOMER
+                EXEC sp_executesql N'UPDATE dbo.CUSTOMER
                 SET Member_ID_Number=@memberNumber
                     ,Member_ID_ExpDate=@expDate
-                WHERE CUSTOMER_NUMBER=@customerNumber
+                WHERE CUSTOMER_NUMBER=@customerNumber'
+                    ,N'@memberNumber nvarchar(max), @expDate nvarchar(max), @customerNumber nvarchar(max)'
+                    ,@memberNumber, @expDate, @customerNumber
             END
             ";
         // The two updates run separately without a transaction; if the second fails, the customer
@@ -66,10 +68,12 @@ public class VastRepairOrderRepository : IRepairOrderRepository
                     AND COL_LENGTH('dbo.ESTMTEHDR', 'Member_ID_ExpDate') IS NOT NULL
             )
             BEGIN
-                UPDATE dbo.ESTMTEHDR
+                EXEC sp_executesql N'UPDATE dbo.ESTMTEHDR
                 SET Member_ID_Number=@memberNumber
                     ,Member_ID_ExpDate=@expDate
-                WHERE ESTIMATE_NUMBER=@estimateNumber
+                WHERE ESTIMATE_NUMBER=@estimateNumber'
+                    ,N'@memberNumber nvarchar(max), @expDate nvarchar(max), @estimateNumber nvarchar(max)'
+                    ,@memberNumber, @expDate, @estimateNumber
             END
             ";
         command.ExecuteNonQuery();
