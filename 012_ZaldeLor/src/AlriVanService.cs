@@ -31,6 +31,8 @@ namespace ZaldeLor
         
         private readonly StartupMe _startMe;
 
+        private readonly FileSystemWatcher _watcher;
+
         private int _retryCount; 
 
         private const int _retrLimit = 5;
@@ -60,8 +62,9 @@ namespace ZaldeLor
 
             watcher.Error += Watcher_Error;
 
-            // The watcher is held only by this local variable, so its lifetime is not tied to a
-            // field of the service.
+            // The watcher is held in a field, so its lifetime is tied to the service.
+            _watcher = watcher;
+
             watcher.EnableRaisingEvents = true;
         }
 
