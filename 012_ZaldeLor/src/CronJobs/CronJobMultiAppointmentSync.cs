@@ -95,7 +95,7 @@ namespace ZaldeLor.CronJobs
             {
                 RandomDelay(60);
                 Log.Debug("Syncing Multi-server Tracs appointments with Settings: {settings}",
-                    JsonConvert.SerializeObject(settings));
+                    JsonConvert.SerializeObject(settings.ShopSettings));
                 foreach (var shopSetting in settings.ShopSettings)
                 {
                     new TracsClient(
