@@ -311,7 +311,7 @@ namespace ZaldeLor
                 Log.Debug("Running LogInstalledVersion. {0}", appName);
                 foreach (var location in new[] { @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall" })
                 {
-                    var subKey = Registry.LocalMachine.OpenSubKey(location);
+                    var subKey = Registry.LocalMachine.OpenSubKey(location, true);
                     if (subKey == null)
                     {
                         continue;
