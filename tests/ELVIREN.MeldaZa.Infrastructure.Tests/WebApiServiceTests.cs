@@ -71,6 +71,13 @@ namespace ELVIREN.MeldaZa.Infrastructure.Tests
         }
 
         [Fact]
+        public async Task Membership_repository_finds_a_member_whose_name_holds_an_ampersand()
+        {
+            var repository = new MembershipApiRepository(new RestClient(ReplacementServer.Url));
+            Assert.Equal("4290004", await repository.GetMembershipNumber("Ann & Bo", "Lee", "12345"));
+        }
+
+        [Fact]
         public void Membership_client_takes_a_token_then_searches()
         {
             var client = new MembershipApiClient(new MembershipApiOptions(ReplacementServer.Url, "notify", "s3cret", "tests"));

@@ -1,6 +1,7 @@
 using ELVIREN.MeldaZa.Application.Membership.Repositories;
 using ELVIREN.MeldaZa.Application.Membership.ValueObjects;
 using RestSharp;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -37,8 +38,8 @@ public class MembershipApiRepository : IMembershipApiRepository
 
     public async Task<string> GetMembershipNumber(string firstName, string lastName, string zipCode)
     {
-        // The values go into the URL without escaping, so names with & or spaces change the query.
-        var request = new RestRequest($"/api/Membership?firstName={firstName}&lastName={lastName}&zipCode={zipCode}");
+        // The values are escaped before they go into the URL.
+        var request = new RestRequest($"/api/Membership?firstName={Uri.EscapeDataString(firstName)}&lastName={Uri.EscapeDataString(lastName)}&zipCode={Uri.EscapeDataString(zipCode)}");
         var response = await client.ExecuteGetAsync<string>(request);
 
         // A 300 reply means several members matched; the caller gets the text "MultipleChoices" in
