@@ -43,7 +43,7 @@ namespace ELVIREN.MeldaZa.Domain.Extensions
                 if (output.Count >= chunk)
                 {
                     yield return output;
-                    output.Clear();
+                    output = new List<T>();
                 }
             }
 
