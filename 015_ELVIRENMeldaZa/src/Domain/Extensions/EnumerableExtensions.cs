@@ -14,7 +14,7 @@ namespace ELVIREN.MeldaZa.Domain.Extensions
                 if (output.Count >= size)
                 {
                     yield return output;
-                    output.Clear();
+                    output = new List<T>(size);
                 }
             }
 
