@@ -50,7 +50,7 @@ namespace ELVIREN.MeldaZa.Services
         {
             // Hashes only the first column; equal rows agree there, so the hash stays consistent
             // with Equals.
-            return obj[_columns[0].ColumnName].ToString().GetHashCode();
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(obj[_columns[0].ColumnName].ToString());
         }
     }
 }
