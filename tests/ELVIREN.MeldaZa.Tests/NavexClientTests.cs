@@ -37,7 +37,7 @@ namespace ELVIREN.MeldaZa.Tests
             Assert.Equal(new[] { "11", "13", "14" }, sent.Select(x => ReplacementServer.Field(x, "PRIUNID")));
             Assert.Equal("C-3", ReplacementServer.Field(sent[1], "CUSTNO"));
             Assert.Equal(40m, decimal.Parse(ReplacementServer.Field(sent[1], "PURCOST")));
-            Assert.Equal(new long[] { 11, 13, 11, 13, 14 }, new LocalDataAccess("3003").Query<long>("SELECT PRIUNID FROM NavexV2_custinvt"));
+            Assert.Equal(new long[] { 11, 13, 14 }, new LocalDataAccess("3003").Query<long>("SELECT PRIUNID FROM NavexV2_custinvt"));
         }
 
         /// <summary>

@@ -112,9 +112,9 @@ namespace ELVIREN.MeldaZa.Services.DataSync
                     // accepted, the chunk is retried on the next run.
                     if (inserted > 0)
                     {
-                        // The whole chunk is written, not just the new rows, so already-known keys
-                        // are inserted again.
-                        _local.Execute(insertQuery, liveChunk);
+                        // Only the new rows are written, so already-known keys are not inserted
+                        // again.
+                        _local.Execute(insertQuery, liveData);
                     }
 
                     Log.Debug("{0:N0} inserted. Local: {1:N0}, Live: {2:N0}, Unique: {3:N0}", inserted, localData.Count, liveChunk.Count, liveData.Count);
@@ -149,7 +149,7 @@ namespace ELVIREN.MeldaZa.Services.DataSync
                     var inserted = _client.InsertCustomer2(liveData);
                     if (inserted > 0)
                     {
-                        _local.Execute(insertQuery, liveChunk);
+                        _local.Execute(insertQuery, liveData);
                     }
 
                     Log.Debug("{0:N0} inserted. Local: {1:N0}, Live: {2:N0}, Unique: {3:N0}", inserted, localData.Count, liveChunk.Count, liveData.Count);
@@ -184,7 +184,7 @@ namespace ELVIREN.MeldaZa.Services.DataSync
                     var inserted = _client.InsertCustomer(liveData);
                     if (inserted > 0)
                     {
-                        _local.Execute(insertQuery, liveChunk);
+                        _local.Execute(insertQuery, liveData);
                     }
 
                     Log.Debug("{0:N0} inserted. Local: {1:N0}, Live: {2:N0}, Unique: {3:N0}", inserted, localData.Count, liveChunk.Count, liveData.Count);
@@ -219,7 +219,7 @@ namespace ELVIREN.MeldaZa.Services.DataSync
 
                     if (inserted > 0)
                     {
-                        _local.Execute(insertQuery, liveChunk);
+                        _local.Execute(insertQuery, liveData);
                     }
 
                     Log.Debug("{0:N0} inserted. Local: {1:N0}, Live: {2:N0}, Unique: {3:N0}", inserted, localData.Count, liveChunk.Count, liveData.Count);
