@@ -24,12 +24,13 @@ namespace AlriVan.App_Code
         /// </summary>
         public static bool CheckTableExists(string TableName, string Conectionstring)
         {
+            AdsConnection Conn = null;
             try
             {
                 // Reset first, so a failed fill leaves an empty schema rather than the previous
                 // table's.
                 dtSystemMaxData = new DataTable();
-                AdsConnection Conn = new AdsConnection(Conectionstring);
+                Conn = new AdsConnection(Conectionstring);
                 Conn.Open();
 
                 string Query = "SELECT * FROM " + TableName;
@@ -49,6 +50,11 @@ namespace AlriVan.App_Code
                     Common.ErrorLog(Convert.ToString("CheckTableExists : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                 return false;
             }
+            finally
+            {
+                if (Conn != null)
+                    Conn.Close();
+            }
         }
 
         public static string CheckColumnsExistOrNot(string tableName, string query, string ConnectionString)
@@ -66,7 +72,7 @@ namespace AlriVan.App_Code
                     // Brackets are stripped so the names compare equal to DataTable column names.
                     query = query.Replace("[", "").Replace("]", "").Trim();
                     query = query.Replace("SELECT", "").Trim();
-                    var columnsList = query.Split(',').ToList();
+                    var columnsList = query.Split(',').Select(c => c.Trim()).ToList();
                     if (columnsList.Count > 0)
                     {
                         // Drops the trailing @BigID item; the input must end with it.
