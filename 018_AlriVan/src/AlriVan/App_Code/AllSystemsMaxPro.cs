@@ -28,10 +28,11 @@ namespace AlriVan.App_Code
         /// </summary>
         public static bool CheckTableExists(string TableName, string Conectionstring)
         {
+            MySqlConnection Conn = null;
             try
             {
                 dtSystemMaxProData = new DataTable();
-                MySqlConnection Conn = new MySqlConnection(Conectionstring);
+                Conn = new MySqlConnection(Conectionstring);
                 Conn.Open();
 
                 string Query = "SELECT * FROM " + TableName;
@@ -53,6 +54,11 @@ namespace AlriVan.App_Code
                 if (Common.CheckInternetConnectionExistOrNot())
                     Common.ErrorLog(Convert.ToString("CheckTableExists : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                 return false;
+            }
+            finally
+            {
+                if (Conn != null)
+                    Conn.Close();
             }
         }
 
@@ -80,7 +86,7 @@ namespace AlriVan.App_Code
                             {
                                 MySqlConnection Conn = new MySqlConnection(ConnectionString);
                                 Conn.Open();
-                                int ColumnIndex = dtSystemMaxProData.Columns.IndexOf(columnsList[i]);
+                                int ColumnIndex = dtSystemMaxProData.Columns.IndexOf(columnsList[i].Trim());
                                 Conn.Close();
                                 if (ColumnIndex != -1)
                                 {
