@@ -104,7 +104,7 @@ namespace AlriVan.App_Code
                                 // Names are checked against the cached table from the probe.
                                 // Example: "SELECT A, B,@BigID" keeps "A" and "B" only when both
                                 // exist.
-                                int colno = dtEasyRO.Columns.IndexOf(listStr[i]);
+                                int colno = dtEasyRO.Columns.IndexOf(listStr[i].Trim());
                                 dbCon.Close();
 
                                 if (colno != -1)
