@@ -205,6 +205,25 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
             AssertCustomers(Read("[VIN],[NAME]", "stdveh3"), "VIN", "NAME");
         }
 
+        [Fact]
+        public void FENSALIXOne_reads_a_company_file_without_invoices_and_a_vdb3_of_several_tables()
+        {
+            var folder = _server.Prepare("FENSALIXOne");
+            AlriVanSettings.Instance.ConnectionString = Path.Combine(folder, "shop.qbw");
+            File.WriteAllText(AlriVanSettings.Instance.ConnectionString, "<QBCompanyFile NextID=\"3\"><CompanyRet><CompanyName>Shop</CompanyName></CompanyRet>"
+                + "<CustomerRet><ListID>1-1</ListID><Name>Ann Lee</Name><IsActive>true</IsActive></CustomerRet>"
+                + "<CustomerRet><ListID>2-1</ListID><Name>Bob Stone</Name><IsActive>true</IsActive></CustomerRet></QBCompanyFile>");
+            AlriVanSettings.Instance.DatabaseName = "FENSALIX One";
+            AlriVanSettings.Instance.FilePathVdb3 = Path.Combine(folder, "recall.vdb3");
+            using (var connection = new SQLiteConnection("Data Source=" + AlriVanSettings.Instance.FilePathVdb3))
+            {
+                connection.Open();
+                new SQLiteCommand("CREATE TABLE recall (VIN TEXT); CREATE TABLE stdveh3 (VIN TEXT, NAME TEXT); INSERT INTO stdveh3 VALUES ('V1', 'Ann Lee'), ('V2', 'Bob Stone');", connection).ExecuteNonQuery();
+            }
+
+            AssertCustomers(Read("SELECT [VIN],[NAME]", "stdveh3"), "VIN", "NAME");
+        }
+
         private static string WriteCompanyFile(string path)
         {
             File.WriteAllText(path, "<QBCompanyFile NextID=\"3\"><CompanyRet><CompanyName>Shop</CompanyName></CompanyRet>"

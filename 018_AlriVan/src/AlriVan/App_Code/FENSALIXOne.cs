@@ -59,7 +59,7 @@ namespace AlriVan.App_Code
                 bool check = false;
                 for (int j = 0; j < columnslist.Length; j++)
                 {
-                    string columnname = columnslist[j].Replace("[", "").Replace("]", "").Trim();
+                    string columnname = columnslist[j].Replace("SELECT", "").Replace("[", "").Replace("]", "").Trim();
                     // This is a substring match, so a requested "Name" also keeps a column such as
                     // "CompanyName".
                     if (DataTable_ImportOrExport.Columns[i].ColumnName.Contains(columnname))
@@ -115,6 +115,7 @@ namespace AlriVan.App_Code
                                         DataSetFromVdb3.Load(reader);
                                     }
                                 }
+                                break;
                             }
 
                         }
@@ -179,8 +180,8 @@ namespace AlriVan.App_Code
             DataSet dataset = new DataSet();
             dataset = GenerateDataSetFromXMLForFENSALIXOne("InvoiceQueryRq");
             // Copy is needed because a DataTable can belong to only one DataSet. If the response
-            // has no InvoiceRet table, the indexer returns null and Copy throws.
-            if (dataset.Tables.Count > 0)
+            // has no InvoiceRet table, nothing is added.
+            if (dataset.Tables.Contains("InvoiceRet"))
             {
                 dsFENSALIXOne.Tables.Add(dataset.Tables["InvoiceRet"].Copy());
             }
