@@ -37,13 +37,15 @@ namespace AlriVan.App_Code
             try
             {
                 dtLankar = new DataTable();
-                OleDbConnection oConnection = new OleDbConnection(ConnectionString);
-                oConnection.Open();
-                var sql = "SELECT * FROM " + tableName;
-                oConnection.CreateCommand();
-                OleDbCommand oCommand = new OleDbCommand(sql, oConnection);
-                dtLankar.Load(oCommand.ExecuteReader());
-                oConnection.Close();
+                using (OleDbConnection oConnection = new OleDbConnection(ConnectionString))
+                {
+                    oConnection.Open();
+                    var sql = "SELECT * FROM " + tableName;
+                    oConnection.CreateCommand();
+                    OleDbCommand oCommand = new OleDbCommand(sql, oConnection);
+                    dtLankar.Load(oCommand.ExecuteReader());
+                    oConnection.Close();
+                }
                 return true;
             }
             catch (Exception ex)
@@ -120,7 +122,7 @@ namespace AlriVan.App_Code
                                 dbCon.Open();
                                 // Checked against the probe's cached table and not against the
                                 // open connection.
-                                int colno = dtLankar.Columns.IndexOf(listStr[i]);
+                                int colno = dtLankar.Columns.IndexOf(listStr[i].Trim());
                                 dbCon.Close();
 
                                 if (colno != -1)
