@@ -19,7 +19,7 @@ namespace FENSALIX.Adapters.QuickBooks
         {
             XmlDocument doc = new XmlDocument();
             doc.AppendChild(doc.CreateXmlDeclaration("1.0", null, null));
-            doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString() + "\""));
+            doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\""));
             XmlElement root = doc.CreateElement("QBXML");
             doc.AppendChild(root);
             XmlElement messages = Utility.WriteQBXmlNode(doc, root, "QBXMLMsgsRq", string.Empty);
