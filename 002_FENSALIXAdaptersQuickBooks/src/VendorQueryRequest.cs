@@ -43,7 +43,7 @@ namespace FENSALIX.Adapters.QuickBooks
 			XmlDocument qBXMLDoc = new XmlDocument();
 			qBXMLDoc.AppendChild( qBXMLDoc.CreateXmlDeclaration( "1.0", null, null ) );
 
-			qBXMLDoc.AppendChild( qBXMLDoc.CreateProcessingInstruction( "qbxml", "version=\"" + qbXmlVersion.ToString() + "\"" ) );
+			qBXMLDoc.AppendChild( qBXMLDoc.CreateProcessingInstruction( "qbxml", "version=\"" + qbXmlVersion.ToString( System.Globalization.CultureInfo.InvariantCulture ) + "\"" ) );
 
 			XmlElement qBXMLElement = qBXMLDoc.CreateElement( "QBXML" );
 			qBXMLDoc.AppendChild( qBXMLElement );
