@@ -21,7 +21,7 @@ namespace FENSALIX.Adapters.QuickBooks
 		{
 			XmlDocument doc = new XmlDocument();
 			doc.AppendChild(doc.CreateXmlDeclaration("1.0", null, null));
-			doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString() + "\""));
+			doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\""));
 			XmlElement qbXmlNode = doc.CreateElement("QBXML");
 			doc.AppendChild(qbXmlNode);
 			XmlElement msgsRqNode = doc.CreateElement("QBXMLMsgsRq");
