@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace FENSALIX.Adapters.QuickBooks
@@ -134,8 +135,8 @@ namespace FENSALIX.Adapters.QuickBooks
             }
             Utility.WriteQBXmlRefNode(doc, line, "ItemRef", ItemKey);
             Utility.WriteQBXmlNode(doc, line, "Desc", Utility.TruncateString(Desc, isOnlineEdition ? 4000 : 4095));
-            Utility.WriteQBXmlNode(doc, line, "Quantity", Quantity.ToString());
-            Utility.WriteQBXmlNode(doc, line, "Amount", Amount.ToString());
+            Utility.WriteQBXmlNode(doc, line, "Quantity", Quantity.HasValue ? Quantity.Value.ToString(CultureInfo.InvariantCulture) : string.Empty);
+            Utility.WriteQBXmlNode(doc, line, "Amount", Amount.ToString(CultureInfo.InvariantCulture));
             Utility.WriteQBXmlRefNode(doc, line, "CustomerRef", null, CustomerListID);
             Utility.WriteQBXmlRefNode(doc, line, "ClassRef", Utility.TruncateString(RepairFacilityKey, isOnlineEdition ? 1000 : 159));
         }
