@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace FENSALIX.Adapters.QuickBooks
@@ -360,7 +361,7 @@ namespace FENSALIX.Adapters.QuickBooks
             // An Online sales tax line writes only Amount and AccountRef, with no item fields.
             if( IsSalesTax && isOnlineEdition )
             {
-                Utility.WriteQBXmlNode(doc, element, TagNames.Amount, Amount.ToString());
+                Utility.WriteQBXmlNode(doc, element, TagNames.Amount, Amount.ToString(CultureInfo.InvariantCulture));
                 Utility.WriteQBXmlRefNode(doc, element, TagNames.AccountRef, AccountKey);
                 return;
             }
@@ -379,16 +380,16 @@ namespace FENSALIX.Adapters.QuickBooks
             Utility.WriteQBXmlNode(doc, element, TagNames.Desc, Utility.TruncateString(Desc, isOnlineEdition ? 4000 : 4095));
 
             //  Write quantity.
-            Utility.WriteQBXmlNode(doc, element, TagNames.Quantity, Quantity.ToString());
+            Utility.WriteQBXmlNode(doc, element, TagNames.Quantity, Quantity.HasValue ? Quantity.Value.ToString(CultureInfo.InvariantCulture) : string.Empty);
 
             //  Write rate.
-            Utility.WriteQBXmlNode(doc, element, TagNames.Rate, Rate.ToString());
+            Utility.WriteQBXmlNode(doc, element, TagNames.Rate, Rate.HasValue ? Rate.Value.ToString(CultureInfo.InvariantCulture) : string.Empty);
 
             //  Write ClassRef.
             Utility.WriteQBXmlRefNode(doc, element, TagNames.ClassRef, ClassKey);
 
             //  Write amount property
-            Utility.WriteQBXmlNode(doc, element, TagNames.Amount, Amount.ToString());
+            Utility.WriteQBXmlNode(doc, element, TagNames.Amount, Amount.ToString(CultureInfo.InvariantCulture));
 
             //  Write ServiceDate.
             Utility.WriteQBXmlNode(doc, element, TagNames.ServiceDate, Utility.ToQBDate(ServiceDate));
