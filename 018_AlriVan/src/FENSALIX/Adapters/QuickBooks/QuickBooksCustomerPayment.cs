@@ -208,9 +208,9 @@ namespace FENSALIX.Adapters.QuickBooks
 			Utility.WriteQBXmlNode(doc, request, "TxnDate", Utility.ToQBDate(TransactionDate));
 			// Reference numbers longer than 20 characters are cut to fit the field.
 			Utility.WriteQBXmlNode(doc, request, "RefNumber", Utility.TruncateString(ReferenceNumber, 20));
-			// Always two decimals in invariant-style format, e.g. 12.5 becomes "12.50"; values
+			// Always two decimals in the invariant culture, e.g. 12.5 becomes "12.50"; values
 			// with more places are rounded by the format.
-			Utility.WriteQBXmlNode(doc, request, "TotalAmount", Amount.ToString("0.00"));
+			Utility.WriteQBXmlNode(doc, request, "TotalAmount", Amount.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 			// Online Edition allows a 100 character method name, the desktop edition only 31.
 			Utility.WriteQBXmlRefNode(doc, request, "PaymentMethodRef", Utility.TruncateString(PaymentMethodKey, (isOnlineEdition ? 100 : 31)));
 			// Memo is capped at 4095 characters.
