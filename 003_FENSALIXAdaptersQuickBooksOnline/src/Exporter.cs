@@ -176,8 +176,8 @@ namespace FENSALIX.Adapters.QuickBooksOnline
             foreach (var foundCustomer in customers)
             {
                 // The first active customer whose ResaleNum matches wins, even if its name carries
-                // a suffix.
-                if (foundCustomer.ResaleNum == customer.ResaleNum)
+                // a suffix. Without a ResaleNum the whole name has to match.
+                if (foundCustomer.ResaleNum == customer.ResaleNum && (customer.ResaleNum.Exist() || string.Equals(foundCustomer.DisplayName, customer.DisplayName, StringComparison.CurrentCultureIgnoreCase)))
                 {
                     updatedCustomer = foundCustomer;
                     Tracer.RaiseInfoFormat("FENSALIX.Adapters.QuickBooksOnline", "Customer \"{0}\" already exists in QuickBooks Online as '{1}', customer will not be exported again.", customer.DisplayName, updatedCustomer.DisplayName);
