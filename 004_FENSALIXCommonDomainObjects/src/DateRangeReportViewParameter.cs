@@ -150,6 +150,9 @@ namespace FENSALIX.Common.DomainObjects
 				else
 				{
 					Asserter.Assert(valueArray.Length == 1, "Invalid value passed to DateRangeParameter: " + value);
+					var dateTimeRange = DateTimeRangeFactory.Create(DateRangeType);
+					RawStartDate = dateTimeRange.StartDateTime;
+					RawEndDate = dateTimeRange.EndDateTime;
 				}
 			}
 		}

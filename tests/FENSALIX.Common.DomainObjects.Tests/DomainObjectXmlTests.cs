@@ -62,6 +62,8 @@ namespace FENSALIX.Common.DomainObjects.Tests
         {
             var asOf = (AsOfDateReportViewParameter)ReportViewParameterFactory.Create(5, 7, ReportParameterType.AsOfDate, "As of", 1, true, false, false, "1");
             Assert.Equal(AsOfDateFactory.Create(AsOfDateType.EndOfThisWeek), asOf.RawDate);
+            var range = (DateRangeReportViewParameter)ReportViewParameterFactory.Create(5, 7, ReportParameterType.DateRange, "Dates", 2, true, false, false, "4");
+            Assert.Equal(DateTimeRangeFactory.Create(ReportDateRangeType.ThisMonth).StartDateTime, range.RawStartDate);
         }
 
         // The insured and the claimant vehicle owner share a contact type; each keeps its own
