@@ -237,7 +237,7 @@ namespace FENSALIX.Common.DomainObjects
             // Reads follow the same element order as WriteXml. Optional parts are detected by the
             // current element name, so they must stay in the same relative positions.
             ID = XmlUtility.ReadOptionalElementAsInt64(xmlReader, XmlTag.ID);
-            RepairOrderID = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.RepairOrderID);
+            RepairOrderID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderID);
             Status = XmlUtility.ReadRequiredElementAsEnumName<ReceiptStatus>(xmlReader, XmlTag.Status);
             Source = XmlUtility.ReadRequiredElementAsEnumName<ReceiptSource>(xmlReader, XmlTag.Source);
             // The receipt type is optional. It is recognised only when the reader sits on its root
