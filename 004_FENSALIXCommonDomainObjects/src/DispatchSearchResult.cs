@@ -364,8 +364,8 @@ namespace FENSALIX.Common.DomainObjects
 		/// <summary>
 		/// Elements are read in the same fixed order that WriteXml emits them, so reordering,
 		/// inserting or removing a line here must be matched there, or the reader will meet the
-		/// wrong element. The versionNumber argument is not consulted, so required elements that an
-		/// older writer omits are still read here.
+		/// wrong element. Required elements that an older writer omits are read only for the
+		/// versions that write them.
 		/// </summary>
 		public override void ReadXml(System.Xml.XmlReader xmlReader, int versionNumber)
 		{
@@ -399,15 +399,14 @@ namespace FENSALIX.Common.DomainObjects
 			this.IsOpenShop = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, DispatchSearchResult.XmlTag.IsOpenShop);
 			this.AssignmentID = XmlUtility.ReadOptionalElementAsInt64(xmlReader, DispatchSearchResult.XmlTag.AssignmentID);
 			this.PathwaysWorkfileID = XmlUtility.ReadOptionalElementAsInt64(xmlReader, DispatchSearchResult.XmlTag.PathwaysWorkfileID);
-			// Calls is a required element with no default, so input that omits it fails here.
-			this.Calls = XmlUtility.ReadRequiredElementAsInt32(xmlReader, DispatchSearchResult.XmlTag.Calls);
-			// These last elements are written only for newer versions. Required ones, such as
-			// AllowDispatch and HasMoreResults, are read here unconditionally.
+			this.Calls = versionNumber >= 40 ? XmlUtility.ReadRequiredElementAsInt32(xmlReader, DispatchSearchResult.XmlTag.Calls) : 0;
+			// These last elements are written only for newer versions, and the required ones are
+			// read only for those versions.
 			this.ManualEntryCreatedByUserID = XmlUtility.ReadOptionalElementAsInt32(xmlReader, XmlTag.ManualEntryCreatedByUserID);
-			this.AllowDispatch = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.AllowDispatch);
+			this.AllowDispatch = (versionNumber >= 43) && XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.AllowDispatch);
 			this.AppointmentDateTime = XmlUtility.ReadOptionalElementAsDateTime(xmlReader, XmlTag.AppointmentDateTime);
 			this.IsDrivable = XmlUtility.ReadOptionalElementAsBoolean(xmlReader, XmlTag.IsDrivable);
-			this.HasMoreResults = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.HasMoreResults);
+			this.HasMoreResults = (versionNumber >= 47) && XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.HasMoreResults);
 		}
 
 		/// <summary>
