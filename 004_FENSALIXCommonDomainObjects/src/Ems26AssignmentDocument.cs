@@ -169,16 +169,20 @@ namespace FENSALIX.Common.DomainObjects
             _envelope.WriteXml(xmlWriter);
             xmlWriter.WriteEndElement();
 
-            // Administration, total and vehicle sections have no null check, so writing an
-            // instance that was never read, or was read without these sections, throws a
-            // NullReferenceException.
-            xmlWriter.WriteStartElement("ad1");
-            _adminOne.WriteXml(xmlWriter);
-            xmlWriter.WriteEndElement();
+            // Administration, total and vehicle sections are written only when present.
+            if (_adminOne != null)
+            {
+                xmlWriter.WriteStartElement("ad1");
+                _adminOne.WriteXml(xmlWriter);
+                xmlWriter.WriteEndElement();
+            }
 
-            xmlWriter.WriteStartElement("ad2");
-            _adminTwo.WriteXml(xmlWriter);
-            xmlWriter.WriteEndElement();
+            if (_adminTwo != null)
+            {
+                xmlWriter.WriteStartElement("ad2");
+                _adminTwo.WriteXml(xmlWriter);
+                xmlWriter.WriteEndElement();
+            }
 
             // An empty subtotal list still writes an empty stl element.
             xmlWriter.WriteStartElement("stl");
@@ -186,13 +190,19 @@ namespace FENSALIX.Common.DomainObjects
                 _subTotals[i].WriteXml(xmlWriter);
             xmlWriter.WriteEndElement();
 
-            xmlWriter.WriteStartElement("ttl");
-            _total.WriteXml(xmlWriter);
-            xmlWriter.WriteEndElement();
+            if (_total != null)
+            {
+                xmlWriter.WriteStartElement("ttl");
+                _total.WriteXml(xmlWriter);
+                xmlWriter.WriteEndElement();
+            }
 
-            xmlWriter.WriteStartElement("veh");
-            _vehicle.WriteXml(xmlWriter);
-            xmlWriter.WriteEndElement();
+            if (_vehicle != null)
+            {
+                xmlWriter.WriteStartElement("veh");
+                _vehicle.WriteXml(xmlWriter);
+                xmlWriter.WriteEndElement();
+            }
         }
     }
 }
