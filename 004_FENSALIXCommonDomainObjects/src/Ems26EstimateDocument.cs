@@ -218,8 +218,7 @@ namespace FENSALIX.Common.DomainObjects
                     // TaxProfile stays null when the section has no row.
                     case "pft": xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { _taxProfile = new Ems26TaxProfile(); _taxProfile.ReadXml(xmlReader); xmlReader.ReadEndElement(); }; break;
                     case "stl": { xmlReader.ReadStartElement(); while (xmlReader.Name == "row") { Ems26SubTotal subTotal = new Ems26SubTotal();subTotal.ReadXml(xmlReader);_subTotals.Add(subTotal); }; xmlReader.ReadEndElement(); break; }
-                    // An empty ttl element leaves Total null, which makes WriteXml throw when it
-                    // reaches the ttl section.
+                    // An empty ttl element leaves Total null.
                     case "ttl": { if (xmlReader.IsEmptyElement) xmlReader.Read(); else { xmlReader.ReadStartElement(); _total = new Ems26Total(); _total.ReadXml(xmlReader); xmlReader.ReadEndElement(); }; break; }
                     case "veh": xmlReader.ReadStartElement(); _vehicle = new Ems26Vehicle(); _vehicle.ReadXml(xmlReader); xmlReader.ReadEndElement(); break;
                     // Non-OEM suppliers are appended in document order, and an empty ven section
@@ -245,15 +244,20 @@ namespace FENSALIX.Common.DomainObjects
             _envelope.WriteXml(xmlWriter);
             xmlWriter.WriteEndElement();
 
-            xmlWriter.WriteStartElement("ad1");
-            // AdminOne, AdminTwo, Total and Vehicle are written without a null check, so they must
-            // be set before writing, or this throws.
-            _adminOne.WriteXml(xmlWriter);
-            xmlWriter.WriteEndElement();
+            // AdminOne, AdminTwo and Vehicle are written only when present.
+            if (_adminOne != null)
+            {
+                xmlWriter.WriteStartElement("ad1");
+                _adminOne.WriteXml(xmlWriter);
+                xmlWriter.WriteEndElement();
+            }
 
-            xmlWriter.WriteStartElement("ad2");
-            _adminTwo.WriteXml(xmlWriter);
-            xmlWriter.WriteEndElement();
+            if (_adminTwo != null)
+            {
+                xmlWriter.WriteStartElement("ad2");
+                _adminTwo.WriteXml(xmlWriter);
+                xmlWriter.WriteEndElement();
+            }
 
             xmlWriter.WriteStartElement("lin");
             for (int i = 0; i < _lineItems.Count; i++)
@@ -298,14 +302,17 @@ namespace FENSALIX.Common.DomainObjects
                 _subTotals[i].WriteXml(xmlWriter);
             xmlWriter.WriteEndElement();
 
-            // Total has no null check, even though ReadXml can leave it null for an empty ttl.
+            // An empty ttl is written when there is no total, which ReadXml reads back as null.
             xmlWriter.WriteStartElement("ttl");
-            _total.WriteXml(xmlWriter);
+            if (_total != null) _total.WriteXml(xmlWriter);
             xmlWriter.WriteEndElement();
 
-            xmlWriter.WriteStartElement("veh");
-            _vehicle.WriteXml(xmlWriter);
-            xmlWriter.WriteEndElement();
+            if (_vehicle != null)
+            {
+                xmlWriter.WriteStartElement("veh");
+                _vehicle.WriteXml(xmlWriter);
+                xmlWriter.WriteEndElement();
+            }
 
             xmlWriter.WriteStartElement("ven");
             for (int i = 0; i < _nonOemSuppliers.Count; i++)
