@@ -217,7 +217,7 @@ namespace FENSALIX.Common.DomainObjects
                     // The tax profile section takes the same single-row form as pfo, and
                     // TaxProfile stays null when the section has no row.
                     case "pft": xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { _taxProfile = new Ems26TaxProfile(); _taxProfile.ReadXml(xmlReader); xmlReader.ReadEndElement(); }; break;
-                    case "stl": { xmlReader.ReadStartElement(); while (xmlReader.Name == "row") { Ems26SubTotal subTotal = new Ems26SubTotal();subTotal.ReadXml(xmlReader);_subTotals.Add(subTotal); }; xmlReader.ReadEndElement(); break; }
+                    case "stl": { if (xmlReader.IsEmptyElement) { xmlReader.Read(); break; } xmlReader.ReadStartElement(); while (xmlReader.Name == "row") { Ems26SubTotal subTotal = new Ems26SubTotal();subTotal.ReadXml(xmlReader);_subTotals.Add(subTotal); }; xmlReader.ReadEndElement(); break; }
                     // An empty ttl element leaves Total null.
                     case "ttl": { if (xmlReader.IsEmptyElement) xmlReader.Read(); else { xmlReader.ReadStartElement(); _total = new Ems26Total(); _total.ReadXml(xmlReader); xmlReader.ReadEndElement(); }; break; }
                     case "veh": xmlReader.ReadStartElement(); _vehicle = new Ems26Vehicle(); _vehicle.ReadXml(xmlReader); xmlReader.ReadEndElement(); break;
