@@ -110,8 +110,11 @@ namespace FENSALIX.Common.DomainObjects
                 _locationInformation = null;
             }
             AssignmentNormalizedMessage = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.AssignmentNormalizedMessage);
-            // The duplicate flag is required on read for every result.
-            DuplicateClaimDetected = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.DuplicateClaimDetected);
+            // The duplicate flag is read from version 14 on, as WriteXml writes it.
+            if (versionNumber >= 14)
+            {
+                DuplicateClaimDetected = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.DuplicateClaimDetected);
+            }
             if (xmlReader.Name == AdditionalAssignmentInformation.XmlRootTag)
             {
                 AdditionalAssignmentInformation = (AdditionalAssignmentInformation)new AdditionalAssignmentInformation().ReadFullXml(xmlReader, versionNumber);
