@@ -261,7 +261,10 @@ namespace FENSALIX.Common.DomainObjects
             RepairFacilityID = XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.RepairFacilityID);
             RepairFacilityName = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairFacilityName);
             RecommendedEstimateID = XmlUtility.ReadOptionalElementAsInt64(xmlReader, XmlTag.RecommendedEstimateID);
-            PartPriceChangeExists = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.PartPriceChangeExists);
+            if (versionNumber >= 2)
+            {
+                PartPriceChangeExists = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.PartPriceChangeExists);
+            }
             EstimateID = XmlUtility.ReadOptionalElementAsInt64(xmlReader, XmlTag.EstimateID);
             // Priority carries its own root element and reads itself in full, rather than as a
             // single named value.
@@ -347,8 +350,7 @@ namespace FENSALIX.Common.DomainObjects
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.RepairFacilityID, RepairFacilityID);
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.RepairFacilityName, RepairFacilityName);
             XmlUtility.WriteOptionalElement(xmlWriter, XmlTag.RecommendedEstimateID, RecommendedEstimateID);
-            // PartPriceChangeExists is always read as required, but it is only written from
-            // version 2 upward.
+            // PartPriceChangeExists is written and read only from version 2 upward.
             XmlUtility.WriteRequiredElementVersionXml(xmlWriter, XmlTag.PartPriceChangeExists, versionNumber, 2, PartPriceChangeExists);
             XmlUtility.WriteOptionalElement(xmlWriter, XmlTag.EstimateID, EstimateID);
 
