@@ -128,14 +128,14 @@ namespace FENSALIX.Common.DomainObjects
         }
 
         /// <summary>
-        /// The writers are disposed before the caller gets the stream, so its position and open
-        /// state depend on how SegmentedMemoryStream handles disposal.
+        /// The writers are disposed before the caller gets the stream; the stream writer leaves
+        /// the stream open.
         /// </summary>
         public Stream Serialize(Encoding encoding, uint allocationBufferSize)
         {
             SegmentedMemoryStream memoryStream = new SegmentedMemoryStream(allocationBufferSize);
 
-            using (StreamWriter streamWriter = new StreamWriter(memoryStream, encoding))
+            using (StreamWriter streamWriter = new StreamWriter(memoryStream, encoding, 1024, true))
             {
                 using (XmlWriter xmlWriter = new XmlTextWriter(streamWriter))
                 {
