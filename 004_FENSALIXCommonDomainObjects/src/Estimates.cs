@@ -128,9 +128,9 @@ namespace FENSALIX.Common.DomainObjects
         public Stream Serialize(Encoding encoding, uint allocationBufferSize)
         {
             SegmentedMemoryStream stream = new SegmentedMemoryStream(allocationBufferSize);
-            // The stream is returned from inside the using blocks. Disposing the StreamWriter
-            // closes the returned SegmentedMemoryStream, unless that type survives being closed.
-            using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(stream, encoding))
+            // The stream is returned from inside the using blocks. The StreamWriter leaves the
+            // returned SegmentedMemoryStream open when it is disposed.
+            using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(stream, encoding, 1024, true))
             using (XmlWriter xmlWriter = new XmlTextWriter(streamWriter))
             {
                 try
