@@ -99,6 +99,7 @@ namespace FENSALIX.Framework
                 _fileSystemWatcher.Error -= FileChangedWatcher_Error;
                 _fileSystemWatcher.EnableRaisingEvents = false;
                 _fileSystemWatcher.Dispose();
+                _fileSystemWatcher = null;
 
                 // This blocks the calling thread, usually the watcher's error thread, before the
                 // same path is watched again.
