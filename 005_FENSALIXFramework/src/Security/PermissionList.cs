@@ -78,7 +78,7 @@ namespace FENSALIX.Framework.Security {
 
 
 		public override void ReadXml(XmlReader xmlReader) {
-			// Reads consecutive empty permission elements and stops at the first other name.
+			// Reads consecutive permission elements and stops at the first other name.
 			// Entries add to existing ones.
 			while(xmlReader.Name == XmlTag.PermissionElement) {
 				// Add the permission code
@@ -90,7 +90,8 @@ namespace FENSALIX.Framework.Security {
 				_permissionDictionary.Add(key: permissionCode, value: permissionCode);
 
 				// Skip to the next permission
-				xmlReader.Read();
+				xmlReader.Skip();
+				xmlReader.MoveToContent();
 			}
 
 			// Create internal list of values
