@@ -62,7 +62,7 @@ namespace FENSALIX.Framework.Security {
 
 
 		public override void ReadXml(XmlReader xmlReader) {
-			// Reads consecutive empty location elements and stops at the first other name.
+			// Reads consecutive location elements and stops at the first other name.
 			while(xmlReader.Name == XmlTag.LocationElement) {
 				// Add the location code
 				string locationCode
@@ -73,7 +73,8 @@ namespace FENSALIX.Framework.Security {
 				_locationDictionary.Add(key: locationCode, value: locationCode);
 
 				// Skip to the next location
-				xmlReader.Read();
+				xmlReader.Skip();
+				xmlReader.MoveToContent();
 			}
 
 			// Create internal list of values
