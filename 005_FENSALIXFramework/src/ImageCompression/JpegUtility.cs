@@ -33,8 +33,11 @@ namespace FENSALIX.Framework.ImageCompression
             tempBytes = new byte[rawDataLength];
             
             stream.Position = 0;
-            // A single Read call is taken to fill the buffer; the file length is cast to int.
-            stream.Read(tempBytes, 0, rawDataLength);
+            // Read may return fewer bytes than asked for, so it is repeated until the buffer is
+            // full; the file length is cast to int.
+            int totalRead = 0, read;
+            while (totalRead < rawDataLength && (read = stream.Read(tempBytes, totalRead, rawDataLength - totalRead)) > 0)
+               totalRead += read;
          }
 
          return CreateThumbnail(tempBytes, maximumWidthAndHeight);
@@ -93,7 +96,9 @@ namespace FENSALIX.Framework.ImageCompression
          byte[] rawImageBytes = new byte[byteCount];
 
          stream.Position = 0;
-         stream.Read(rawImageBytes, 0, byteCount);
+         int totalRead = 0, read;
+         while (totalRead < byteCount && (read = stream.Read(rawImageBytes, totalRead, byteCount - totalRead)) > 0)
+            totalRead += read;
 
          return new CompressedJpeg(rawImageBytes, jpegConfiguration);
       }
@@ -117,7 +122,9 @@ namespace FENSALIX.Framework.ImageCompression
             rawImageBytes = new byte[byteCount];
             
             temp.Position = 0;
-            temp.Read(rawImageBytes, 0, byteCount);
+            int totalRead = 0, read;
+            while (totalRead < byteCount && (read = temp.Read(rawImageBytes, totalRead, byteCount - totalRead)) > 0)
+               totalRead += read;
          }
 
          return new CompressedJpeg(rawImageBytes, jpegConfiguration);
