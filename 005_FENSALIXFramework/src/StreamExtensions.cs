@@ -14,8 +14,10 @@ namespace FENSALIX.Framework
             // Read the bytes of the file in
             Byte[] content = new Byte[stream.Length];
             // A single Read call can return fewer bytes than asked for, for example on network
-            // streams, and the Assert then fails.
-            int read = stream.Read(content, 0, content.Length);
+            // streams, so Read is repeated until the buffer is full or the stream ends.
+            int read = 0, count;
+            while (read < content.Length && (count = stream.Read(content, read, content.Length - read)) > 0)
+                read += count;
 
             Asserter.Assert(read == stream.Length, $"Only read [{read}] bytes of a [{stream.Length}] stream.");
 
