@@ -177,6 +177,9 @@ namespace FENSALIX.Framework.Security {
 			using(StreamWriter streamWriter = new StreamWriter(stream: serializedStream, encoding: encoding, bufferSize: 1024, leaveOpen: true)) {
 				using(XmlWriter xmlWriter = new XmlTextWriter(w: streamWriter)) {
 					try {
+						// The declaration names the encoding for Deserialize(Stream)
+						xmlWriter.WriteStartDocument();
+
 						// Start root element
 						xmlWriter.WriteStartElement(localName: tagPersonNameRoot);
 
