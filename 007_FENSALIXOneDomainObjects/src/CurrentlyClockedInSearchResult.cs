@@ -109,8 +109,11 @@ namespace FENSALIX.One.DomainObjects {
 
       RepairOrderNumber = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.RepairOrderNumber);
 
-      // IsLinked is required even when no repair order is present.
-      IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+      // IsLinked is required from version 13 on, matching WriteXml, even when no repair order is
+      // present.
+      if (versionNumber >= 13) {
+        IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+      }
 
       // Priority is present only when a repair order ID was read; WriteXml writes it under the
       // same condition, so the two checks must stay in step.
