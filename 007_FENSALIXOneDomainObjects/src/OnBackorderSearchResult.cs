@@ -81,7 +81,8 @@ namespace FENSALIX.One.DomainObjects
       RepairOrderID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderID);
       RepairOrderItemID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderItemID);
       RepairOrderNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairOrderNumber);
-      IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+      if (versionNumber >= 13)
+        IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
       // PartType travels as its integer ID. Renumbering the enum changes the meaning of existing
       // data.
       PartType = XmlUtility.ReadRequiredElementAsEnumID<PartType>(xmlReader, XmlTag.PartType);
