@@ -140,8 +140,9 @@ namespace FENSALIX.One.DomainObjects
             // next element in the sequence.
             RepairOrderID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderID);
             RepairOrderNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairOrderNumber);
-            // IsLinked is read as required, while WriteXml ties it to format version 13.
-            IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+            // IsLinked is read as required from format version 13 on, matching WriteXml.
+            if (versionNumber >= 13)
+                IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
             // Priority reads its own element at this position between IsLinked and the customer
             // name, and a new instance is built for each read.
             Priority = new RepairOrderPriority().ReadFullXml(xmlReader) as RepairOrderPriority;
