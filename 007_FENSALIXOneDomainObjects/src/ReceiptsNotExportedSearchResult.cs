@@ -111,7 +111,8 @@ namespace FENSALIX.One.DomainObjects
         {  
             RepairOrderID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderID);
             RepairOrderNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairOrderNumber);
-            IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+            if (versionNumber >= 13)
+                IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
 
             InsuranceCompanyName = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.InsuranceCompanyName);
             InsuranceClaimNumber = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.InsuranceClaimNumber);
@@ -134,9 +135,9 @@ namespace FENSALIX.One.DomainObjects
             ReceiptTypeName = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.ReceiptTypeName);
             ReceiptCheckAuthNumber = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.ReceiptCheckAuthNumber);
             ReceiptAmount = XmlUtility.ReadRequiredElementAsDecimal(xmlReader, XmlTag.ReceiptAmount);
-            // Read as required for every versionNumber, while the writer passes the version number
-            // and 19.
-            IsAdjustment = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsAdjustment);
+            // Read only from version 19 on, matching the version number and 19 the writer passes.
+            if (versionNumber >= 19)
+                IsAdjustment = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsAdjustment);
 
             // Tag and property differ: customerPaymentID feeds ReceiptID.
             ReceiptID = XmlUtility.ReadOptionalElementAsInt64(xmlReader, XmlTag.CustomerPaymentID);
