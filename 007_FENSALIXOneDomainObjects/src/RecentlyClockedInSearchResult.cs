@@ -59,7 +59,8 @@ namespace FENSALIX.One.DomainObjects
             AbstractWorker = (AbstractWorker)new AbstractWorker().ReadFullXml(xmlReader);
             RepairOrderID = XmlUtility.ReadOptionalElementAsInt64(xmlReader, XmlTag.RepairOrderID);
             RepairOrderNumber = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.RepairOrderNumber);
-            IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+            if (versionNumber >= (short)SoftwareComponentVersion.Version13)
+                IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
 
             // If we don't read these in SQL we are not going to write them in XML
             if (RepairOrderID.HasValue)
