@@ -101,13 +101,16 @@ namespace FENSALIX.One.DomainObjects
         public override void ReadXml(XmlReader xmlReader, int versionNumber)
         {
             RepairOrderID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderID);
-            PartPriceChangeItemID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.PartPriceChangeItemID);
+            if (versionNumber >= 2)
+                PartPriceChangeItemID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.PartPriceChangeItemID);
             // Source is sent by enum name, not numeric ID, and is optional, so the property stays
             // null when the element is absent.
             PartPriceChangeItemSource = XmlUtility.ReadOptionalElementAsEnumName<FENSALIX.Common.DomainObjects.PartPriceChangeItemSource>(xmlReader, XmlTag.PartPriceChangeItemSource);
             RepairOrderNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairOrderNumber);
-            IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
-            IsNative = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsNative);
+            if (versionNumber >= 13)
+                IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
+            if (versionNumber >= 2)
+                IsNative = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsNative);
             // PartType travels as its numeric enum ID, matching the int cast in WriteXml.
             PartType = XmlUtility.ReadRequiredElementAsEnumID<PartType>(xmlReader, XmlTag.PartType);
             PartNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.PartNumber);
