@@ -151,8 +151,8 @@ namespace FENSALIX.One.DomainObjects
         }
 
         /// <summary>
-        /// hasMoreResults is read as required regardless of versionNumber. Writes, however, pass
-        /// the version check to the helper, so the element's presence depends on that helper.
+        /// hasMoreResults is read only from version 47 on, the same check that writes pass to the
+        /// helper.
         /// </summary>
         public override void ReadXml(XmlReader xmlReader, int versionNumber)
         {
@@ -164,7 +164,8 @@ namespace FENSALIX.One.DomainObjects
             this.StartDate = XmlUtility.ReadRequiredElementAsDateTime(xmlReader, XmlTag.StartDate);
             this.EndDate = XmlUtility.ReadRequiredElementAsDateTime(xmlReader, XmlTag.EndDate);
             this.Timestamp = XmlUtility.ReadRequiredElementAsUInt64(xmlReader, XmlTag.Timestamp);
-            this.HasMoreResults = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.HasMoreResults);
+            if (versionNumber >= 47)
+                this.HasMoreResults = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.HasMoreResults);
         }
 
         public override void WriteXml(XmlWriter xmlWriter, int versionNumber)
