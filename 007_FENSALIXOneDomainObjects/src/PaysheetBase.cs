@@ -295,7 +295,7 @@ namespace FENSALIX.One.DomainObjects
 
 			// Assignment items are added to the existing list, and the list is not cleared first,
 			// so reading into a used instance appends to it.
-			CollectionXmlConverter.ReadFullXml(xmlReader, AssignmentItems, XmlTag.AssignmentItems);
+			CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, AssignmentItems, XmlTag.AssignmentItems);
 
 			// The subclass's own elements come last in the stream, after the assignment items.
 			readXml(xmlReader, versionNumber);
@@ -330,8 +330,8 @@ namespace FENSALIX.One.DomainObjects
 			Asserter.AssertIsNotNull("AbstractWorker", AbstractWorker);
 			AbstractWorker.WriteFullXml(xmlWriter);
 
-			// Assignment items are written with the version number, but the read side uses the
-			// unversioned collection reader.
+			// Assignment items are written with the version number, and the read side uses the
+			// versioned collection reader.
 			CollectionXmlConverter.WriteFullVersionXml(xmlWriter, versionNumber, AssignmentItems, XmlTag.AssignmentItems);
 
 			// The subclass writes its elements last, matching the point where ReadXml calls
