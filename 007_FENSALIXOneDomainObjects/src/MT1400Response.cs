@@ -97,7 +97,7 @@ namespace FENSALIX.One.DomainObjects
             if(xmlReader.Name == XmlTag.FirstUseMasterVendors)
             {
                 FirstUseMasterVendors = new List<MasterVendor>();
-                CollectionXmlConverter.ReadFullXml(xmlReader, FirstUseMasterVendors, XmlTag.FirstUseMasterVendors);
+                CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, FirstUseMasterVendors, XmlTag.FirstUseMasterVendors);
             }
         }
 
