@@ -270,11 +270,11 @@ namespace FENSALIX.One.DomainObjects
                 xmlReader,
                 XmlTag.CustomerFormatUseInsuranceIfExists) ?? false;
 
-            // Repair facilities, accounts and vendors are read with the plain reader, while
+            // Repair facilities and vendors are read with the plain reader, while accounts and
             // payment accounts use the versioned reader.
             CollectionXmlConverter.ReadFullXml(xmlReader, RepairFacilities, XmlTag.RepairFacilities);
 
-            CollectionXmlConverter.ReadFullXml(xmlReader, Accounts, XmlTag.Accounts);
+            CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, Accounts, XmlTag.Accounts);
             CollectionXmlConverter.ReadFullVersionXml(xmlReader, versionNumber, PaymentAccounts, XmlTag.PaymentAccounts);
 
             CollectionXmlConverter.ReadFullXml(xmlReader, Vendors, XmlTag.Vendors);
@@ -369,8 +369,7 @@ namespace FENSALIX.One.DomainObjects
 
             CollectionXmlConverter.WriteFullXml(xmlWriter, RepairFacilities, XmlTag.RepairFacilities);
 
-            // Accounts are written with the versioned writer but read with the plain reader, so
-            // both sides must agree on the layout for each version.
+            // Accounts are written with the versioned writer and read with the versioned reader.
             CollectionXmlConverter.WriteFullVersionXml(xmlWriter, versionNumber, Accounts, XmlTag.Accounts);
             CollectionXmlConverter.WriteFullVersionXml(
                 xmlWriter, versionNumber, PaymentAccounts, XmlTag.PaymentAccounts);
