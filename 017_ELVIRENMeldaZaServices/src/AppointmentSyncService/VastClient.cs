@@ -181,7 +181,8 @@ WHERE estm.[FIRST_NAME]=@FirstName
         {
             DateTime beginTime;
             // An "HH:mm" start time is added to the booking date, e.g. a date with "14:30" gives
-            // 14:30 that day. Any other text falls back to a general parse in the current culture.
+            // 14:30 that day. Any other text falls back to a general parse in the current culture;
+            // a time with no date part lands on the booking date.
             if (DateTime.TryParseExact(item.StartTime, "HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out var startTime))
             {
                 // Throws if Date is null while StartTime is in "HH:mm" form.
@@ -189,12 +190,16 @@ WHERE estm.[FIRST_NAME]=@FirstName
                 beginTime = x.Date.AddHours(startTime.Hour).AddMinutes(startTime.Minute);
                 Log.Debug("Start parsed. {BeginTime} + {StartTime} = {ActualTime}", x.Date, item.StartTime, beginTime);
             }
-            else if (!DateTime.TryParse(item.StartTime, out beginTime))
+            else if (!DateTime.TryParse(item.StartTime, CultureInfo.CurrentCulture, DateTimeStyles.NoCurrentDateDefault, out beginTime))
             {
                 Log.Warning("Could not check in sms since start time ({StartTime}) is not valid", item.StartTime);
                 // An unparsable start time returns an empty string rather than null, so callers
                 // see "not found" without a query being run.
                 return "";
+            }
+            else if (beginTime.Date == DateTime.MinValue.Date)
+            {
+                beginTime = (item.Date ?? DateTime.Today).Date.Add(beginTime.TimeOfDay);
             }
             var p = new
             {
