@@ -639,9 +639,14 @@ namespace ZaldeLor
 
         private string GeneratePassword()
         {
-            // Takes the first ten characters: the five-character prefix plus the first five hex
-            // digits of a new GUID.
-            return $"Bo1@T{Guid.NewGuid()}".Substring(0, 10);
+            // The five-character prefix plus 16 hex digits from a cryptographic random source.
+            var bytes = new byte[8];
+            using (var rng = System.Security.Cryptography.RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(bytes);
+            }
+
+            return "Bo1@T" + BitConverter.ToString(bytes).Replace("-", string.Empty).ToLowerInvariant();
         }
 
         private void StopAutoUpdateRspPasswordTimer()
