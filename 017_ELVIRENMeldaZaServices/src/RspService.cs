@@ -114,8 +114,14 @@ namespace ELVIREN.MeldaZa.Services
 
         private static string GeneratePassword()
         {
-            // Fixed prefix then GUID characters, cut to 10 characters in total.
-            return $"Bo1@T{Guid.NewGuid()}".Substring(0, 10);
+            // Fixed prefix then 16 hex digits from a cryptographic random source.
+            var bytes = new byte[8];
+            using (var rng = System.Security.Cryptography.RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(bytes);
+            }
+
+            return "Bo1@T" + BitConverter.ToString(bytes).Replace("-", string.Empty).ToLowerInvariant();
         }
 
         /// <summary>
