@@ -65,10 +65,12 @@ public class VastRepairOrderRepository : IRepairOrderRepository
                     AND COL_LENGTH('dbo.{nameof(CUSTOMER)}', '{nameof(CUSTOMER.Member_ID_ExpDate)}') IS NOT NULL
             )
             BEGIN
-                UPDATE dbo.{nameof(CUSTOMER)}
+                EXEC sp_executesql N'UPDATE dbo.{nameof(CUSTOMER)}
                 SET {nameof(CUSTOMER.Member_ID_Number)}=@memberNumber
                     ,{nameof(CUSTOMER.Member_ID_ExpDate)}=@expDate
-                WHERE {nameof(CUSTOMER.CUSTOMER_NUMBER)}=@customerNumber
+                WHERE {nameof(CUSTOMER.CUSTOMER_NUMBER)}=@customerNumber'
+                    ,N'@memberNumber nvarchar(max), @expDate nvarchar(max), @customerNumber nvarchar(max)'
+                    ,@memberNumber, @expDate, @customerNumber
             END
             ";
 
@@ -85,10 +87,12 @@ public class VastRepairOrderRepository : IRepairOrderRepository
                     AND COL_LENGTH('dbo.{nameof(ESTMTEHDR)}', '{nameof(ESTMTEHDR.Member_ID_ExpDate)}') IS NOT NULL
             )
             BEGIN
-                UPDATE dbo.{nameof(ESTMTEHDR)}
+                EXEC sp_executesql N'UPDATE dbo.{nameof(ESTMTEHDR)}
                 SET {nameof(ESTMTEHDR.Member_ID_Number)}=@memberNumber
                     ,{nameof(ESTMTEHDR.Member_ID_ExpDate)}=@expDate
-                WHERE {nameof(ESTMTEHDR.ESTIMATE_NUMBER)}=@estimateNumber
+                WHERE {nameof(ESTMTEHDR.ESTIMATE_NUMBER)}=@estimateNumber'
+                    ,N'@memberNumber nvarchar(max), @expDate nvarchar(max), @estimateNumber nvarchar(max)'
+                    ,@memberNumber, @expDate, @estimateNumber
             END
             ";
 
