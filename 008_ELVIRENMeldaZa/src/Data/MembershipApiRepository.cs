@@ -36,9 +36,8 @@ namespace ELVIREN.MeldaZa.Data
 
         public async Task<string> GetMembershipNumber(string firstName, string lastName, string zipCode)
         {
-            // Names are spliced into the URL rather than added as query parameters, so the
-            // caller's values set the query text directly.
-            var request = new RestRequest($"/api/Membership?firstName={firstName}&lastName={lastName}&zipCode={zipCode}");
+            // The values are escaped before they go into the URL.
+            var request = new RestRequest($"/api/Membership?firstName={System.Uri.EscapeDataString(firstName)}&lastName={System.Uri.EscapeDataString(lastName)}&zipCode={System.Uri.EscapeDataString(zipCode)}");
 
             var response = await client.ExecuteGetAsync<string>(request);
 
