@@ -19,13 +19,15 @@ namespace AlriVan.App_Code
             try
             {
                 dtEasyRO = new DataTable();
-                OdbcConnection oConnection = new OdbcConnection(ConnectionString);
-                oConnection.Open();
-                var sql = "SELECT * FROM " + tableName;
-                oConnection.CreateCommand();
-                OdbcCommand oCommand = new OdbcCommand(sql, oConnection);
-                dtEasyRO.Load(oCommand.ExecuteReader());
-                oConnection.Close();
+                using (OdbcConnection oConnection = new OdbcConnection(ConnectionString))
+                {
+                    oConnection.Open();
+                    var sql = "SELECT * FROM " + tableName;
+                    oConnection.CreateCommand();
+                    OdbcCommand oCommand = new OdbcCommand(sql, oConnection);
+                    dtEasyRO.Load(oCommand.ExecuteReader());
+                    oConnection.Close();
+                }
                 return true;
             }
             catch (Exception ex)
