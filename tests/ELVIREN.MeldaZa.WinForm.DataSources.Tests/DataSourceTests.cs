@@ -193,13 +193,7 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
         {
             var folder = _server.Prepare("FENSALIXOne");
             AlriVanSettings.Instance.ConnectionString = WriteCompanyFile(Path.Combine(folder, "shop.qbw"));
-            AlriVanSettings.Instance.DatabaseName = "FENSALIX One";
-            AlriVanSettings.Instance.FilePathVdb3 = Path.Combine(folder, "recall.vdb3");
-            using (var connection = new SQLiteConnection("Data Source=" + AlriVanSettings.Instance.FilePathVdb3))
-            {
-                connection.Open();
-                new SQLiteCommand("CREATE TABLE stdveh3 (VIN TEXT, NAME TEXT); INSERT INTO stdveh3 VALUES ('V1', 'Ann Lee'), ('V2', 'Bob Stone');", connection).ExecuteNonQuery();
-            }
+            WriteVdb3(folder, "");
 
             // This reader takes a plain column list.
             AssertCustomers(Read("[VIN],[NAME]", "stdveh3"), "VIN", "NAME");
@@ -209,28 +203,33 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
         public void FENSALIXOne_reads_a_company_file_without_invoices_and_a_vdb3_of_several_tables()
         {
             var folder = _server.Prepare("FENSALIXOne");
-            AlriVanSettings.Instance.ConnectionString = Path.Combine(folder, "shop.qbw");
-            File.WriteAllText(AlriVanSettings.Instance.ConnectionString, "<QBCompanyFile NextID=\"3\"><CompanyRet><CompanyName>Shop</CompanyName></CompanyRet>"
+            AlriVanSettings.Instance.ConnectionString = WriteCompanyFile(Path.Combine(folder, "shop.qbw"), withInvoice: false);
+            WriteVdb3(folder, "CREATE TABLE recall (VIN TEXT); ");
+
+            AssertCustomers(Read("SELECT [VIN],[NAME]", "stdveh3"), "VIN", "NAME");
+        }
+
+        private static string WriteCompanyFile(string path, bool withInvoice = true)
+        {
+            File.WriteAllText(path, "<QBCompanyFile NextID=\"3\"><CompanyRet><CompanyName>Shop</CompanyName></CompanyRet>"
                 + "<CustomerRet><ListID>1-1</ListID><Name>Ann Lee</Name><IsActive>true</IsActive></CustomerRet>"
-                + "<CustomerRet><ListID>2-1</ListID><Name>Bob Stone</Name><IsActive>true</IsActive></CustomerRet></QBCompanyFile>");
+                + "<CustomerRet><ListID>2-1</ListID><Name>Bob Stone</Name><IsActive>true</IsActive></CustomerRet>"
+                + (withInvoice ? "<InvoiceRet><TxnID>T-1</TxnID><RefNumber>1</RefNumber><CustomerRef><ListID>1-1</ListID></CustomerRef></InvoiceRet>" : "") + "</QBCompanyFile>");
+            return path;
+        }
+
+        /// <summary>
+        /// The FENSALIX One vehicle file: the tables that tablesBefore creates, then stdveh3 with two vehicles.
+        /// </summary>
+        private static void WriteVdb3(string folder, string tablesBefore)
+        {
             AlriVanSettings.Instance.DatabaseName = "FENSALIX One";
             AlriVanSettings.Instance.FilePathVdb3 = Path.Combine(folder, "recall.vdb3");
             using (var connection = new SQLiteConnection("Data Source=" + AlriVanSettings.Instance.FilePathVdb3))
             {
                 connection.Open();
-                new SQLiteCommand("CREATE TABLE recall (VIN TEXT); CREATE TABLE stdveh3 (VIN TEXT, NAME TEXT); INSERT INTO stdveh3 VALUES ('V1', 'Ann Lee'), ('V2', 'Bob Stone');", connection).ExecuteNonQuery();
+                new SQLiteCommand(tablesBefore + "CREATE TABLE stdveh3 (VIN TEXT, NAME TEXT); INSERT INTO stdveh3 VALUES ('V1', 'Ann Lee'), ('V2', 'Bob Stone');", connection).ExecuteNonQuery();
             }
-
-            AssertCustomers(Read("SELECT [VIN],[NAME]", "stdveh3"), "VIN", "NAME");
-        }
-
-        private static string WriteCompanyFile(string path)
-        {
-            File.WriteAllText(path, "<QBCompanyFile NextID=\"3\"><CompanyRet><CompanyName>Shop</CompanyName></CompanyRet>"
-                + "<CustomerRet><ListID>1-1</ListID><Name>Ann Lee</Name><IsActive>true</IsActive></CustomerRet>"
-                + "<CustomerRet><ListID>2-1</ListID><Name>Bob Stone</Name><IsActive>true</IsActive></CustomerRet>"
-                + "<InvoiceRet><TxnID>T-1</TxnID><RefNumber>1</RefNumber><CustomerRef><ListID>1-1</ListID></CustomerRef></InvoiceRet></QBCompanyFile>");
-            return path;
         }
 
         /// <summary>

@@ -74,20 +74,7 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
             AlriVanSettings.Instance.ConnectionString = "Driver=SQLite3;Database=" + file;
 
             DataSourceTests.AssertCustomers(ShopData.GetRecords(AlriVanSettings.Instance, Customers, "CUSTOMER", "Customers"), "CUSTNO", "NAME");
-        }
-
-        [Fact]
-        public void Odbc_columns_listed_with_a_space_after_the_comma_are_all_read()
-        {
-            var folder = _server.Prepare("EasyRO");
-            var file = Path.Combine(folder, "easyro.db");
-            using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + file))
-            {
-                connection.Open();
-                new System.Data.SQLite.SQLiteCommand(Create + "; " + string.Join("; ", Inserts), connection).ExecuteNonQuery();
-            }
-            AlriVanSettings.Instance.ConnectionString = "Driver=SQLite3;Database=" + file;
-
+            // A column list with a space after each comma reads every column too.
             DataSourceTests.AssertCustomers(ShopData.GetRecords(AlriVanSettings.Instance, "SELECT [CUSTNO], [NAME],@BigID FROM CUSTOMER", "CUSTOMER", "Customers"), "CUSTNO", "NAME");
         }
     }

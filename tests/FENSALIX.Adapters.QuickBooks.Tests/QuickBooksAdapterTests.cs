@@ -106,7 +106,7 @@ namespace FENSALIX.Adapters.QuickBooks.Tests
         }
 
         [Fact]
-        public void ExportVendorBill_UnderCommaDecimalCulture_StoresExpenseAmount()
+        public void ExportVendorBill_UnderCommaDecimalCulture_StoresAndReadsBackExpenseAmount()
         {
             var vendorPackage = new AccountingVendorPackage(vendor("Midway Parts"));
             _adapter.ExportVendor(vendorPackage);
@@ -117,21 +117,8 @@ namespace FENSALIX.Adapters.QuickBooks.Tests
             underCommaDecimalCulture(() => _adapter.ExportVendorBill(new AccountingVendorBillPackage(bill, vendorPackage.AccountingVendor, repairOrder)));
 
             Assert.Equal(15.25m, query<QuickBooksVendorBill, BillQueryRequest>(new BillQueryRequest { TxnID = bill.ExternalAccountingID }).Expenses[0].Amount);
-        }
-
-        [Fact]
-        public void StoredBill_ReadUnderCommaDecimalCulture_KeepsAmounts()
-        {
-            var vendorPackage = new AccountingVendorPackage(vendor("Midway Parts"));
-            _adapter.ExportVendor(vendorPackage);
-            var repairOrder = this.repairOrder("Jane Roe Body", "RO230");
-            _adapter.ExportRepairOrder(new AccountingRepairOrderPackage(_group, repairOrder));
-            var bill = this.bill("INV-80", 15.25m);
-            _adapter.ExportVendorBill(new AccountingVendorBillPackage(bill, vendorPackage.AccountingVendor, repairOrder));
-
             QuickBooksVendorBill stored = null;
             underCommaDecimalCulture(() => stored = query<QuickBooksVendorBill, BillQueryRequest>(new BillQueryRequest { TxnID = bill.ExternalAccountingID }));
-
             Assert.Equal(15.25m, stored.Expenses[0].Amount);
         }
 
