@@ -174,7 +174,7 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
 
             var records = Read("", "Customers");
 
-            Assert.Equal(new[] { "Ann", "Bob" }, records.Rows.Cast<DataRow>().Select(r => (string)r["LastName"]));
+            Assert.Equal(new[] { "Lee", "Stone" }, records.Rows.Cast<DataRow>().Select(r => (string)r["LastName"]));
             Assert.All(records.Rows.Cast<DataRow>(), r => Assert.Equal("IL", r["State"]));
             Assert.All(records.Rows.Cast<DataRow>(), r => Assert.Equal("1001", r["BigID"]));
         }

@@ -31,10 +31,13 @@ namespace AlriVan.App_Code
 
             DataRow dr = default(DataRow);
 
-            FileStream fs = File.Open(FilePath, FileMode.Open, FileAccess.Read);
-            IExcelDataReader excelReader = ExcelReaderFactory.CreateBinaryReader(fs);
-            var result = excelReader.AsDataSet();
-            DataTable tempDatatable = result.Tables[0];
+            DataTable tempDatatable;
+            using (FileStream fs = File.Open(FilePath, FileMode.Open, FileAccess.Read))
+            using (IExcelDataReader excelReader = ExcelReaderFactory.CreateBinaryReader(fs))
+            {
+                var result = excelReader.AsDataSet();
+                tempDatatable = result.Tables[0];
+            }
             // A blank row is appended so that the look-ahead at i+1 always exists for the last
             // real row. The loop stops at Count-2 to leave it out.
             DataRow temp = tempDatatable.NewRow();
@@ -52,12 +55,12 @@ namespace AlriVan.App_Code
                         var arr = tempDatatable.Rows[i]["Column0"].ToString().Split(',');
 
                         // A name like "Smith,John" is split into two parts. Note that arr[0] goes
-                        // to FirstName and arr[1] to LastName. Any other comma count keeps the
+                        // to LastName and arr[1] to FirstName. Any other comma count keeps the
                         // whole text in FirstName.
                         if (arr.Length > 0 && arr.Length == 2)
                         {
-                            dr["FirstName"] = arr[0];
-                            dr["LastName"] = arr[1];
+                            dr["LastName"] = arr[0];
+                            dr["FirstName"] = arr[1];
                         }
                         else
                         {
