@@ -124,6 +124,10 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
             File.WriteAllText(AlriVanSettings.Instance.ConnectionString, "\"CUSTNO\",\"NAME\"\nC1,\"Ann Lee\"\nC2,Bob Stone\n");
 
             AssertCustomers(Read("", "customers"), "CUSTNO", "NAME");
+
+            // A space after a comma, before a quoted header name.
+            File.WriteAllText(AlriVanSettings.Instance.ConnectionString, "\"CUSTNO\", \"NAME\"\nC1,\"Ann Lee\"\nC2,Bob Stone\n");
+            AssertCustomers(Read("", "customers"), "CUSTNO", "NAME");
         }
 
         [Fact]

@@ -57,7 +57,7 @@ namespace AlriVan.App_Code
                             columns = columnValue;
                             foreach (String column in columns)
                             {
-                                DataColumn dc = new DataColumn(column.Trim('"').Trim().Replace(" ", String.Empty), typeof(String)) { DefaultValue = String.Empty };
+                                DataColumn dc = new DataColumn(column.Replace(" ", String.Empty).Trim('"').Trim(), typeof(String)) { DefaultValue = String.Empty };
                                 dtShopPro.Columns.Add(dc);
                             }
                         }
