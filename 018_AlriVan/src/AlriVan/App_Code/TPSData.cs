@@ -134,11 +134,12 @@ namespace AlriVan.App_Code
                             RedirectStandardOutput = true
                         };
                         var process = System.Diagnostics.Process.Start(processInfo);
+                        var errorTask = process.StandardError.ReadToEndAsync();
                         // Waits at most one second; ReadToEnd then blocks until the tool closes
                         // its output streams.
                         process.WaitForExit(1000);
                         var output = process.StandardOutput.ReadToEnd();
-                        var error = process.StandardError.ReadToEnd();
+                        var error = errorTask.Result;
                         var exitCode = process.ExitCode;
                         process.Close();
                     }
