@@ -59,11 +59,9 @@ namespace AlriVan.App_Code
 
                 blogDocuments.ForEach(document =>
                 {
-                    // Only the first ObjectId(...) wrapper is unwrapped, so the JSON text can be
+                    // Every ObjectId(...) and ISODate(...) wrapper is unwrapped, so the JSON text can be
                     // parsed by JArray.
-                    var input = System.Text.RegularExpressions.Regex.Match(document.ToJson(), @"ObjectId\(([^\)]*)\)").Value;
-                    var output = input.Replace("ObjectId(", string.Empty).Replace(")", string.Empty);
-                    var s = document.ToJson().Replace(input, output);
+                    var s = System.Text.RegularExpressions.Regex.Replace(document.ToJson(), @"(?:ObjectId|ISODate)\(([^\)]*)\)", "$1");
                     s = "[" + s + "]";
                     JArray array = JArray.Parse(s);
 
