@@ -58,6 +58,7 @@ public static class CommonExtensions
         try
         {
             var cacheJson = JsonConvert.SerializeObject(_commonDict);
+            Directory.CreateDirectory(Path.GetDirectoryName(cachePath));
             File.WriteAllText(cachePath, cacheJson);
             // Cleared only after a successful write, so a failed save is tried again on the next
             // call.
