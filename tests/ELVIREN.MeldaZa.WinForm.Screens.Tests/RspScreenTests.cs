@@ -104,10 +104,18 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
                 Screen.Call(form, "btnrspnext_Click", form, EventArgs.Empty);
                 Assert.Equal("Ann Lee", Screen.Get<Label>(form, "lblMatchRecordValue").Text);
                 Screen.AnsweringDialogs(form, DialogResult.OK, () => Screen.Call(form, "btnUpdate_Click", form, EventArgs.Empty));
+
+                // Once arrived, an update whose shop record has no first name keeps the portal's.
+                Screen.Get<TextBox>(form, "txtsmsfirstname").Text = "";
+                complete.Checked = false;
+                Screen.Get<CheckBox>(form, "chkRSPUpdate").Checked = false;
+                Screen.Get<CheckBox>(form, "chkRSPUpdate").Checked = true;
+                Screen.AnsweringDialogs(form, DialogResult.OK, () => Screen.Call(form, "btnUpdate_Click", form, EventArgs.Empty));
             }
 
             // A referred order is first set arrived, with the shop's RO number and category.
             var order = RspClient.Instance.GetOrderById("100001");
+            Assert.Equal("Ann", order.Member.FirstName);
             Assert.Equal("RO-55", order.OrderNumber);
             Assert.Equal("In Progress", order.Status.Status);
             Assert.Equal(0, Common.AllUpdateDataTable.Rows.Count);

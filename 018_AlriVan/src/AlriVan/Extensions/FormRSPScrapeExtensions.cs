@@ -319,10 +319,10 @@ namespace AlriVan.Extensions
                         order.Member.Email = email;
 
                     if (!complete || string.IsNullOrEmpty(order.Member.FirstName))
-                        order.Member.FirstName = firstName ?? firstName2;
+                        order.Member.FirstName = string.IsNullOrEmpty(firstName) ? firstName2 : firstName;
 
                     if (!complete || string.IsNullOrEmpty(order.Member.LastName))
-                        order.Member.LastName = lastName ?? lastName2;
+                        order.Member.LastName = string.IsNullOrEmpty(lastName) ? lastName2 : lastName;
 
                     order.Vehicle.Vin = vin;
                     order.Vehicle.Make = aCESMake;
