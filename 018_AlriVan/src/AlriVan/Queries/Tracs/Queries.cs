@@ -22,7 +22,10 @@ LEFT JOIN [dbo].[Phones] p ON [p].[CustomerId] = [c].[CustomerId]
 LEFT JOIN [dbo].[Emails] e ON [e].[CustomerId] = [c].[CustomerId]
 LEFT JOIN [dbo].[Addresses] a ON [a].[AddressId] = [c].[HomeAddress_AddressId]
 LEFT JOIN [dbo].[Vehicles] v ON [v].[CustomerId] = [c].[CustomerId]
-WHERE [c].[LastName] LIKE '%' + ISNULL(@AppLastName, '') + '%'
+WHERE (
+		LEN(ISNULL(@AppLastName, '')) > 0
+		AND [c].[LastName] LIKE '%' + ISNULL(@AppLastName, '') + '%'
+		)
 	OR (
 		LEN(ISNULL(@phone2, '')) > 6
 		AND dbo.udf_GetNumeric(ISNULL([p].[PhoneNumber], '')) = ISNULL(@phone2, '')
@@ -46,7 +49,10 @@ FROM [dbo].[Customers] c
 LEFT JOIN [dbo].[Phones] p ON [p].[CustomerId] = [c].[CustomerId]
 LEFT JOIN [dbo].[Emails] e ON [e].[CustomerId] = [c].[CustomerId]
 LEFT JOIN [dbo].[Addresses] a ON [a].[AddressId] = [c].[HomeAddress_AddressId]
-WHERE [c].[LastName] LIKE '%' + ISNULL(@AppLastName, '') + '%'
+WHERE (
+		LEN(ISNULL(@AppLastName, '')) > 0
+		AND [c].[LastName] LIKE '%' + ISNULL(@AppLastName, '') + '%'
+		)
 	OR (
 		LEN(ISNULL(@phone2, '')) > 6
 		AND dbo.udf_GetNumeric(ISNULL([p].[PhoneNumber], '')) = ISNULL(@phone2, '')
