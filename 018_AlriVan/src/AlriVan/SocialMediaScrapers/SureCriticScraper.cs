@@ -142,9 +142,9 @@ namespace AlriVan.SocialMediaScrapers
                     var comments = review.SelectSingleNode(@".//div[contains(@class, 'row')]/span")?.InnerText;
                     // The star image title is read as "rating/scale". For "4.5/5", value[0] is
                     // "4.5" and value[1] is "5". If the image is missing, "0/0" is used.
-                    var value = Regex.Matches(review.SelectSingleNode(@".//div[contains(@class, 'star-rating-lg')]/span/img")?.GetAttributeValue("title", "0/0"), @"[0-9.]+");
-                    var ratingText = value[0].Value;
-                    var scaleText = value[1].Value;
+                    var value = Regex.Matches(review.SelectSingleNode(@".//div[contains(@class, 'star-rating-lg')]/span/img")?.GetAttributeValue("title", "0/0") ?? "0/0", @"[0-9.]+");
+                    var ratingText = value.Count > 0 ? value[0].Value : "0";
+                    var scaleText = value.Count > 1 ? value[1].Value : "0";
 
                     yield return new InsertSureCriticRecordRequest
                     {
