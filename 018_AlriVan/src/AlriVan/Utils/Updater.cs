@@ -45,10 +45,10 @@ namespace AlriVan.Utils
             string logFile = Path.GetTempFileName();
             var processInfo = new ProcessStartInfo()
             {
-                UseShellExecute = false,//normal setting is true which does not expect output from redirect. So set UseShellExecute = false. It will then start command line process directly to capture the output.
+                UseShellExecute = true,//shell execute is required for the "runas" verb to request elevation. Installer output is captured through the log file instead.
                 CreateNoWindow = true,//important to add this option . without this, you will get a black cmd for fraction of second
-                RedirectStandardOutput = true, //redirect the output ,so that u can get it in your application
-                RedirectStandardError = true,
+                RedirectStandardOutput = false, //redirection is not available with shell execute; output goes to the log file
+                RedirectStandardError = false,
                 WindowStyle = ProcessWindowStyle.Hidden,
                 FileName = "msiexec",
                 Arguments = "/i \"" + filepath + "\" /quiet /norestart /log \"" + logFile + "\"",
