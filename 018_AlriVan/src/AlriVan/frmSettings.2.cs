@@ -389,12 +389,14 @@ namespace AlriVan
                 // open can fail when its .dbc cannot be found. An exception from FreeFoxTable
                 // reaches the outer catch.
                 FreeFoxTable(filePath);
-                // The connection is opened only as a test and is never closed or disposed here.
+                // The connection is opened only as a test and is released right after it opens.
                 OleDbConnection Myconnection;
                 try
                 {
                     Myconnection = new OleDbConnection(connstring);
                     Myconnection.Open();
+                    Myconnection.Close();
+                    Myconnection.Dispose();
                     IsConnection = true;
                     AlriVanSettings.Instance.ConnectionString = connstring;
                     if (isSuccessfullMessageShow)
