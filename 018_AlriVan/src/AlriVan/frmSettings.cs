@@ -25,7 +25,7 @@ namespace AlriVan
         /// Runs the whole save: checks connectivity, tests the source for the selected shop system,
         /// confirms the account's location, writes settings and tells the background service to
         /// reload. Early returns inside the try skip the final Save at the bottom. Paths that
-        /// finish the try or land in the catch reach it.
+        /// finish the try reach it; the catch returns before it.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
@@ -640,11 +640,11 @@ namespace AlriVan
                     Common.ErrorLog("btnSave_Click: " + ex.Message.ToString(), cmbAppName.Text, txtAccountId.Text);
                 else
                     PrintNoInterNetMessage();
+                MessageBox.Show("Settings could not be saved: " + ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
-            // Runs after the try finishes or the catch logs, so values already assigned to the
-            // settings are persisted even when a later step threw. Returns inside the try skip
-            // this line.
+            // Runs after the try finishes. Returns inside the try and the catch skip this line.
             AlriVanSettings.Instance.Save();
         }
         /// <summary>
@@ -691,11 +691,11 @@ namespace AlriVan
         /// </summary>
         private string GetConnectionString()
         {
-            // When ticked, the text is taken whole from the file connection-string box, not the
-            // server box, and only normalised by the builder.
+            // When ticked, the text is taken whole from the server box and only normalised by
+            // the builder.
             if (chkConnectionString.Checked)
             {
-                var connectionString = new SqlConnectionStringBuilder(txtFilePathConn.Text);
+                var connectionString = new SqlConnectionStringBuilder(txtServer.Text);
                 return connectionString.ConnectionString;
             }
             else
