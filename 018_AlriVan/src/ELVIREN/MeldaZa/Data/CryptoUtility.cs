@@ -282,12 +282,19 @@ namespace ELVIREN.MeldaZa.Data
         /// <returns></returns>
         public static String ToString(SecureString secureString)
         {
+            IntPtr bstrPtr = IntPtr.Zero;
             try
             {
-                return Marshal.PtrToStringBSTR(Marshal.SecureStringToBSTR(secureString));    
+                bstrPtr = Marshal.SecureStringToBSTR(secureString);
+                return Marshal.PtrToStringBSTR(bstrPtr);
             }catch(Exception ex)
             {
                 throw new FENSALIXException("Error decrypting a secure string.", ex);
+            }
+            finally
+            {
+                if (bstrPtr != IntPtr.Zero)
+                    Marshal.ZeroFreeBSTR(bstrPtr);
             }
         }
         /// <summary>
@@ -319,15 +326,21 @@ namespace ELVIREN.MeldaZa.Data
         public static SecureStringBuilder ToSecureStringBuilder(SecureString secureString)
         {
 
+            IntPtr valuePtr = IntPtr.Zero;
             try
             {
                 StringBuilder stringBuilder = new StringBuilder(secureString.Length);   
-                IntPtr valuePtr = Marshal.SecureStringToBSTR(secureString);
+                valuePtr = Marshal.SecureStringToBSTR(secureString);
                 stringBuilder.Append(Marshal.PtrToStringBSTR(valuePtr));
                 return new SecureStringBuilder(stringBuilder);    
             }catch(Exception ex)
             {
                 throw new FENSALIXException("Error decrypting a secure string.", ex);
+            }
+            finally
+            {
+                if (valuePtr != IntPtr.Zero)
+                    Marshal.ZeroFreeBSTR(valuePtr);
             }
         }
     }
