@@ -83,6 +83,7 @@ namespace FENSALIX.Adapters.QuickBooks
 		{
 			if (doc.GetElementsByTagName(nodeName).Count > 0)
 			{
+				doc = (XmlElement)doc.GetElementsByTagName(nodeName)[0];
 				this.Addr1 = Utility.ReadQBXmlNode(doc, "Addr1");
 				this.Addr2 = Utility.ReadQBXmlNode(doc, "Addr2");
 				this.Addr3 = Utility.ReadQBXmlNode(doc, "Addr3");
