@@ -26,7 +26,7 @@ namespace FENSALIX.Adapters.QuickBooks
             doc.AppendChild(doc.CreateXmlDeclaration("1.0", null, null));
             // The version goes out in the decimal's own string form, e.g. 13.0M gives
             // version="13.0".
-            doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString() + "\""));
+            doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\""));
 
             //root
             XmlElement parentElm = doc.CreateElement("QBXML");
