@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace FENSALIX.Adapters.QuickBooks
@@ -129,9 +130,9 @@ namespace FENSALIX.Adapters.QuickBooks
 
 			// Add the prolog.
 			doc.AppendChild(doc.CreateXmlDeclaration("1.0", null, null));
-			// The version uses the decimal's current-culture ToString, so 13.0 is written as
+			// The version uses the decimal's invariant-culture ToString, so 13.0 is written as
 			// version="13.0".
-			doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString() + "\""));
+			doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString(CultureInfo.InvariantCulture) + "\""));
 
 			// Add the envelope.
 			XmlElement outer = doc.CreateElement("QBXML");
@@ -247,7 +248,7 @@ namespace FENSALIX.Adapters.QuickBooks
 
 			// Add the prolog.
 			doc.AppendChild(doc.CreateXmlDeclaration("1.0", null, null));
-			doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString() + "\""));
+			doc.AppendChild(doc.CreateProcessingInstruction("qbxml", "version=\"" + qbXmlVersion.ToString(CultureInfo.InvariantCulture) + "\""));
 
 			// Add the envelope.
 			XmlElement outer = doc.CreateElement("QBXML");
