@@ -764,7 +764,7 @@ namespace FENSALIX.Adapters.QuickBooks
 				}
 				count1 += line1.Amount;
 			}
-			var count2 = (decimal)invoice2.InvoiceLines.Where(x => !x.IsSalesTax).Sum(line2 => line2.Amount);
+			var count2 = invoice2.InvoiceLines.Where(x => !x.IsSalesTax).Sum(line2 => line2.Amount);
 			return count1 == count2;
 		}
 
@@ -795,7 +795,7 @@ namespace FENSALIX.Adapters.QuickBooks
 				}
 				count1 += line1.Amount;
 			}
-			var count2 = (decimal)creditMemo2.CreditMemoLineItems.Where(x => !x.IsSalesTax).Sum(line2 => line2.Amount);
+			var count2 = creditMemo2.CreditMemoLineItems.Where(x => !x.IsSalesTax).Sum(line2 => line2.Amount);
 			return count1 == count2;
 		}
 	}
