@@ -752,7 +752,7 @@ namespace FENSALIX.Adapters.QuickBooks
 				return false;
 			}
 
-			var count1 = 0m;
+			var total1 = 0m;
 			foreach (var line1 in invoice1.InvoiceLines.Where(x => !x.IsSalesTax))
 			{
 				var id = line1.ItemKey.Trim();
@@ -762,10 +762,10 @@ namespace FENSALIX.Adapters.QuickBooks
 				{
 					return false;
 				}
-				count1 += line1.Amount;
+				total1 += line1.Amount;
 			}
-			var count2 = invoice2.InvoiceLines.Where(x => !x.IsSalesTax).Sum(line2 => line2.Amount);
-			return count1 == count2;
+			var total2 = invoice2.InvoiceLines.Where(x => !x.IsSalesTax).Sum(line2 => line2.Amount);
+			return total1 == total2;
 		}
 
 		/// <summary>
@@ -783,7 +783,7 @@ namespace FENSALIX.Adapters.QuickBooks
 				return false;
 			}
 
-			var count1 = 0m;
+			var total1 = 0m;
 			foreach (var line1 in creditMemo1.CreditMemoLineItems.Where(x => !x.IsSalesTax))
 			{
 				var id = line1.ItemKey.Trim();
@@ -793,10 +793,10 @@ namespace FENSALIX.Adapters.QuickBooks
 				{
 					return false;
 				}
-				count1 += line1.Amount;
+				total1 += line1.Amount;
 			}
-			var count2 = creditMemo2.CreditMemoLineItems.Where(x => !x.IsSalesTax).Sum(line2 => line2.Amount);
-			return count1 == count2;
+			var total2 = creditMemo2.CreditMemoLineItems.Where(x => !x.IsSalesTax).Sum(line2 => line2.Amount);
+			return total1 == total2;
 		}
 	}
 }
