@@ -281,8 +281,7 @@ namespace FENSALIX.Adapters.QuickBooks
 			XmlElement xrq = WriteQBXmlNode(doc, msgs, rqTag, string.Empty);
 			xrq.SetAttribute("requestID", requestID.ToString());
 
-			XmlElement xe = WriteQBXmlNode(doc, xrq, tag, string.Empty);
-			return xe;
+			return WriteQBXmlNode(doc, xrq, tag, string.Empty);
 		}
 
 		public static XmlElement WriteQBXmlResponseHeader(XmlDocument doc, int requestID, int statusCode,
@@ -301,8 +300,7 @@ namespace FENSALIX.Adapters.QuickBooks
 			xrs.SetAttribute("statusSeverity", statusSeverity);
 			xrs.SetAttribute("statusMessage", statusMessage);
 
-			XmlElement xe = WriteQBXmlNode(doc, xrs, tag, string.Empty);
-			return xe;
+			return WriteQBXmlNode(doc, xrs, tag, string.Empty);
 		}
 	}
 }

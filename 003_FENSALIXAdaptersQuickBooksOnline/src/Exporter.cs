@@ -648,8 +648,7 @@ namespace FENSALIX.Adapters.QuickBooksOnline
         /// </summary>
         internal List<Vendor> ImportVendors()
         {
-            var allVendors = Connection.QueryMoreThan100Records<Vendor>("vendor", "where Active = true");
-            return allVendors;
+            return Connection.QueryMoreThan100Records<Vendor>("vendor", "where Active = true");
         }
 
         /// <summary>
