@@ -16,8 +16,8 @@ namespace FENSALIX.Adapters.QuickBooksOnline
 {
     internal class ConnectionContext : IDisposable
     {
-        private static readonly string CustomerKey = setting("ConsumerKey", "YOUR_CONSUMER_KEY");
-        private static readonly string CustomerSecret = setting("ConsumerSecret", "YOUR_CONSUMER_SECRET");
+        private static readonly string ConsumerKey = setting("ConsumerKey", "YOUR_CONSUMER_KEY");
+        private static readonly string ConsumerSecret = setting("ConsumerSecret", "YOUR_CONSUMER_SECRET");
 
         private static readonly string IntuitOauthBaseUrl = setting("OauthBaseUrl", "http://127.0.0.1:8731/oauth/v1");
         private static readonly string IntuitOauthRequestTokenUrl = setting("OauthRequestTokenUrl", "http://127.0.0.1:8731/oauth/v1/get_request_token");
@@ -98,8 +98,8 @@ namespace FENSALIX.Adapters.QuickBooksOnline
 
                 var tokenManager = new InMemoryTokenManager
                 {
-                    ConsumerKey = CustomerKey,
-                    ConsumerSecret = CustomerSecret
+                    ConsumerKey = ConsumerKey,
+                    ConsumerSecret = ConsumerSecret
                 };
 
                 _consumer = new DesktopConsumer(description, tokenManager);
