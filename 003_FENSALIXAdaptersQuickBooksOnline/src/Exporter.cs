@@ -15,7 +15,7 @@ namespace FENSALIX.Adapters.QuickBooksOnline
     {
         // QBO actually allows only 10 duplicate attempts, but we are using customer names & sales transaction name-to-invoice#'s as a workaround to the duplicate name problem in QBO
         // so we have to account for more than 10 numeric suffixing problems, a workaround to our workaround
-        // Why QBO has a weird name duplicate restriction baffles me, mentioned in CRM 3325.
+        // Why QBO has a weird name duplicate restriction baffles me.
         private const int EXPORT_CUSTOMER_ATTEMPTS = 99;
 
         // same deal here, QBO has a weird vendor duplication name validation issue
