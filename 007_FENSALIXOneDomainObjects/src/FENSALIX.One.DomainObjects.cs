@@ -43,19 +43,19 @@ namespace FENSALIX.One.DomainObjects
             : this()
         {
             // Fails before any property is set, so a rejected request is never left half built.
-            FENSALIX.Framework.Asserter.AssertIsNotNull("vendor", (object)vendor);
+            FENSALIX.Framework.Asserter.AssertIsNotNull("vendor", vendor);
             RepairFacilityID = repairFacilityID; Vendor = vendor; UpdatePreferredVendors = updatePreferredVendors;
             // The items are copied into this object's own list, so adding to or removing from the
             // caller's list later does not change this request. The items themselves are shared,
             // not cloned.
-            if (preferredVendorDetails != null && System.Linq.Enumerable.Any<FENSALIX.Common.DomainObjects.RepairFacilityPreferredVendorDetail>((System.Collections.Generic.IEnumerable<FENSALIX.Common.DomainObjects.RepairFacilityPreferredVendorDetail>)preferredVendorDetails))
+            if (preferredVendorDetails != null && System.Linq.Enumerable.Any<FENSALIX.Common.DomainObjects.RepairFacilityPreferredVendorDetail>(preferredVendorDetails))
             {
-                PreferredVendorDetails.AddRange((System.Collections.Generic.IEnumerable<FENSALIX.Common.DomainObjects.RepairFacilityPreferredVendorDetail>)preferredVendorDetails);
+                PreferredVendorDetails.AddRange(preferredVendorDetails);
             }
             UpdateRepairFacilityVendors = updateRepairFacilityVendors;
-            if (repairFacilityVendors != null && System.Linq.Enumerable.Any<FENSALIX.Common.DomainObjects.RepairFacilityVendor>((System.Collections.Generic.IEnumerable<FENSALIX.Common.DomainObjects.RepairFacilityVendor>)repairFacilityVendors))
+            if (repairFacilityVendors != null && System.Linq.Enumerable.Any<FENSALIX.Common.DomainObjects.RepairFacilityVendor>(repairFacilityVendors))
             {
-                RepairFacilityVendors.AddRange((System.Collections.Generic.IEnumerable<FENSALIX.Common.DomainObjects.RepairFacilityVendor>)repairFacilityVendors);
+                RepairFacilityVendors.AddRange(repairFacilityVendors);
             }
         }
 

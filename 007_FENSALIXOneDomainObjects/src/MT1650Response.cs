@@ -115,9 +115,9 @@ namespace FENSALIX.One.DomainObjects
         /// <param name="xmlWriter"> the XmlWriter to write to </param>
         public override void WriteXml(XmlWriter xmlWriter)
         {
-            // The cast to System.Enum selects the overload that writes the enum name, which pairs
-            // with the name-based read in ReadXml.
-            XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.Result, (System.Enum)_result);
+            // The result is written by its enum name, which pairs with the name-based read in
+            // ReadXml.
+            XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.Result, _result);
             // The history entries collection is written after the result element, the same order
             // ReadXml expects.
             CollectionXmlConverter.WriteFullXml(xmlWriter, _historyEntries, XmlTag.HistoryEntries);
