@@ -74,7 +74,7 @@ namespace FENSALIX.One.DomainObjects
         {
             RepairOrderID = XmlUtility.ReadRequiredElementAsInt64(xmlReader, XmlTag.RepairOrderID);
 
-            IncludeFooter = XmlUtility.ReadOptionalElementAsInt32(xmlReader, XmlTag.IncludeFooter) ?? 0;
+            IncludeFooter = XmlUtility.ReadOptionalElementAsInt32(xmlReader, XmlTag.IncludeFooter) ?? Constants.NoFooters;
             RepairOrderRequired = XmlUtility.ReadOptionalElementAsBoolean(xmlReader, XmlTag.RepairOrderRequired) ?? true;
         }
 
