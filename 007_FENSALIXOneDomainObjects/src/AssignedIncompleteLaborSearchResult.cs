@@ -96,7 +96,7 @@ namespace FENSALIX.One.DomainObjects {
 
       // Read only from version 13 on, matching the version-aware writer with 13 as the version
       // argument.
-      if (versionNumber >= 13) {
+      if (versionNumber >= (short)SoftwareComponentVersion.Version13) {
         IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
       }
 
@@ -141,7 +141,7 @@ namespace FENSALIX.One.DomainObjects {
 
       // IsLinked goes through the version-aware writer with 13 as the version argument, like the
       // other search results.
-      XmlUtility.WriteRequiredElementVersionXml(xmlWriter, XmlTag.IsLinked, versionNumber, 13, IsLinked);
+      XmlUtility.WriteRequiredElementVersionXml(xmlWriter, XmlTag.IsLinked, versionNumber, (short)SoftwareComponentVersion.Version13, IsLinked);
 
       AbstractWorker.WriteFullXml(xmlWriter);
       LaborAccount.WriteFullXml(xmlWriter, versionNumber);

@@ -111,7 +111,7 @@ namespace FENSALIX.One.DomainObjects {
 
       // IsLinked is required from version 13 on, matching WriteXml, even when no repair order is
       // present.
-      if (versionNumber >= 13) {
+      if (versionNumber >= (short)SoftwareComponentVersion.Version13) {
         IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
       }
 
@@ -158,7 +158,7 @@ namespace FENSALIX.One.DomainObjects {
 
       XmlUtility.WriteOptionalElement(xmlWriter, XmlTag.RepairOrderNumber, RepairOrderNumber);
 
-      XmlUtility.WriteRequiredElementVersionXml(xmlWriter, XmlTag.IsLinked, versionNumber, 13, IsLinked);
+      XmlUtility.WriteRequiredElementVersionXml(xmlWriter, XmlTag.IsLinked, versionNumber, (short)SoftwareComponentVersion.Version13, IsLinked);
 
       // With a repair order ID set, Priority must be non-null, otherwise this call throws.
       if (RepairOrderID.HasValue) {

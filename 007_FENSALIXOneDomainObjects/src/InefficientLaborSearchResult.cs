@@ -84,7 +84,7 @@ namespace FENSALIX.One.DomainObjects {
       RepairOrderNumber = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.RepairOrderNumber);
 
       // IsLinked is only present from version 13 on, matching the version-aware writer in WriteXml.
-      if (versionNumber >= 13) {
+      if (versionNumber >= (short)SoftwareComponentVersion.Version13) {
         IsLinked = XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.IsLinked);
       }
 
@@ -125,7 +125,7 @@ namespace FENSALIX.One.DomainObjects {
 
       // The IsLinked element is written through a version-aware helper with 13 as the version
       // argument, unlike the other required elements.
-      XmlUtility.WriteRequiredElementVersionXml(xmlWriter, XmlTag.IsLinked, versionNumber, 13, IsLinked);
+      XmlUtility.WriteRequiredElementVersionXml(xmlWriter, XmlTag.IsLinked, versionNumber, (short)SoftwareComponentVersion.Version13, IsLinked);
 
       // AbstractWorker, LaborAccount and Priority must be non-null before writing; there is no
       // null check here.
