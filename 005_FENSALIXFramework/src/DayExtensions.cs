@@ -83,8 +83,7 @@ namespace FENSALIX.Framework
 			if (daysUntilNextDay <= 0)
 				daysUntilNextDay += 7;
 			
-			DateTime nextDate = current.AddDays(daysUntilNextDay);
-			return nextDate;
+			return current.AddDays(daysUntilNextDay);
 		}
 
 		public static string ToMessageDateTimeString(this DateTime dateTime)

@@ -146,8 +146,7 @@ namespace FENSALIX.Framework
 				// The serializer is built for DestinationType, so its root name and namespace must
 				// match those written for the same contract type.
 				DataContractSerializer ser = new DataContractSerializer(typeof(DestinationType));
-				DestinationType obj = (DestinationType)ser.ReadObject(reader);
-				return obj;
+				return (DestinationType)ser.ReadObject(reader);
 			}
 		}
 		#endregion

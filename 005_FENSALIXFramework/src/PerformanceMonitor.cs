@@ -22,9 +22,7 @@ namespace FENSALIX.Framework
 
 		public static object EndFunctionTimer()
 		{
-			object logOutput = Invoke("EndFunctionTimer");
-
-			return logOutput;
+			return Invoke("EndFunctionTimer");
 		}
 		#endregion
 
@@ -78,9 +76,7 @@ namespace FENSALIX.Framework
 
 		public static object StopTimer(string monitorId)
 		{
-			object logOutput = Invoke("StopTimer", monitorId);
-
-			return logOutput;
+			return Invoke("StopTimer", monitorId);
 		}
 		#endregion
 

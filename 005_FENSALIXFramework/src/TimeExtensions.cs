@@ -19,8 +19,7 @@ namespace FENSALIX.Framework
     {
       // Only year, month and day are copied, so the result's Kind is always Unspecified, even for
       // a Utc or Local input. For example, 17:42:10.500 becomes 00:00:00.000 on the same day.
-      DateTime dt = new DateTime(current.Year, current.Month, current.Day);
-      return dt;
+      return new DateTime(current.Year, current.Month, current.Day);
     }
 
     /// <summary>
@@ -34,8 +33,7 @@ namespace FENSALIX.Framework
     public static DateTime Noon(this DateTime current)
     {
       // The time is exactly 12:00:00.000, and Kind is reset to Unspecified as in Midnight.
-      DateTime dt = new DateTime(current.Year, current.Month, current.Day, 12, 0, 0);
-      return dt;
+      return new DateTime(current.Year, current.Month, current.Day, 12, 0, 0);
     }
 
     /// <summary>
@@ -125,8 +123,7 @@ namespace FENSALIX.Framework
       // All overloads end here. The DateTime constructor throws ArgumentOutOfRangeException unless
       // hour is 0–23, minute and second are 0–59, and millisecond is 0–999. Nothing rolls over to
       // the next day. The result's Kind is always Unspecified.
-      DateTime dt = new DateTime(current.Year, current.Month, current.Day, hour, minute, second, millisecond);
-      return dt;
+      return new DateTime(current.Year, current.Month, current.Day, hour, minute, second, millisecond);
     }
 
     /// <summary>

@@ -164,9 +164,7 @@ namespace FENSALIX.Framework.ImageCompression
          // The stream is not disposed here because GDI+ reads from it for as long as the image
          // lives.
          Stream stream = new MemoryStream(_compressedImageBytes);
-         System.Drawing.Image image = System.Drawing.Image.FromStream(stream, false);
-
-         return image;
+         return System.Drawing.Image.FromStream(stream, false);
       }
 
       #endregion
