@@ -32,7 +32,7 @@ namespace FENSALIX.Framework.IO
                stream.Read(buffer1, 0, count);
                
                //note that we read simultaneously, no need to check the count of the first stream
-               int result = (int)NativeMethods.memcmp(buffer2, buffer1, new UIntPtr((uint)buffer2.Length));
+               int result = NativeMethods.memcmp(buffer2, buffer1, new UIntPtr((uint)buffer2.Length));
                
                if(result != 0)
                {
