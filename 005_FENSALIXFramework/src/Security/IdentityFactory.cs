@@ -91,7 +91,7 @@ namespace FENSALIX.Framework.Security {
 							= AdvancedXmlNode.ReadRequiredElementAsInt32(node: xmlIdentityNode, tagName: "workerID")
 							;
 
-						string displayworkerID
+						string displayName
 							= AdvancedXmlNode.ReadRequiredElement(node: xmlIdentityNode, tagName: "displayName")
 							;
 
@@ -112,7 +112,7 @@ namespace FENSALIX.Framework.Security {
 						identity = new WorkerIdentity(
 							name: workerName,
 							workerID: workerID,
-							displayName: displayworkerID,
+							displayName: displayName,
 							firstName: firstName,
 							lastName: lastName,
 							isServiceWriter: isServiceWriter
