@@ -182,14 +182,14 @@ namespace ELVIREN.MeldaZa.Services.AppointmentSyncService
 			var outStanding = elviren
 				.Where(x => !x.OriginalApptID.HasValue && !(x.IsDelete == true))
 				.ToArray();
-			var allpprg = elvirenAppts.Where(x => !string.IsNullOrEmpty(x.UniqueId)).Select(x => x.UniqueId).Distinct()
+			var mappedUniqueIds = elvirenAppts.Where(x => !string.IsNullOrEmpty(x.UniqueId)).Select(x => x.UniqueId).Distinct()
 				.ToArray();
 
 			foreach (var item in outStanding)
 			{
 				// Bookings already in the local mapping by unique id have been copied to the SMS,
 				// so they are skipped.
-				if (allpprg.Contains(item.UniqueID))
+				if (mappedUniqueIds.Contains(item.UniqueID))
 					continue;
 
 				// For Process1, it is possible that items exist in SMS without PPA
@@ -290,13 +290,13 @@ namespace ELVIREN.MeldaZa.Services.AppointmentSyncService
 				.Distinct()
 				.Except(elviren.Select(x => x.OriginalApptID?.ToString() ?? "0"))
 				.ToList();
-			var allpprg = elvirenAppts.Select(x => x.EstimateNumber).ToArray();
+			var mappedEstimateNumbers = elvirenAppts.Select(x => x.EstimateNumber).ToArray();
 
 			foreach (var item in outStanding)
 			{
 				// Estimate numbers already in the local mapping are skipped, so an appointment
 				// copied on an earlier pass is not copied again.
-				if (allpprg.Contains(item))
+				if (mappedEstimateNumbers.Contains(item))
 					continue;
 
 				var insertModel = GetAppointmentById(item, true);
