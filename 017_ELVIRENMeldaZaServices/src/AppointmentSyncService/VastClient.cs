@@ -186,9 +186,9 @@ WHERE estm.[FIRST_NAME]=@FirstName
             if (DateTime.TryParseExact(item.StartTime, "HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out var startTime))
             {
                 // Throws if Date is null while StartTime is in "HH:mm" form.
-                var x = (DateTime)item.Date;
-                beginTime = x.Date.AddHours(startTime.Hour).AddMinutes(startTime.Minute);
-                Log.Debug("Start parsed. {BeginTime} + {StartTime} = {ActualTime}", x.Date, item.StartTime, beginTime);
+                var bookingDate = (DateTime)item.Date;
+                beginTime = bookingDate.Date.AddHours(startTime.Hour).AddMinutes(startTime.Minute);
+                Log.Debug("Start parsed. {BeginTime} + {StartTime} = {ActualTime}", bookingDate.Date, item.StartTime, beginTime);
             }
             else if (!DateTime.TryParse(item.StartTime, CultureInfo.CurrentCulture, DateTimeStyles.NoCurrentDateDefault, out beginTime))
             {
