@@ -34,8 +34,7 @@ namespace ELVIREN.ReviewsSync.WindowsService.CronJobs
 
         private static string GetCronExpression()
         {
-            var instance = Settings.Instance;
-            return instance.Expression;
+            return Settings.Instance.Expression;
         }
 
         public override void BeforeWork()

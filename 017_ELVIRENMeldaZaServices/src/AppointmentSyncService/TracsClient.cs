@@ -101,7 +101,7 @@ namespace ELVIREN.MeldaZa.Services.AppointmentSyncService
             if (vehicle == null)
                 Log.Debug("Vehicle ({id}) not found", appt.VehicleId);
 
-            var item = new VastApptModel()
+            return new VastApptModel()
             {
                 AccountId = _settings.AccountId,
                 CurrentPageURL = "",
@@ -132,7 +132,6 @@ namespace ELVIREN.MeldaZa.Services.AppointmentSyncService
                 TransactionID = appt.AppointmentId.ToString(),
                 VehicleYear = vehicle != null ? vehicle.Year.ToString() : null
             };
-            return item;
         }
 
         private AppointmentModel GetTracsAppointmentById(string id)

@@ -209,8 +209,7 @@ WHERE estm.[FIRST_NAME]=@FirstName
                 Email = item.EmailId?.ToUpper().Trim() ?? ""
             };
             // Returns null when nothing matches.
-            var result = db.QueryFirstOrDefault<string>(query, p);
-            return result;
+            return db.QueryFirstOrDefault<string>(query, p);
         }
 
     }

@@ -28,8 +28,7 @@ namespace ELVIREN.MeldaZa.Core.Enrichers
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static LogEventProperty CreateProperty(ILogEventPropertyFactory propertyFactory)
         {
-            var value = ProductInfo.Version;
-            return propertyFactory.CreateProperty(VersionPropertyName, value);
+            return propertyFactory.CreateProperty(VersionPropertyName, ProductInfo.Version);
         }
     }
 }

@@ -41,8 +41,7 @@ namespace ELVIREN.MeldaZa.Domain.Constants
 
         public static string LocalDbPath(string accountId)
         {
-            var path = Path.Combine(BaseDataDirectory, accountId + ".db3");
-            return path;
+            return Path.Combine(BaseDataDirectory, accountId + ".db3");
         }
     }
 }
