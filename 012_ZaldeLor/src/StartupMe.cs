@@ -33,9 +33,8 @@ namespace ZaldeLor
             {
                 Log.Debug("Running OnBeforeInstall");
                 ConvertSettingsToJson();
-                // The overridden result is saved to disk inside OverrideWithExcel, so the local
-                // variable itself is not needed afterwards.
-                var config = AlriVanSettings.ReadFromFile()
+                // The overridden result is saved to disk inside OverrideWithExcel.
+                AlriVanSettings.ReadFromFile()
                     .OverrideWithExcel();
                 // Runs after the settings file exists, so any rights set here cover files the
                 // earlier steps may have created.
