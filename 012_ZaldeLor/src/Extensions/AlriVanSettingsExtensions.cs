@@ -60,7 +60,7 @@ namespace ZaldeLor.Extensions
                 // Rows 2 to Dimension.Rows: for 5 used rows this reads rows 2 to 5, which is 4
                 // entries. A duplicate or empty name throws and cancels all overrides.
                 var dict = Enumerable.Range(2, sheet.Dimension.Rows - 1)
-                    .ToDictionary(x => sheet.GetValue<string>(x, 1), x => (object)sheet.GetValue(x, 2), StringComparer.OrdinalIgnoreCase);
+                    .ToDictionary(x => sheet.GetValue<string>(x, 1), x => sheet.GetValue(x, 2), StringComparer.OrdinalIgnoreCase);
 
                 foreach (var property in properties)
                 {
