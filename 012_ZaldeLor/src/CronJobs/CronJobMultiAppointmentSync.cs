@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using ELVIREN.MeldaZa.Core;
+using ELVIREN.MeldaZa.Core.Constants;
 using ELVIREN.MeldaZa.Services.AppointmentSyncService;
 using Serilog;
 using System;
@@ -14,7 +15,7 @@ namespace ZaldeLor.CronJobs
     /// </summary>
     class CronJobMultiAppointmentSync : CronJobBase
     {
-        private const int ResetMultiSyncCommand = 129;
+        private const int ResetMultiSyncCommand = ServiceCodes.APPT_SETTINGS_UPDATED;
         protected override ILogger Log { get; } = Serilog.Log.ForContext<CronJobMultiAppointmentSync>();
         public CronJobMultiAppointmentSync(Models.SyncSettings settings)
             : base(ParseCronExpression(settings))

@@ -14,7 +14,7 @@ namespace ZaldeLor.CronJobs
         /// <summary>
         /// Command 128 makes every IUpdatableCronJob reread AlriVanSettings.
         /// </summary>
-        private const int SettingsChangedCommand = 128;
+        private const int SettingsChangedCommand = ServiceCodes.SETTINGS_UPDATED;
         private readonly AlriVanService _legacy = new AlriVanService();
         private IList<CronJobBase> _jobs;
       
