@@ -300,14 +300,14 @@ namespace ZaldeLor
             }
         }
         /// <summary>
-        /// Despite the name, this deletes every uninstall registry entry whose DisplayName contains
-        /// appName, in both the 64-bit and 32-bit views.
+        /// Deletes every uninstall registry entry whose DisplayName contains appName, in both the
+        /// 64-bit and 32-bit views.
         /// </summary>
-        public void LogInstalledVersion(string appName)
+        public void RemoveInstalledVersion(string appName)
         {
             try
             {
-                Log.Debug("Running LogInstalledVersion. {0}", appName);
+                Log.Debug("Running RemoveInstalledVersion. {0}", appName);
                 foreach (var location in new[] { @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall" })
                 {
                     var subKey = Registry.LocalMachine.OpenSubKey(location, true);
