@@ -1192,7 +1192,7 @@ namespace FENSALIX.Common.DomainObjects
 			// always written for version 31 and later, including a value of 0.
 			FENSALIX.Framework.Xml.XmlUtility.WriteOptionalElementVersionXml(xmlWriter, XmlTag.UpsertTimestamp, versionNumber, 31, (ulong?)this.UpsertTimestamp);
 
-			// For backward compat - i.e. Conversion to different versions of xml -defect:
+			// For backward compat - i.e. Conversion to different versions of xml
 			if (null != DealerManagementROLinks)
 			{
 				Framework.CollectionXmlConverter.WriteFullVersionXml(

@@ -60,7 +60,6 @@ namespace FENSALIX.Common.DomainObjects
 
 		/// <summary>
 		/// Indicates if the amounts are from a repair order that has footers
-		/// See bug 38149 for details.
 		/// </summary>
 		public Boolean HasFooters { get; set; }
 

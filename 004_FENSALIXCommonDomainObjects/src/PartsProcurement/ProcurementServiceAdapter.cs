@@ -135,7 +135,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement {
                     && CommonConfigurationSectionManager.Instance.ProcurementRepairFacilityID.Value != null)
                     repairFacilityId = (int)CommonConfigurationSectionManager.Instance.ProcurementRepairFacilityID.Value;
             } catch {
-                // Bug 5287 - If error occurs while attempting to read the procurement override repair facility ID, just ignore
+                // If an error occurs while attempting to read the procurement override repair facility ID, just ignore
                 // the error and use the repairOrder.RepairFacilityID instead.
             }
 
@@ -455,7 +455,7 @@ namespace FENSALIX.Common.DomainObjects.PartsProcurement {
                     && CommonConfigurationSectionManager.Instance.ProcurementRepairFacilityID.Value != null)
                     repairFacilityId = (int)CommonConfigurationSectionManager.Instance.ProcurementRepairFacilityID.Value;
             } catch {
-                // Bug 5287 - If error occurs while attempting to read the procurement override repair facility ID, just ignore
+                // If an error occurs while attempting to read the procurement override repair facility ID, just ignore
                 // the error and use the repairOrder.RepairFacilityID instead.
             }
 
