@@ -115,7 +115,7 @@ namespace FENSALIX.Common.DomainObjects
             _id = xmlReader.ReadRequiredElementAsInt32(XmlTag.ID);
             // The severity is stored as its numeric ID, which is the same cast to int that
             // WriteXml writes.
-            _translationExceptionSeverity = (TranslationExceptionSeverity) xmlReader.ReadRequiredElementAsEnumID<TranslationExceptionSeverity>(XmlTag.TranslationExceptionSeverityID);
+            _translationExceptionSeverity = xmlReader.ReadRequiredElementAsEnumID<TranslationExceptionSeverity>(XmlTag.TranslationExceptionSeverityID);
             // The message is optional, so a missing element leaves the message as whatever the
             // reader helper returns for an absent element.
             _message = xmlReader.ReadOptionalElementAsText(XmlTag.Message);

@@ -151,7 +151,7 @@ namespace FENSALIX.Common.DomainObjects
             OwnerLastName = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.OwnerLastName);
             VehicleVin = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.VehicleVin);
             // The response code travels as its numeric ID, matching the byte cast in WriteXml.
-            RequestWorkfileResponseCode = (RequestWorkfileResponseCode)XmlUtility.ReadRequiredElementAsEnumID<RequestWorkfileResponseCode>(xmlReader, XmlTag.RequestWorkfileResponseCode);
+            RequestWorkfileResponseCode = XmlUtility.ReadRequiredElementAsEnumID<RequestWorkfileResponseCode>(xmlReader, XmlTag.RequestWorkfileResponseCode);
             RepairerID = XmlUtility.ReadOptionalElementAsInt32(xmlReader, XmlTag.RepairerID);
             RepairOrderID = XmlUtility.ReadOptionalElementAsInt64(xmlReader, XmlTag.RepairOrderID);
             CarrierCode = XmlUtility.ReadOptionalElement(xmlReader, XmlTag.CarrierCode);

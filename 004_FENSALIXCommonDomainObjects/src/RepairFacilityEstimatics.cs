@@ -118,12 +118,12 @@ namespace FENSALIX.Common.DomainObjects
             // The labor prompt settings are stored as the enum's integer ID, matching the (int)
             // casts in WriteXml. Renaming enum members does not change stored data, but
             // renumbering them does.
-            AddForEdging = (LaborPromptType)Framework.Xml.XmlUtility.ReadRequiredElementAsEnumID<LaborPromptType>(xmlReader, XmlTag.AddForEdging);
-            AddForUnderside = (LaborPromptType)Framework.Xml.XmlUtility.ReadRequiredElementAsEnumID<LaborPromptType>(xmlReader, XmlTag.AddForUnderside);
-            AddForInside = (LaborPromptType)Framework.Xml.XmlUtility.ReadRequiredElementAsEnumID<LaborPromptType>(xmlReader, XmlTag.AddForInside);
-            BumperRefinish = (LaborPromptType)Framework.Xml.XmlUtility.ReadRequiredElementAsEnumID<LaborPromptType>(xmlReader, XmlTag.BumperRefinish);
-            AimHeadlamps = (LaborPromptType)Framework.Xml.XmlUtility.ReadRequiredElementAsEnumID<LaborPromptType>(xmlReader, XmlTag.AimHeadlamps);
-            EvacuateAndRecharge = (LaborPromptType)Framework.Xml.XmlUtility.ReadRequiredElementAsEnumID<LaborPromptType>(xmlReader, XmlTag.EvacuateAndRecharge);
+            AddForEdging = Framework.Xml.XmlUtility.ReadRequiredElementAsEnumID<LaborPromptType>(xmlReader, XmlTag.AddForEdging);
+            AddForUnderside = Framework.Xml.XmlUtility.ReadRequiredElementAsEnumID<LaborPromptType>(xmlReader, XmlTag.AddForUnderside);
+            AddForInside = Framework.Xml.XmlUtility.ReadRequiredElementAsEnumID<LaborPromptType>(xmlReader, XmlTag.AddForInside);
+            BumperRefinish = Framework.Xml.XmlUtility.ReadRequiredElementAsEnumID<LaborPromptType>(xmlReader, XmlTag.BumperRefinish);
+            AimHeadlamps = Framework.Xml.XmlUtility.ReadRequiredElementAsEnumID<LaborPromptType>(xmlReader, XmlTag.AimHeadlamps);
+            EvacuateAndRecharge = Framework.Xml.XmlUtility.ReadRequiredElementAsEnumID<LaborPromptType>(xmlReader, XmlTag.EvacuateAndRecharge);
             EnableAutoCompare = Framework.Xml.XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.EnableAutoCompare);
             EnableAutoFillOnCompare = Framework.Xml.XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.EnableAutoFillOnCompare);
             DisplayTotalLossThresholdWarnings = Framework.Xml.XmlUtility.ReadRequiredElementAsBoolean(xmlReader, XmlTag.DisplayTotalLossThresholdWarnings);

@@ -91,7 +91,7 @@ namespace FENSALIX.Common.DomainObjects
         public override void WriteXml(System.Xml.XmlWriter xmlWriter, int versionNumber)
         {
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.MaterialType, this.MaterialType);
-            XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.IsTaxable, (bool)this.IsTaxable);
+            XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.IsTaxable, this.IsTaxable);
             XmlUtility.WriteOptionalElement(xmlWriter, XmlTag.TaxRate, this.TaxRate);
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.TaxAmount, this.TaxAmount);
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.TaxableAmount, this.TaxableAmount);
