@@ -104,8 +104,7 @@ namespace FENSALIX.Common.DomainObjects
                     throw new FENSALIXException(errorMessage);
             }
 
-            ContactPhone contactPhone = new ContactPhone() { Type = phoneType, Number = phoneNumber, Extension = extension };
-            return contactPhone;
+            return new ContactPhone() { Type = phoneType, Number = phoneNumber, Extension = extension };
         }
 
         /// <summary>

@@ -86,24 +86,21 @@ namespace FENSALIX.Common.DomainObjects
             // GetUpperBound gives the last index, and it is passed as the exclusive bound.
             Int32 upperBound = this._pwdUpperArray.GetUpperBound(0);
             Int32 charValue = this.getCryptographicRandomNumber(this._pwdUpperArray.GetLowerBound(0), upperBound);
-            Char character = this._pwdUpperArray[charValue];
-            return character;
+            return this._pwdUpperArray[charValue];
         }
 
         private Char getRandomLower()
         {
             Int32 upperBound = this._pwdLowerArray.GetUpperBound(0);
             Int32 charValue = this.getCryptographicRandomNumber(this._pwdLowerArray.GetLowerBound(0), upperBound);
-            Char character = this._pwdLowerArray[charValue];
-            return character;
+            return this._pwdLowerArray[charValue];
         }
 
         private Char getRandomNumeric()
         {
             Int32 upperBound = this._pwdNumericArray.GetUpperBound(0);
             Int32 charValue = this.getCryptographicRandomNumber(this._pwdNumericArray.GetLowerBound(0), upperBound);
-            Char character = this._pwdNumericArray[charValue];
-            return character;
+            return this._pwdNumericArray[charValue];
         }
     }
 }

@@ -27,9 +27,7 @@ namespace FENSALIX.Common.DomainObjects
       // of dt's month.
       DateTime dt = now.AddMonths(now.Day >= rfrd.PostingPeriodDays ? 0 : -1);
 
-      DateTime lockedMonth = (dt.AddDays(-1 * now.Day + 1).Midnight()).AddSeconds(-1);
-
-      return lockedMonth;
+      return (dt.AddDays(-1 * now.Day + 1).Midnight()).AddSeconds(-1);
     }
 
     public static bool CanBePosted(this RepairFacility rfrd, DateTime dateTime, DocumentType documentType)

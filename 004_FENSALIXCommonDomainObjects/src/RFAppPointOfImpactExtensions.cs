@@ -68,8 +68,7 @@ namespace FENSALIX.Common.DomainObjects
         return string.Empty;
       }
 
-      string pathwaysDescription = descToBeAnalyzed.Substring(3);
-      return pathwaysDescription;
+      return descToBeAnalyzed.Substring(3);
     }
   }
 }

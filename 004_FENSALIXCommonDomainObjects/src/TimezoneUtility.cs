@@ -106,8 +106,7 @@ namespace FENSALIX.Common.DomainObjects
             // The difference between the two zones' offsets at that instant moves the remote time
             // onto the local clock.
             TimeSpan adjustment = localTimeZone.GetUtcOffset(remoteDateTime) - remoteTimeZone.GetUtcOffset(remoteDateTime);
-            DateTime convertedTime = remoteDateTime.Add(adjustment);
-            return convertedTime;
+            return remoteDateTime.Add(adjustment);
         }
 
         public static DateTime ToRemote(DateTime localDateTime, TimeZoneInfo remoteTimeZone)

@@ -137,8 +137,7 @@ namespace FENSALIX.Common.DomainObjects
                     {
                         if (line.Contains(VehicleOwnerLineText))
                         {
-                            String vehOwnerLine = line.Split(new String[] { VehicleOwnerLineText }, StringSplitOptions.None)[1];
-                            return vehOwnerLine;
+                            return line.Split(new String[] { VehicleOwnerLineText }, StringSplitOptions.None)[1];
                         }
                     }
                 }

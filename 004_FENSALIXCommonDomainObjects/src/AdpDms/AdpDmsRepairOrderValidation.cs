@@ -56,8 +56,7 @@ namespace FENSALIX.Common.DomainObjects.AdpDms
                                                                     adpRoNumber,
                                                                     adpDmsServiceRepairOrderServiceUrl);
 
-            ValidationResult validateResult = CheckIfAdpRoExist(adpRead);
-            return validateResult;
+            return CheckIfAdpRoExist(adpRead);
         }
 
         /// <summary>

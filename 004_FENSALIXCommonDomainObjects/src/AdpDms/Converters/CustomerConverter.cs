@@ -715,8 +715,7 @@ namespace FENSALIX.Common.DomainObjects.AdpDms.Converters
 
             // Both fax entries are always sent, each with its description set and an unset value
             // when there is no number.
-            fax[] faxArray = new fax[] { homeFax, workFax };
-            return faxArray;
+            return new fax[] { homeFax, workFax };
         }
 
         /// <summary>
@@ -752,9 +751,7 @@ namespace FENSALIX.Common.DomainObjects.AdpDms.Converters
             telephoneNumber pager = getValueOrBlank(telephoneNumberDesc.Pager, phoneDictionary);
 
             // The order is fixed and always gives four entries, with blank ones for missing types.
-            telephoneNumber[] phoneArray = new telephoneNumber[] { home, work, cell, pager };
-
-            return phoneArray;
+            return new telephoneNumber[] { home, work, cell, pager };
         }
 
         private static telephoneNumber getValueOrBlank(telephoneNumberDesc adpPhoneType, Dictionary<telephoneNumberDesc, telephoneNumber> phoneDictionary)

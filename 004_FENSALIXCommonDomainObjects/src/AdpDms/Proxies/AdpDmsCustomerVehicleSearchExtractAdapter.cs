@@ -209,8 +209,7 @@ namespace FENSALIX.Common.DomainObjects.AdpDms.Proxies
                 qparamValue = WebUtility.UrlEncode(matchCriteria.CompanyName ?? matchCriteria.LastName); // alpha up to 9 characters (default), or up to 39 if LIKE is specified in the QPARMTYPE field else post query ...?
             }
 
-            string queryString = string.Format("dealerId={0}&queryId=Cust_Veh&qparamType={1}&qparamValue={2}", adpDmsDealerID, qparamType, qparamValue);
-            return queryString;
+            return string.Format("dealerId={0}&queryId=Cust_Veh&qparamType={1}&qparamValue={2}", adpDmsDealerID, qparamType, qparamValue);
         }
 
         private static Dictionary<string, List<Vehicle>> convertFromAdpCustVehList(W2kCustomerVehicleID adpCustVehRecords)

@@ -14,15 +14,13 @@ namespace FENSALIX.Common.DomainObjects.AdpDms.Proxies
             var proxy = new ServiceRepairOrderUpdateService(adpDmsServiceRepairOrderServiceUrl);
             // Read and Update both pass the shared credential's token and dealer id with each
             // call.
-            var result = proxy.read(adpProxyCredential.Auth, adpProxyCredential.DealerID, adpRepairOrderNumber);
-            return result;
+            return proxy.read(adpProxyCredential.Auth, adpProxyCredential.DealerID, adpRepairOrderNumber);
         }
 
         public static serviceRepairOrderSaveResult Update(AdpProxyCredential adpProxyCredential, serviceRepairOrder adpRo, string adpDmsServiceRepairOrderServiceUrl)
         {
             var proxy = new ServiceRepairOrderUpdateService(adpDmsServiceRepairOrderServiceUrl);
-            var result = proxy.update(adpProxyCredential.Auth, adpProxyCredential.DealerID, adpRo);
-            return result;
+            return proxy.update(adpProxyCredential.Auth, adpProxyCredential.DealerID, adpRo);
         }
     }
 }

@@ -11,22 +11,19 @@ namespace FENSALIX.Common.DomainObjects.AdpDms.Proxies.AdpDmsCustomerSavePIP
         public static customerNumberResult GetNewCustomerNumber(AdpProxyCredential credential, string adpDmsCustomerSaveServiceUrl)
         {
             var adp = new CustomerSaveService(adpDmsCustomerSaveServiceUrl);
-            var res = adp.getCustomerNumber(credential.Auth, credential.DealerID, credential.User);
-            return res;
+            return adp.getCustomerNumber(credential.Auth, credential.DealerID, credential.User);
         }
 
         public static customerSaveResult Insert(AdpProxyCredential credential, customerParty adpCustomer, string adpDmsCustomerSaveServiceUrl)
         {
             var adp = new CustomerSaveService(adpDmsCustomerSaveServiceUrl);
-            var res = adp.insert(credential.Auth, credential.DealerID, credential.User, adpCustomer);
-            return res;
+            return adp.insert(credential.Auth, credential.DealerID, credential.User, adpCustomer);
         }
 
         public static customerReadResult Read(AdpProxyCredential credential, string adpDmsCustomerSaveServiceUrl, string adpCustNo)
         {
             var adp = new CustomerSaveService(adpDmsCustomerSaveServiceUrl);
-            var res = adp.read(credential.Auth, credential.DealerID, credential.User, adpCustNo);
-            return res;
+            return adp.read(credential.Auth, credential.DealerID, credential.User, adpCustNo);
         }
 
         /// <summary>
@@ -36,8 +33,7 @@ namespace FENSALIX.Common.DomainObjects.AdpDms.Proxies.AdpDmsCustomerSavePIP
         {
             var adp = new CustomerSaveService(adpDmsCustomerSaveServiceUrl);
             updatePassword password = null;
-            var res = adp.update(credential.Auth, credential.DealerID, credential.User, password, adpCustomer);
-            return res;
+            return adp.update(credential.Auth, credential.DealerID, credential.User, password, adpCustomer);
         }
     }
 }
