@@ -67,7 +67,6 @@ END;
 ";
         using var connection = new SqlConnection(connectionString);
         // Columns are aliased to property names so Dapper can map them by name.
-        var output = connection.Query<VastCompany>(sql).ToArray();
-        return output;
+        return connection.Query<VastCompany>(sql).ToArray();
     }
 }

@@ -231,8 +231,7 @@ internal class RspScrapeApiService : BaseSubApiService, IRspScrapeApiService
     public async Task<bool> InsertScrapedRspMembershipAsync(GetMembershipResponse data, CancellationToken cancellationToken = default)
     {
         // A failed call and a server "false" both come back as false.
-        var result = await PostJsonAsync<bool>("/api/rsp/MemberScrape", data, cancellationToken).ConfigureAwait(false);
-        return result;
+        return await PostJsonAsync<bool>("/api/rsp/MemberScrape", data, cancellationToken).ConfigureAwait(false);
     }
 
     /// <summary>

@@ -322,8 +322,7 @@ internal class SettingsApiService : BaseSubApiService, ISettingsApiService
         CancellationToken cancellationToken = default)
     {
         var payload = new { BigId = bigId, ApplicationName = applicationName, DbName = dbName, IsDataSend = isDataSend, IsAutoSend = isAutoSend };
-        var table = await PostJsonAsync<DataTable>("/api/AlriVanDataTransfer/GetTableNameAndCompareKeyV2", payload, cancellationToken).ConfigureAwait(false) ?? new DataTable();
-        return table;
+        return await PostJsonAsync<DataTable>("/api/AlriVanDataTransfer/GetTableNameAndCompareKeyV2", payload, cancellationToken).ConfigureAwait(false) ?? new DataTable();
     }
 
     public async Task<(bool success, string? message)> DeleteServerRecordBasedOnBigIdAsync(
@@ -362,8 +361,7 @@ internal class SettingsApiService : BaseSubApiService, ISettingsApiService
         if (string.IsNullOrEmpty(password)) password = System.Configuration.ConfigurationManager.AppSettings["AlriVanPassword"]?.ToString() ?? "";
 
         var payload = new { AccountID = accountId, UserName = ELVIREN.MeldaZa.Domain.Utils.EncryptionUtils.Encrypt(username), Password = ELVIREN.MeldaZa.Domain.Utils.EncryptionUtils.Encrypt(password) };
-        var table = await PostJsonAsync<DataTable>("/api/AlriVanDataTransfer/GetAccountDetails", payload, cancellationToken).ConfigureAwait(false) ?? new DataTable();
-        return table;
+        return await PostJsonAsync<DataTable>("/api/AlriVanDataTransfer/GetAccountDetails", payload, cancellationToken).ConfigureAwait(false) ?? new DataTable();
     }
 
     public async Task<bool> InsertFileWatcherLogsAsync(
@@ -438,14 +436,12 @@ internal class SettingsApiService : BaseSubApiService, ISettingsApiService
         CancellationToken cancellationToken = default)
     {
         var uri = $"/api/AlriVanDataTransfer/GetAppliactionDetailsByBigID?BigID={Uri.EscapeDataString(accountId ?? string.Empty)}";
-        var table = await GetJsonAsync<DataTable>(uri, cancellationToken).ConfigureAwait(false) ?? new DataTable();
-        return table;
+        return await GetJsonAsync<DataTable>(uri, cancellationToken).ConfigureAwait(false) ?? new DataTable();
     }
 
     public async Task<DataTable> GetScrapTypeAsync(CancellationToken cancellationToken = default)
     {
-        var table = await GetJsonAsync<DataTable>("/api/AlriVanDataTransfer/GetScrapType", cancellationToken).ConfigureAwait(false) ?? new DataTable();
-        return table;
+        return await GetJsonAsync<DataTable>("/api/AlriVanDataTransfer/GetScrapType", cancellationToken).ConfigureAwait(false) ?? new DataTable();
     }
 
     public async Task<bool> GetShopWiseSendDataSettingsAsync(string? bigId, CancellationToken cancellationToken = default)
@@ -467,16 +463,14 @@ internal class SettingsApiService : BaseSubApiService, ISettingsApiService
     public async Task<DataTable> GetScrapUrlBasedOnAccountIdAsync(int accountId, string? scrapType, CancellationToken cancellationToken = default)
     {
         var payload = new { AccountID = accountId, ScrapType = scrapType };
-        var table = await PostJsonAsync<DataTable>("/api/AlriVanDataTransfer/GetScrapUrlBasedOnAccountId", payload, cancellationToken).ConfigureAwait(false) ?? new DataTable();
-        return table;
+        return await PostJsonAsync<DataTable>("/api/AlriVanDataTransfer/GetScrapUrlBasedOnAccountId", payload, cancellationToken).ConfigureAwait(false) ?? new DataTable();
     }
 
     public async Task<DataTable> GetScrapeUrlParametersAsync(string? scrapType, CancellationToken cancellationToken = default)
     {
         // The account id is fixed at 0, so only the scrape type selects the parameters.
         var payload = new { AccountID = 0, ScrapType = scrapType };
-        var table = await PostJsonAsync<DataTable>("/api/AlriVanDataTransfer/Get_ScrapeURLParameters", payload, cancellationToken).ConfigureAwait(false) ?? new DataTable();
-        return table;
+        return await PostJsonAsync<DataTable>("/api/AlriVanDataTransfer/Get_ScrapeURLParameters", payload, cancellationToken).ConfigureAwait(false) ?? new DataTable();
     }
 
     public async Task<bool> SendEmailToClientAsync(
@@ -516,14 +510,12 @@ internal class SettingsApiService : BaseSubApiService, ISettingsApiService
         else if (scrapTypeName == "Kukui") columnName = "kukuiReviewsURL";
 
         var payload = new { AccountID = accountId, ScrapURL = url, columnName = columnName };
-        var ret = await PostJsonAsync<int>("/api/AlriVanDataTransfer/InsertUpdateScrapUrl", payload, cancellationToken).ConfigureAwait(false);
-        return ret;
+        return await PostJsonAsync<int>("/api/AlriVanDataTransfer/InsertUpdateScrapUrl", payload, cancellationToken).ConfigureAwait(false);
     }
 
     public async Task<DataTable> GetAAAStandardNotesAsync(CancellationToken cancellationToken = default)
     {
-        var table = await GetJsonAsync<DataTable>("/api/AlriVanDataTransfer/GetAAAStandardNotes", cancellationToken).ConfigureAwait(false) ?? new DataTable();
-        return table;
+        return await GetJsonAsync<DataTable>("/api/AlriVanDataTransfer/GetAAAStandardNotes", cancellationToken).ConfigureAwait(false) ?? new DataTable();
     }
 
     public async Task<DataTable> GetTracsSqlShopDataAsync(string? accountId, CancellationToken cancellationToken = default)
@@ -531,7 +523,6 @@ internal class SettingsApiService : BaseSubApiService, ISettingsApiService
         // A blank id returns an empty table without calling the server.
         if (string.IsNullOrWhiteSpace(accountId)) return new DataTable();
         var uri = $"/api/AlriVanDataTransfer/GetTracsSqlShopData?Bigid={Uri.EscapeDataString(accountId)}";
-        var table = await GetJsonAsync<DataTable>(uri, cancellationToken).ConfigureAwait(false) ?? new DataTable();
-        return table;
+        return await GetJsonAsync<DataTable>(uri, cancellationToken).ConfigureAwait(false) ?? new DataTable();
     }
 }
