@@ -319,10 +319,7 @@ VALUES (@UniqueId
             using (var cnn = GetConnection())
             {
 
-                var result = cnn.Query<string>(@"SELECT name FROM PRAGMA_TABLE_INFO(@TableName);", new { TableName = tableName });
-
-
-                return result;
+                return cnn.Query<string>(@"SELECT name FROM PRAGMA_TABLE_INFO(@TableName);", new { TableName = tableName });
             }
         }
 
@@ -344,7 +341,7 @@ VALUES (@UniqueId
             {
 
                 // Single quotes are doubled so the name stays one quoted identifier.
-                var result = cnn.Execute($"DROP TABLE '{tableName?.Replace("'", "''")}'");
+                cnn.Execute($"DROP TABLE '{tableName?.Replace("'", "''")}'");
             }
         }
 
@@ -364,7 +361,7 @@ VALUES (@UniqueId
                 sql.AppendLine(columns);
                 sql.Append(");");
 
-                var result = cnn.Execute(sql.ToString());
+                cnn.Execute(sql.ToString());
             }
         }
 
