@@ -265,11 +265,11 @@ VALUES (@UniqueId
 
 
 
-                        int test = cnn.Execute(query, param, transaction: transaction);
+                        int affectedRows = cnn.Execute(query, param, transaction: transaction);
 
                         transaction.Commit();
 
-                        return test;
+                        return affectedRows;
 
                     }
                     catch (Exception ex)
