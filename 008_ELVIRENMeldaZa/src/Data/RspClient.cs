@@ -103,7 +103,7 @@ namespace ELVIREN.MeldaZa.Data
                 var failCount = GetFailCount(username);
                 if (failCount == null)
                 {
-                    failCount = new RspSoftlockModel {Username = username, FailedCount = 0, MaxFailedCount = 5, Password = password};
+                    failCount = new RspSoftlockModel {Username = username, FailedCount = 0, MaxFailedCount = _maxFailCount, Password = password};
                 }
 
                 var failedAttempt = failCount.FailedCount;
