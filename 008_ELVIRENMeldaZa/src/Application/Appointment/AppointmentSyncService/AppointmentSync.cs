@@ -274,13 +274,13 @@ namespace ELVIREN.MeldaZa.Application.Appointment.AppointmentSyncService
                 if (localEstimateNumbers.Contains(item))
                     continue;
 
-                var jc = GetAppointmentById(item, true);
+                var insertModel = GetAppointmentById(item, true);
                 // A null result skips the estimate for now, and it is tried again on the next pass
                 // because no link was stored.
-                if (jc == null)
+                if (insertModel == null)
                     continue;
 
-                var id = AlriVanClient.Instance.InsertAppointmentFromSms(jc);
+                var id = AlriVanClient.Instance.InsertAppointmentFromSms(insertModel);
 
                 //Update local
                 _local.InsertELVIRENAppts(new ELVIRENApptModel
@@ -292,9 +292,9 @@ namespace ELVIREN.MeldaZa.Application.Appointment.AppointmentSyncService
                     EstimateNumber = item,
                     ELVIRENAppt = null,
                     UniqueId = id,
-                    VastAppt = jc.Date,
+                    VastAppt = insertModel.Date,
                 });
-                Log.Information("New ELVIREN appt created with id: {id} ({uniqueid}) for {date}", item, id, jc.Date);
+                Log.Information("New ELVIREN appt created with id: {id} ({uniqueid}) for {date}", item, id, insertModel.Date);
             }
         }
 
