@@ -303,12 +303,12 @@ namespace ELVIREN.MeldaZa.Application.Appointment.AppointmentSyncService
         {
             var local = _local.GetELVIRENAppts().ToArray();
 
-            var elviren1 = elviren.Where(x => !x.IsDelete.GetValueOrDefault()).ToArray();
+            var elvirenData = elviren.Where(x => !x.IsDelete.GetValueOrDefault()).ToArray();
             foreach (var item in local)
             {
-                if (!string.IsNullOrEmpty(item.UniqueId) && elviren1.Any(x => string.Equals(x.UniqueID, item.UniqueId)))
+                if (!string.IsNullOrEmpty(item.UniqueId) && elvirenData.Any(x => string.Equals(x.UniqueID, item.UniqueId)))
                 {
-                    var match = elviren1.FirstOrDefault(x => string.Equals(x.UniqueID, item.UniqueId));
+                    var match = elvirenData.FirstOrDefault(x => string.Equals(x.UniqueID, item.UniqueId));
 
                     // The ELVIREN side prefers the last stored ELVIREN time. The SMS is updated
                     // only when ELVIREN made the change, or the source is unknown, and a previous
