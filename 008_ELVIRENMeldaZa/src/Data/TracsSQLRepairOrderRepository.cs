@@ -29,12 +29,12 @@ ORDER BY WorkOrderId DESC";
             
             using (var sqlAdapter = new SqlDataAdapter(sqlEstimatesQuery, connectionString))
             {
-                var ds = new DataTable();
-                sqlAdapter.Fill(ds);
-                if (ds.Rows.Count > 0)
-                    Log.Debug("Latest: {WorkOrderId}. Found {Count} repair orders", ds.Rows[0]["ESTIMATE_NUMBER"], ds.Rows.Count);
+                var dataTable = new DataTable();
+                sqlAdapter.Fill(dataTable);
+                if (dataTable.Rows.Count > 0)
+                    Log.Debug("Latest: {WorkOrderId}. Found {Count} repair orders", dataTable.Rows[0]["ESTIMATE_NUMBER"], dataTable.Rows.Count);
 
-                return ds;
+                return dataTable;
             }
         }
 
