@@ -200,7 +200,7 @@ WHERE estm.[FIRST_NAME]=@FirstName
                     }
                 }
 
-                var toRet = conn.QueryFirstOrDefault<string>(sql,
+                return conn.QueryFirstOrDefault<string>(sql,
                     new
                     {
                         BeginTime = beginTime,
@@ -208,7 +208,6 @@ WHERE estm.[FIRST_NAME]=@FirstName
                         LastName = item.LastName?.ToUpper().Trim() ?? "",
                         Email = item.EmailId?.ToUpper().Trim() ?? ""
                     });
-                return toRet;
             }
         }
 
