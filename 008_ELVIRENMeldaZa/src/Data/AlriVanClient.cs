@@ -972,7 +972,7 @@ namespace ELVIREN.MeldaZa.Data
             return response.Data;
         }
 
-        public int CancelAppointment(VastApModel2 body)
+        public int CancelAppointment(VastCancelApptModel body)
         {
             var request = new RestRequest("/api/Appointment/CancelAppointment");
             request.AddJsonBody(body);

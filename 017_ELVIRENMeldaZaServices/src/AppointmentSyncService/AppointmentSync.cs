@@ -493,7 +493,7 @@ namespace ELVIREN.MeldaZa.Services.AppointmentSyncService
 				var match = elviren.FirstOrDefault(x => string.Equals(x.UniqueID, item.UniqueId) && x.IsDelete != true);
 				if (match != null)
 				{
-					var ppaApptToUpdate = new VastApModel2
+					var ppaApptToUpdate = new VastCancelApptModel
 					{
 						AccountId = _settings.AccountId,
 						Date = match.Date?.ToString(),

@@ -24,7 +24,7 @@ namespace ELVIREN.MeldaZa.Services.AppointmentSyncService;
 /// Syncs appointments with the Vast API, falling back on the shop's SQL database for details the
 /// API leaves out and for check-in lookups.
 /// </summary>
-public class VastClient : AppointmentSync<MyData>, IAppointmentSyncService
+public class VastClient : AppointmentSync<AppointmentRequestData>, IAppointmentSyncService
 {
     private readonly string _connectionString;
     private readonly VastApiClient _client;

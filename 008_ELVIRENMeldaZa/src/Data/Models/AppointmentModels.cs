@@ -41,7 +41,7 @@ namespace ELVIREN.MeldaZa.Data.Models
     /// <summary>
     /// The appointment to cancel (/api/Appointment/CancelAppointment).
     /// </summary>
-    public class VastApModel2
+    public class VastCancelApptModel
     {
         public int Id { get; set; }
         public int? AccountId { get; set; }

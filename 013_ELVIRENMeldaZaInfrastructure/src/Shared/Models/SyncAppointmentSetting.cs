@@ -4,7 +4,7 @@ using System;
 namespace ELVIREN.MeldaZa.Infrastructure.Shared.Models
 {
     /// <summary>
-    /// Flat sync settings combined with appointment details in a single object, mirroring MyData.
+    /// Flat sync settings combined with appointment details in a single object, mirroring AppointmentRequestData.
     /// </summary>
     public class SyncAppointmentSetting
     {
@@ -20,7 +20,7 @@ namespace ELVIREN.MeldaZa.Infrastructure.Shared.Models
         public int? AccountId { get; set; }
         public string CompanyID { get; set; }
         /// <summary>
-        /// Estimate_num is text here while MyData holds it as int?, so values are converted when
+        /// Estimate_num is text here while AppointmentRequestData holds it as int?, so values are converted when
         /// moving between the two.
         /// </summary>
         public string Estimate_num { get; set; }

@@ -420,7 +420,7 @@ namespace ELVIREN.MeldaZa.Application.Appointment.AppointmentSyncService
                     var matched = elviren.FirstOrDefault(x => string.Equals(x.UniqueID, item.UniqueId) && !x.IsDelete.GetValueOrDefault());
                     if (matched != null)
                     {
-                        var model = new VastApModel2
+                        var model = new VastCancelApptModel
                         {
                             AccountId = _settings.AccountId,
                             ContactNo = matched.ContactNo,

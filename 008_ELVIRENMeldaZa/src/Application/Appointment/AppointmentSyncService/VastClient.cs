@@ -23,7 +23,7 @@ namespace ELVIREN.MeldaZa.Application.Appointment.AppointmentSyncService
     /// data, check-in lookups and missing customer or vehicle details are read straight from its
     /// SQL database.
     /// </summary>
-    public class VastClient : AppointmentSync<MyData>, IAppointmentSyncService
+    public class VastClient : AppointmentSync<AppointmentRequestData>, IAppointmentSyncService
     {
         protected override ILogger Log { get; } = Serilog.Log.ForContext<VastClient>();
         private readonly string _connectionString;

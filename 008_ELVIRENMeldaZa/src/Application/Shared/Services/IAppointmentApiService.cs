@@ -36,7 +36,7 @@ namespace ELVIREN.MeldaZa.Application.Shared.Services
         /// The facility update and the cancel return an int, not a bool.
         /// </summary>
         Task<int> UpdateFacilityAppointmentAsync(VastApptModel body, CancellationToken cancellationToken = default);
-        Task<int> CancelAppointmentAsync(VastApModel2 body, CancellationToken cancellationToken = default);
+        Task<int> CancelAppointmentAsync(VastCancelApptModel body, CancellationToken cancellationToken = default);
         /// <summary>
         /// Returns a success flag paired with an error text, not a bool alone.
         /// </summary>

@@ -172,7 +172,7 @@ namespace ELVIREN.MeldaZa.Infrastructure.Shared.Services.WebService
             return result;
         }
 
-        public async Task<int> CancelAppointmentAsync(VastApModel2 body, CancellationToken cancellationToken = default)
+        public async Task<int> CancelAppointmentAsync(VastCancelApptModel body, CancellationToken cancellationToken = default)
         {
             var result = await PostJsonAsync<int>("/api/Appointment/CancelAppointment", body, cancellationToken).ConfigureAwait(false);
             Log.Debug("ELVIREN cancel appointment completed with result {Result}", result);

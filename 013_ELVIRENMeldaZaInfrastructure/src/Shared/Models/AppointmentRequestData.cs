@@ -6,7 +6,7 @@ namespace ELVIREN.MeldaZa.Infrastructure.Shared.Models
     /// Extends AppointmentData with the fields of a single appointment request, combining sync
     /// settings with customer, vehicle and contact details.
     /// </summary>
-    public class MyData: ELVIREN.MeldaZa.Infrastructure.Appointment.ValueObjects.AppointmentData
+    public class AppointmentRequestData: ELVIREN.MeldaZa.Infrastructure.Appointment.ValueObjects.AppointmentData
     {
         public string WorkType { get; set; }
         public string UniqueNumber { get; set; }

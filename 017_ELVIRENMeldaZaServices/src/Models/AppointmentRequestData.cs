@@ -6,7 +6,7 @@ namespace ELVIREN.MeldaZa.Services.Models
     /// Extends AppointmentData with the fields of a single appointment request, combining sync
     /// settings with customer, vehicle and contact details.
     /// </summary>
-    public class MyData: AppointmentData
+    public class AppointmentRequestData: AppointmentData
     {
         public string WorkType { get; set; }
         public string UniqueNumber { get; set; }
