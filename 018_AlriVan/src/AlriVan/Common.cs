@@ -229,7 +229,7 @@ namespace AlriVan
             catch (Exception ex)
             {
                 Log.Error(ex, "Failed to check column exists");
-                ErrorLog("CheckColumnExists: " + Convert.ToString("CheckColumnExists : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                ErrorLog("CheckColumnExists: " + "CheckColumnExists : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                 return string.Empty;
             }
         }

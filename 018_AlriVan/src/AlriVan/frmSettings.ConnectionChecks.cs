@@ -409,7 +409,7 @@ namespace AlriVan
                     Log.Error(ex, "Failed to check connection");
                     if (Common.CheckInternetConnectionExistOrNot(true))
                     {
-                        Common.ErrorLog(Convert.ToString("CheckSimplyGeniusConnection : " + ex.Message), cmbAppName.Text, txtAccountId.Text);
+                        Common.ErrorLog("CheckSimplyGeniusConnection : " + ex.Message, cmbAppName.Text, txtAccountId.Text);
                     }
                     else
                     {
@@ -424,7 +424,7 @@ namespace AlriVan
                 Log.Error(ex, "Failed to check connection");
                 if (Common.CheckInternetConnectionExistOrNot(true))
                 {
-                    Common.ErrorLog(Convert.ToString("CheckSimplyGeniusConnection : " + ex.Message), cmbAppName.Text, txtAccountId.Text);
+                    Common.ErrorLog("CheckSimplyGeniusConnection : " + ex.Message, cmbAppName.Text, txtAccountId.Text);
                 }
                 else
                 {
@@ -463,7 +463,7 @@ namespace AlriVan
                 Log.Error(ex, "Failed to check connection");
                 if (Common.CheckInternetConnectionExistOrNot(true))
                 {
-                    Common.ErrorLog(Convert.ToString("FreeFoxTable : " + ex.Message), cmbAppName.Text, txtAccountId.Text);
+                    Common.ErrorLog("FreeFoxTable : " + ex.Message, cmbAppName.Text, txtAccountId.Text);
                 }
                 else
                 {

@@ -47,7 +47,7 @@ namespace AlriVan.App_Code
             {
                 Serilog.Log.Error(ex, "Failed to check table exists");
                 if (Common.CheckInternetConnectionExistOrNot())
-                    Common.ErrorLog(Convert.ToString("CheckTableExists : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                    Common.ErrorLog("CheckTableExists : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                 return false;
             }
             finally
@@ -108,7 +108,7 @@ namespace AlriVan.App_Code
                             catch (Exception ex) {
                                 Serilog.Log.Error(ex, "Failed to check column exists");
                                 if (Common.CheckInternetConnectionExistOrNot())
-                                    Common.ErrorLog("CheckColumnsExistOrNot: " + (Convert.ToString("CheckColumnExists : " + ex.Message)), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID); }
+                                    Common.ErrorLog("CheckColumnsExistOrNot: " + "CheckColumnExists : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID); }
                         }
                     }
                 }
@@ -117,7 +117,7 @@ namespace AlriVan.App_Code
             {
                 Serilog.Log.Error(ex, "Failed to check column exists");
                 if (Common.CheckInternetConnectionExistOrNot())
-                    Common.ErrorLog(Convert.ToString("CheckColumnsExistOrNot : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                    Common.ErrorLog("CheckColumnsExistOrNot : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
             }
             return finalColumns;
         }

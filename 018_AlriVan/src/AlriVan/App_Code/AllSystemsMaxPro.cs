@@ -52,7 +52,7 @@ namespace AlriVan.App_Code
             {
                 Serilog.Log.Error(ex, "Failed to check column exists");
                 if (Common.CheckInternetConnectionExistOrNot())
-                    Common.ErrorLog(Convert.ToString("CheckTableExists : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                    Common.ErrorLog("CheckTableExists : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                 return false;
             }
             finally
@@ -109,7 +109,7 @@ namespace AlriVan.App_Code
                             {
                                 Serilog.Log.Error(ex, "Failed to check column exists");
                                 if (Common.CheckInternetConnectionExistOrNot())
-                                    Common.InsertErrorLogInformationIntoTable("CheckColumnsExistOrNot: " + (Convert.ToString("CheckColumnExists : " + ex.Message)), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                                    Common.InsertErrorLogInformationIntoTable("CheckColumnsExistOrNot: " + "CheckColumnExists : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                             }
                         }
                     }
@@ -117,14 +117,14 @@ namespace AlriVan.App_Code
                 else
                 {
                     if (Common.CheckInternetConnectionExistOrNot())
-                        Common.InsertErrorLogInformationIntoTable(Convert.ToString("CheckColumnsExistOrNot : Table " + tableName + "not exists"), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                        Common.InsertErrorLogInformationIntoTable("CheckColumnsExistOrNot : Table " + tableName + "not exists", AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                 }
             }
             catch (Exception ex)
             {
                 Serilog.Log.Error(ex, "Failed to check column exists");
                 if (Common.CheckInternetConnectionExistOrNot())
-                    Common.ErrorLog(Convert.ToString("CheckColumnsExistOrNot : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                    Common.ErrorLog("CheckColumnsExistOrNot : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
             }
             return finalColumns;
         }
@@ -187,7 +187,7 @@ namespace AlriVan.App_Code
             else
             {
                 if (Common.CheckInternetConnectionExistOrNot())
-                    Common.InsertErrorLogInformationIntoTable(Convert.ToString("GetAllSystemsMaxProData : Select Query not getting for  " + TableName), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                    Common.InsertErrorLogInformationIntoTable("GetAllSystemsMaxProData : Select Query not getting for  " + TableName, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
             }
             return datatab;
         }

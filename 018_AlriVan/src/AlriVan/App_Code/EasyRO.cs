@@ -32,7 +32,7 @@ namespace AlriVan.App_Code
             }
             catch (Exception ex)
             {
-               Common.ErrorLog(Convert.ToString("CheckTableExistsEasyRO : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+               Common.ErrorLog("CheckTableExistsEasyRO : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                return false;
             }
         }
@@ -127,7 +127,7 @@ namespace AlriVan.App_Code
                             }
                             catch (Exception ex)
                             {
-                                Common.ErrorLog("CheckColumnExistsEasyRO: " + Convert.ToString("CheckColumnExists : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                                Common.ErrorLog("CheckColumnExistsEasyRO: " + "CheckColumnExists : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                             }
                         }
 
@@ -144,7 +144,7 @@ namespace AlriVan.App_Code
             }
             catch (Exception ex)
             {
-                Common.ErrorLog(Convert.ToString("CheckColumnExistsEasyRO : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                Common.ErrorLog("CheckColumnExistsEasyRO : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
             }
             return validquery;
         }

@@ -126,7 +126,7 @@ namespace AlriVan.App_Code
             {
                 Serilog.Log.Error(ex, "Failed to check column exists");
                 if (Common.CheckInternetConnectionExistOrNot())
-                    Common.ErrorLog(Convert.ToString("DataReadFromVdb3 : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                    Common.ErrorLog("DataReadFromVdb3 : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                 throw;
             }
             return DataSetFromVdb3;
@@ -261,7 +261,7 @@ namespace AlriVan.App_Code
             {
                 Serilog.Log.Error(ex, "Failed to generate data set from xml");
                 if (Common.CheckInternetConnectionExistOrNot())
-                    Common.ErrorLog(Convert.ToString("GenerateDataSetFromXMLForFENSALIXOne : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                    Common.ErrorLog("GenerateDataSetFromXMLForFENSALIXOne : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                 return new DataSet();
             }
             finally

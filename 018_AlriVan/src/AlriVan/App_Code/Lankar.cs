@@ -50,7 +50,7 @@ namespace AlriVan.App_Code
             }
             catch (Exception ex)
             {
-                Common.ErrorLog(Convert.ToString("CheckTableExistsLankar : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                Common.ErrorLog("CheckTableExistsLankar : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                 return false;
             }
         }
@@ -143,7 +143,7 @@ namespace AlriVan.App_Code
                             }
                             catch (Exception ex)
                             {
-                                Common.ErrorLog("CheckColumnExistsLankar: " + Convert.ToString("CheckColumnExists : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                                Common.ErrorLog("CheckColumnExistsLankar: " + "CheckColumnExists : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                             }
                         }
 
@@ -160,7 +160,7 @@ namespace AlriVan.App_Code
             }
             catch (Exception ex)
             {
-                Common.ErrorLog(Convert.ToString("CheckColumnExistsLankar : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                Common.ErrorLog("CheckColumnExistsLankar : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
             }
             return validquery;
         }

@@ -269,7 +269,7 @@ namespace AlriVan.App_Code
             }
             catch (COMException ex)
             {
-                Common.ErrorLog(Convert.ToString("GenerateDataSetFromXML : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                Common.ErrorLog("GenerateDataSetFromXML : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
             }
             finally
             {

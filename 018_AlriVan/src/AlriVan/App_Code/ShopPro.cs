@@ -80,7 +80,7 @@ namespace AlriVan.App_Code
             }
             catch (Exception ex)
             {
-                Common.ErrorLog(Convert.ToString("CheckTableExistsShopPro : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                Common.ErrorLog("CheckTableExistsShopPro : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                 return false;
             }
         }

@@ -154,7 +154,7 @@ namespace AlriVan.App_Code
 
             catch (Exception ex)
             {
-                Common.ErrorLog(Convert.ToString("ExecuteCommand : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                Common.ErrorLog("ExecuteCommand : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
             }
         }
 

@@ -93,7 +93,7 @@ namespace AlriVan.App_Code
                             }
                             catch (Exception ex)
                             {
-                                Common.ErrorLog("CheckColumnExists: " + Convert.ToString("CheckColumnExists : " + ex.Message), AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                                Common.ErrorLog("CheckColumnExists: " + "CheckColumnExists : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                             }
                         }
                     }
