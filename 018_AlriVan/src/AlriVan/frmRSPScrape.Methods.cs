@@ -85,7 +85,7 @@ namespace AlriVan
             {
                 // At exactly 1.1 or 1.2, a gap over 5 days rejects the pair before any tier is
                 // tried. Only the RO-number rule above escapes this gate.
-                if (Math.Abs(Convert.ToDecimal(dateDiff)) > 5) return false;
+                if (Math.Abs(dateDiff) > 5) return false;
             }
             if (matching <= 1)
             {
@@ -103,7 +103,7 @@ namespace AlriVan
             {
                 // Both names must match, within a 5-day window. Year, make and model are not
                 // checked.
-                if (AreFirstNameEqual(rspFirstname, smsFirstname) && AreLastNameEqual(rspLastname, smsLastname) && Math.Abs(Convert.ToDecimal(dateDiff)) <= 5)
+                if (AreFirstNameEqual(rspFirstname, smsFirstname) && AreLastNameEqual(rspLastname, smsLastname) && Math.Abs(dateDiff) <= 5)
                 {
                     return true;
                 }
@@ -115,7 +115,7 @@ namespace AlriVan
                 {
                     if (AreFirstNameEqual(rspFirstname, smsFirstname) || AreLastNameEqual(rspLastname, smsLastname))
                     {
-                        if (Math.Abs(Convert.ToDecimal(dateDiff)) <= 5)
+                        if (Math.Abs(dateDiff) <= 5)
                         {
                             return true;
                         }
@@ -171,7 +171,7 @@ namespace AlriVan
             // data. Here it requires an equal last name and a gap of at most one day. Unlike the
             // name rules above, it uses AreEqual, not AreLastNameEqual.
             if (AreEqual(rspLastname, smsLastname) && string.IsNullOrWhiteSpace(rspYear) && string.IsNullOrWhiteSpace(rspMake) && string.IsNullOrWhiteSpace(rspModel)
-                && Math.Abs(Convert.ToDecimal(dateDiff)) <= 1)
+                && Math.Abs(dateDiff) <= 1)
             {
                 return true;
             }

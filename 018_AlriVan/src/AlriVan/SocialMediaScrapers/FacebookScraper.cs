@@ -210,7 +210,7 @@ namespace AlriVan.SocialMediaScrapers
                     var htmlScript = docReviews.DocumentNode.SelectNodes(dr_FaceBookHead["ScrapeValue"].ToString());
                     if (htmlScript != null)
                     {                        
-                        int counter = Convert.ToInt32(htmlScript.Elements(dr_FaceBookHead_Element["ScrapeValue"].ToString()).Count());
+                        int counter = htmlScript.Elements(dr_FaceBookHead_Element["ScrapeValue"].ToString()).Count();
                         // Starts at 1 and stops before counter, so positions 1 through counter-1
                         // are examined.
                         for (int count = 1; count < counter; count++)
@@ -237,7 +237,7 @@ namespace AlriVan.SocialMediaScrapers
                         }
                         if (iCountReview > 0)
                         {
-                            FetchFacbookBReview(docReviews, Convert.ToInt32(iCountReview), data, RequestURL, AccountID, dtScrapeParameters);
+                            FetchFacbookBReview(docReviews, iCountReview, data, RequestURL, AccountID, dtScrapeParameters);
                         }
                     }
                 }
