@@ -24,7 +24,7 @@ namespace AlriVan
                 // Deleted state.
                 foreach(DataRow row in Common.AllUpdateDataTable.Rows)
                 {
-                    if((row.Field<string>("RSPId")) == (lblRSPId.Text.ToString()))
+                    if((row.Field<string>("RSPId")) == (lblRSPId.Text))
                     {
                         // Colors and text are reset to the scraped values before the yellow pass
                         // runs. This makes the highlighting start from a clean state, so stale
@@ -83,7 +83,7 @@ namespace AlriVan
 
                 foreach(DataRow row in Common.AllUpdateDataTable.Rows)
                 {
-                    if((row.Field<string>("RSPId")) == (lblRSPId.Text.ToString()))
+                    if((row.Field<string>("RSPId")) == (lblRSPId.Text))
                     {
                         row.Delete();
                         break;
@@ -228,7 +228,7 @@ namespace AlriVan
             // matched header is left as it is.
             if(Common.SMSRecentRecord.Rows.Count > 0)
             {
-                if(Common.SMSRecentRecord.Select("RSPId = " + lblRSPId.Text.ToString()).LastOrDefault() == null)
+                if(Common.SMSRecentRecord.Select("RSPId = " + lblRSPId.Text).LastOrDefault() == null)
                 {
                     lblMatchRecord.Text ="This Record Has Not Been Matched";
                     lblMatchRecord.ForeColor = NotMatchedLabelColor;

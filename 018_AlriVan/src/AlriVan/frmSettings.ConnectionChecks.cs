@@ -681,7 +681,7 @@ namespace AlriVan
             bool isConnection = false;
             // A non-empty txtFilePathConn is used as a full OLE DB connection string. It is
             // rejected while it still holds the |FOLDERPATH| or |FolderPath| placeholder.
-            if (!string.IsNullOrWhiteSpace(txtFilePathConn.Text.ToString()))
+            if (!string.IsNullOrWhiteSpace(txtFilePathConn.Text))
             {
                 string QuarovelConnection = txtFilePathConn.Text;
                 if (QuarovelConnection.Contains("|FOLDERPATH|") || QuarovelConnection.Contains("|FolderPath|"))

@@ -240,12 +240,12 @@ namespace AlriVan
                                     AlriVanSettings.Instance.SourceConnectionString = "";
                                     AlriVanSettings.Instance.SQlIsWindowAuthentication = chkWindowAuth.Checked;
                                     AlriVanSettings.Instance.SqlIsConnectionString = chkConnectionString.Checked;
-                                    AlriVanSettings.Instance.SqlServerName = txtServer.Text.ToString().Trim();
-                                    AlriVanSettings.Instance.SqlUsername = txtUsername.Text.ToString().Trim();
-                                    AlriVanSettings.Instance.SqlPassword = txtPassword.Text.ToString().Trim();
+                                    AlriVanSettings.Instance.SqlServerName = txtServer.Text.Trim();
+                                    AlriVanSettings.Instance.SqlUsername = txtUsername.Text.Trim();
+                                    AlriVanSettings.Instance.SqlPassword = txtPassword.Text.Trim();
                                     if (!string.IsNullOrWhiteSpace(cmbDBs.Text))
                                     {
-                                        AlriVanSettings.Instance.SourceDBName = cmbDBs.Text.ToString();
+                                        AlriVanSettings.Instance.SourceDBName = cmbDBs.Text;
                                         // Convert.ToInt32 of a null SelectedValue gives 0. A typed
                                         // name with no matching item stores 0.
                                         AlriVanSettings.Instance.MongoDBValue = System.Convert.ToInt32(cmbDBs.SelectedValue);
@@ -334,7 +334,7 @@ namespace AlriVan
                                         // "Never" is stored as null, the same as for systems
                                         // without appointment sync.
                                         if (cmbSyncCalendarEvery.Text != "Never")
-                                            AlriVanSettings.Instance.SyncAppointmentDuration = cmbSyncCalendarEvery.Text.ToString();
+                                            AlriVanSettings.Instance.SyncAppointmentDuration = cmbSyncCalendarEvery.Text;
                                         else
                                             AlriVanSettings.Instance.SyncAppointmentDuration = null;
                                     }
