@@ -165,9 +165,9 @@ namespace AlriVan.Extensions
                 // The sub-category is looked up within the matched category; an unmatched name
                 // leaves the display name null.
                 var rspCat = RspClient.Instance.GetCategory(category);
-                var orderchat = RspClient.Instance.GetSubCategory(rspCat, subCategory);
+                var rspSubCat = RspClient.Instance.GetSubCategory(rspCat, subCategory);
                 order.RepairService.Category = rspCat?.DisplayName;
-                order.RepairService.SubCategory = orderchat?.DisplayName;
+                order.RepairService.SubCategory = rspSubCat?.DisplayName;
 
                 // Saved before completing so the complete call works on the vehicle, cost and
                 // category set above.
@@ -268,9 +268,9 @@ namespace AlriVan.Extensions
                     order.OrderNumber = repairOrder;
 
                     var rspCat = RspClient.Instance.GetCategory(category);
-                    var orderchat = RspClient.Instance.GetSubCategory(rspCat, subCategory);
+                    var rspSubCat = RspClient.Instance.GetSubCategory(rspCat, subCategory);
                     order.RepairService.Category = rspCat?.DisplayName;
-                    order.RepairService.SubCategory = orderchat?.DisplayName;
+                    order.RepairService.SubCategory = rspSubCat?.DisplayName;
 
                     // An order that can still be set arrived only gets arrived status, the repair
                     // order number and categories; the remaining row fields are not applied this
@@ -386,9 +386,9 @@ namespace AlriVan.Extensions
             var subCategory = GetStringValue(order.RepairService.SubCategory, row, "RSPSubCategory", "SMSSubCategory");
 
             var rspCat = RspClient.Instance.GetCategory(category);
-            var orderchat = RspClient.Instance.GetSubCategory(rspCat, subCategory);
+            var rspSubCat = RspClient.Instance.GetSubCategory(rspCat, subCategory);
             order.RepairService.Category = rspCat?.DisplayName;
-            order.RepairService.SubCategory = orderchat?.DisplayName;
+            order.RepairService.SubCategory = rspSubCat?.DisplayName;
 
             if (CanSetArrived(status))
             {
