@@ -227,7 +227,7 @@ namespace AlriVan.SocialMediaScrapers
             string Date = string.Empty;
             string StarRating = string.Empty;
             string Description = string.Empty;
-            var gethead = doc.DocumentNode.SelectNodes(getReviews["ScrapeValue"].ToString());
+            var reviewNodes = doc.DocumentNode.SelectNodes(getReviews["ScrapeValue"].ToString());
 
             var spanNode = doc.DocumentNode.SelectSingleNode("/div/div/div[1]/div/div[2]/span[1]");
 
@@ -241,11 +241,11 @@ namespace AlriVan.SocialMediaScrapers
             string userReviewLink = string.Empty;
 
             // A page with no review nodes yields nothing.
-            if (gethead == null)
+            if (reviewNodes == null)
                 yield break;
 
             var getHtmlDoc = new HtmlDocument();
-            foreach (var item in gethead)
+            foreach (var item in reviewNodes)
             {
                 //Author
                 getHtmlDoc.LoadHtml(item.InnerHtml);
