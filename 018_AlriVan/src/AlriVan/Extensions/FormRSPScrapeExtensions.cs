@@ -298,17 +298,17 @@ namespace AlriVan.Extensions
                     var year = row["SMSYear"]?.ToString() ?? string.Empty;
                     var aCESTrim = row["ACESTrim"]?.ToString() ?? string.Empty;
                     var mileage = row["SMSOdometer"]?.ToString() ?? string.Empty;
-                    var RepairCostText = row["SMSTotal"]?.ToString() ?? string.Empty;
+                    var TotalText = row["SMSTotal"]?.ToString() ?? string.Empty;
                     var RepairDiscountText = row["SMSDisc"]?.ToString() ?? string.Empty;
-                    // TotalCostText holds the IsComplete column; it is parsed as a bool, so any
-                    // text other than "true" or "false" in any case counts as not complete.
-                    var TotalCostText = row["IsComplete"]?.ToString() ?? string.Empty;
+                    // IsComplete is parsed as a bool, so any text other than "true" or "false" in
+                    // any case counts as not complete.
+                    var IsCompleteText = row["IsComplete"]?.ToString() ?? string.Empty;
                     var recordCountNumber = row["RecordCountNumber"]?.ToString() ?? string.Empty;
                     var vehLicenseST = row["VehLicenseST"]?.ToString() ?? string.Empty;
                     var vehLicenseNum = row["VehLicenseNum"]?.ToString() ?? string.Empty;
                     order.Member.MemberNumber = MembershipNumber;
 
-                    bool.TryParse(TotalCostText, out var complete);
+                    bool.TryParse(IsCompleteText, out var complete);
 
                     // Before completion the shop's contact details always replace the portal's;
                     // once complete they only fill empty portal fields.
@@ -338,7 +338,7 @@ namespace AlriVan.Extensions
                     // RepairCost is the shop total plus the discount: SMSTotal 180 and SMSDisc 20
                     // give RepairCost "200", RepairDiscount "20" and TotalCost "180".
                     double.TryParse(RepairDiscountText, out var discount);
-                    double.TryParse(RepairCostText, out var total);
+                    double.TryParse(TotalText, out var total);
                     var sum = total + discount;
                     order.RepairCost = sum.ToString();
                     order.RepairDiscount = discount.ToString();
