@@ -38,7 +38,7 @@ namespace AlriVan.Extensions
             }
         }
 
-        public static void CreateOrders(this frmRSPScrape a, bool isAutomatic = false, bool scraping = true)
+        public static void CreateOrders(this frmRSPScrape form, bool isAutomatic = false, bool scraping = true)
         {
             var allData = Common.AAAAllRecordTable.Rows.Cast<DataRow>().Where(r => !r.Table.Columns.Contains("Add to RSP") || Convert.ToBoolean(r["Add to RSP"]));
 
@@ -244,7 +244,7 @@ namespace AlriVan.Extensions
         /// Rows run one at a time; a failing row is logged and the rest continue. The table is
         /// cleared afterwards, including rows that failed.
         /// </summary>
-        public static void UpdateOrders(this frmRSPScrape a)
+        public static void UpdateOrders(this frmRSPScrape form)
         {
             var dataRows = Common.AllUpdateDataTable.Rows.Cast<DataRow>().ToList();
 
