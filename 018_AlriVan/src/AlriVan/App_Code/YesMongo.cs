@@ -93,9 +93,9 @@ namespace AlriVan.App_Code
                     }
                     else
                     {
-                        var resultdt = dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray();
+                        var existingColumns = dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray();
                         // Fields that first appear in later documents are added as string columns.
-                        foreach (var column in result.Except(resultdt).ToList())
+                        foreach (var column in result.Except(existingColumns).ToList())
                         {
                             dt.Columns.Add(column, typeof(System.String));
                         }
