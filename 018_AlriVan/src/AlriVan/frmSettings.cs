@@ -1,6 +1,7 @@
 using AlriVan.ConnectionTest;
 using AlriVan.Extensions;
 using ELVIREN.MeldaZa.Core;
+using ELVIREN.MeldaZa.Core.Constants;
 using ELVIREN.MeldaZa.Data;
 using ELVIREN.MeldaZa.Data.Models;
 using ELVIREN.MeldaZa.Services.Factories;
@@ -606,7 +607,7 @@ namespace AlriVan
 
                                     // Windows service custom commands must be 128–255. 128 is what
                                     // the service is sent to reload.
-                                    ServiceUtils.SendCustomCommand(128);
+                                    ServiceUtils.SendCustomCommand(ServiceCodes.SETTINGS_UPDATED);
                                     AlriVanClient.Instance.InsertIntoApplicationSettings("Save button pressed", AlriVanSettings.Instance);
 
                                     // Setting DialogResult to OK tells the caller the save
