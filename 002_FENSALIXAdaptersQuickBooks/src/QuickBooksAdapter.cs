@@ -150,7 +150,7 @@ namespace FENSALIX.Adapters.QuickBooks
         {
             Tracer.RaiseVerbose(kNamespace, "Begin QuickBooksAdapter.ImportVendors()");
             // All vendors are fetched with one unfiltered query.
-            ResponseList<QuickBooksVendor> quickBooksVendors = QuickBooksFacade.ExecuteQuery<QuickBooksVendor, VendorQueryRequest>(_connectonContext, new VendorQueryRequest() as VendorQueryRequest);
+            ResponseList<QuickBooksVendor> quickBooksVendors = QuickBooksFacade.ExecuteQuery<QuickBooksVendor, VendorQueryRequest>(_connectonContext, new VendorQueryRequest());
             List<AccountingVendor> accountingVendors = new List<AccountingVendor>();
 
             foreach (QuickBooksVendor quickBooksVendor in quickBooksVendors.List)

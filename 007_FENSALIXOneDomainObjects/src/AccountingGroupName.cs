@@ -108,7 +108,7 @@ namespace FENSALIX.One.DomainObjects
             ID = Framework.Xml.XmlUtility.ReadRequiredElementAsInt32(xmlReader, XmlTag.ID);
             Name = Framework.Xml.XmlUtility.ReadRequiredElement(xmlReader, XmlTag.Name);
             // The package type travels as its integer ID, matching the int cast used when writing.
-            AccountingPackageType = (AccountingPackageType)Framework.Xml.XmlUtility.ReadRequiredElementAsEnumID<AccountingPackageType>(xmlReader, XmlTag.AccountingPackageType);
+            AccountingPackageType = Framework.Xml.XmlUtility.ReadRequiredElementAsEnumID<AccountingPackageType>(xmlReader, XmlTag.AccountingPackageType);
             LastExportDateTime = Framework.Xml.XmlUtility.ReadOptionalElementAsDateTime(xmlReader, XmlTag.LastExportDateTime);
             LastTransactionDate = Framework.Xml.XmlUtility.ReadOptionalElementAsDateTime(xmlReader, XmlTag.LastTransactionDate);
             LastSessionStatus = Framework.Xml.XmlUtility.ReadOptionalElementAsEnumID<AccountingSessionStatus>(xmlReader, XmlTag.LastSessionStatus);

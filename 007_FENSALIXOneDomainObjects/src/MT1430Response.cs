@@ -55,7 +55,7 @@ namespace FENSALIX.One.DomainObjects
         {
             // The result code is read by enum name under the tag "resultCode", not
             // "invoiceChangeResultCode".
-            _invoiceChangeResultCode = (InvoiceChangeResultCode)XmlUtility.ReadRequiredElementAsEnumName<InvoiceChangeResultCode>(xmlReader, XmlTag.InvoiceChangeResultCode);
+            _invoiceChangeResultCode = XmlUtility.ReadRequiredElementAsEnumName<InvoiceChangeResultCode>(xmlReader, XmlTag.InvoiceChangeResultCode);
             // Entries are appended to the existing list, which only the parameterless constructor
             // creates; the other constructor may pass null.
             CollectionXmlConverter.ReadFullXml(xmlReader, _historyEntries, XmlTag.HistoryEntries);

@@ -50,7 +50,7 @@ namespace FENSALIX.One.DomainObjects
 
         public override void ReadXml(XmlReader xmlReader, int versionNumber)
         {
-            _invoiceChangeResultCode = (InvoiceChangeResultCode)XmlUtility.ReadRequiredElementAsEnumName<InvoiceChangeResultCode>(xmlReader, XmlTag.InvoiceChangeResultCode);
+            _invoiceChangeResultCode = XmlUtility.ReadRequiredElementAsEnumName<InvoiceChangeResultCode>(xmlReader, XmlTag.InvoiceChangeResultCode);
             // The repair order is optional; when the element is absent it comes back null.
             _repairOrder = XmlUtility.ReadOptionalVersionedElement<RepairOrder>(xmlReader, XmlTag.RepairOrder, versionNumber);
         }

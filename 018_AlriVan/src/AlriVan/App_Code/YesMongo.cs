@@ -52,7 +52,7 @@ namespace AlriVan.App_Code
                     }
                 }
 
-                ((FindOptions<BsonDocument, BsonDocument>)project).Projection = projection;
+                project.Projection = projection;
                 List<BsonDocument> blogDocuments = col.Find(filter, null).Project(projection).ToList();
 
                 isFirst = true;
