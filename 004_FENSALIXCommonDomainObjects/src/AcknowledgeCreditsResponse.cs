@@ -437,11 +437,7 @@ namespace FENSALIX.Common.DomainObjects
         private class XmlTag
         {
 
-            /// <summary>
-            /// This root tag has the same value as the one used by
-            /// AcknowledgeCreditsCopiedAttachmentItem.
-            /// </summary>
-            public const string Root = "acknowledgeCreditsCopiedAttachmentItem";
+            public const string Root = "acknowledgeCreditsNewAttachmentItem";
 
             public const string OriginalGuid = "originalGuid";
             public const string Extension = "extension";

@@ -103,6 +103,18 @@ namespace FENSALIX.Common.DomainObjects.Tests
             Assert.Equal("392", phone.Extension);
         }
 
+        // A reader that picks the type by the root tells new and copied attachment items apart.
+        [Fact]
+        public void NewAttachmentItemIsToldApartFromACopiedOneByItsRoot()
+        {
+            var factory = new XmlDeserializationFactory<XmlConvertableBase>();
+            factory.RegisterType(typeof(AcknowledgeCreditsCopiedAttachmentItem));
+            factory.RegisterType(typeof(AcknowledgeCreditsNewAttachmentItem));
+            var items = new List<XmlConvertableBase>();
+            factory.Deserialize(items, "<collection>" + new AcknowledgeCreditsNewAttachmentItem { Extension = "jpg" }.Serialize() + "</collection>");
+            Assert.Equal("jpg", ((AcknowledgeCreditsNewAttachmentItem)items[0]).Extension);
+        }
+
         [Fact]
         public void ResponseWrittenForAnOlderVersionReadsBack()
         {
