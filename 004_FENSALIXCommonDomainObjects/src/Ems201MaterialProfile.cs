@@ -76,10 +76,10 @@ namespace FENSALIX.Common.DomainObjects
             Fields.Add("cal_pstthr", FieldType.Number, 8, 4);
             // Width 7 with 2 decimals gives values up to 9999.99.
             Fields.Add("cal_thramt", FieldType.Number, 7, 2);
-            // Width 4 with 1 decimal gives values up to 99.9 labor units; the maximum below uses
-            // the same width.
+            // Width 4 with 1 decimal gives values up to 99.9 labor units; the maximum below is
+            // one wider, up to 999.9.
             Fields.Add("cal_lbrmin", FieldType.Number, 4, 1);
-            Fields.Add("cal_lbrmax", FieldType.Number, 4, 1);
+            Fields.Add("cal_lbrmax", FieldType.Number, 5, 1);
             // Width 6 with 2 decimals gives values up to 999.99.
             Fields.Add("cal_lbrrte", FieldType.Number, 6, 2);
             // Holds the list of included operations as a single 48-character text field, not a

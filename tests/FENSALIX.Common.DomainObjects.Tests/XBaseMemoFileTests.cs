@@ -63,6 +63,14 @@ namespace FENSALIX.Common.DomainObjects.Tests
             Assert.Equal("Hood", fptFile.Data(3));
         }
 
+        // The maximum labor units run to 999.9, which fills the field's width exactly.
+        [Fact]
+        public void MaterialProfileMaximumLaborUnitsFitTheirField()
+        {
+            XBaseField field = new Ems201MaterialProfile { CalcLaborMaximumHours = 999.9m }.Fields["cal_lbrmax"];
+            Assert.Equal(field.Length, field.GetData().Length);
+        }
+
         [Fact]
         public void DecimalFieldIsWrittenWithAPointUnderACommaCulture()
         {
