@@ -12,11 +12,7 @@ namespace FENSALIX.Common.DomainObjects
 
         private static class XmlTag
         {
-            /// <summary>
-            /// The employee response uses the root "expressSetupSectionLocationDataResponse", the
-            /// same one the location response uses. Only the child element names differ.
-            /// </summary>
-            public const string Root = "expressSetupSectionLocationDataResponse";
+            public const string Root = "expressSetupSectionEmployeeDataResponse";
             public const string ActiveEmployeeCount = "activeEmployeeCount";
         }
 

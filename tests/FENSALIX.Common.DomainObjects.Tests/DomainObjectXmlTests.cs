@@ -115,6 +115,18 @@ namespace FENSALIX.Common.DomainObjects.Tests
             Assert.Equal("jpg", ((AcknowledgeCreditsNewAttachmentItem)items[0]).Extension);
         }
 
+        // A reader that picks the type by the root tells employee and location responses apart.
+        [Fact]
+        public void EmployeeDataResponseIsToldApartFromTheLocationOneByItsRoot()
+        {
+            var factory = new XmlDeserializationFactory<XmlConvertableBase>();
+            factory.RegisterType(typeof(ExpressSetupSectionLocationDataResponse));
+            factory.RegisterType(typeof(ExpressSetupSectionEmployeeDataResponse));
+            var items = new List<XmlConvertableBase>();
+            factory.Deserialize(items, "<collection>" + new ExpressSetupSectionEmployeeDataResponse(4).Serialize() + "</collection>");
+            Assert.Equal(4, ((ExpressSetupSectionEmployeeDataResponse)items[0]).ActiveEmployeeCount);
+        }
+
         [Fact]
         public void ResponseWrittenForAnOlderVersionReadsBack()
         {
