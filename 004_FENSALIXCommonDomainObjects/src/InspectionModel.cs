@@ -256,9 +256,8 @@ namespace FENSALIX.Common.DomainObjects
             namespaces.Add("", "");
 
             serializer.Serialize(stream, this, namespaces);
-            // The bytes are decoded as ASCII, so any character outside that range in a field such
-            // as a name or address comes back changed in the returned string.
-            xml = Encoding.ASCII.GetString(stream.ToArray());
+            // The serializer writes UTF-8, so the bytes are decoded as UTF-8.
+            xml = Encoding.UTF8.GetString(stream.ToArray());
             return xml;
         }
 

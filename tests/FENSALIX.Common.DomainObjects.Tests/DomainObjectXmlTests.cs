@@ -158,6 +158,12 @@ namespace FENSALIX.Common.DomainObjects.Tests
         }
 
         [Fact]
+        public void InspectionModelKeepsAccentedText()
+        {
+            Assert.Equal("Montr\u00e9al", InspectionModel.Deserialize(new InspectionModel { City = "Montr\u00e9al" }.Serialize()).City);
+        }
+
+        [Fact]
         public void TaskSearchCriteriaReadBackAsWritten()
         {
             var criteria = new WorkerTaskSearchCriteria { AssignedToWorkerID = 7, SearchOnlyUnassigned = false, RepairOrderNumber = "RO_1001" };
