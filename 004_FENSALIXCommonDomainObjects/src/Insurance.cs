@@ -394,13 +394,13 @@ namespace FENSALIX.Common.DomainObjects
         /// <returns>UniqueClaimNumber</returns>       
         public string GetUniqueClaimNumber(bool compressed)
         {
-            // When no external number was set, ClaimNumber is copied into the field, and the field
-            // keeps that value. Later changes to ClaimNumber are then not picked up by this
-            // method, and the copied value is written as uniqueClaimNumber by WriteXml.
-            if (string.IsNullOrEmpty(_uniqueClaimNumber))
+            // When no external number was set, the current ClaimNumber is used; the field is left
+            // unset, so WriteXml writes only an external number.
+            string uniqueClaimNumber = _uniqueClaimNumber;
+            if (string.IsNullOrEmpty(uniqueClaimNumber))
             {
-                _uniqueClaimNumber = this.ClaimNumber;
-                if (string.IsNullOrEmpty(_uniqueClaimNumber))
+                uniqueClaimNumber = this.ClaimNumber;
+                if (string.IsNullOrEmpty(uniqueClaimNumber))
                 {
                     return string.Empty;
                 }
@@ -416,7 +416,7 @@ namespace FENSALIX.Common.DomainObjects
                 // letters. Any empty segments, such as those produced by consecutive separators,
                 // are skipped.
                 Regex r = new Regex("[^a-zA-Z0-9]", RegexOptions.Compiled);
-                string[] segments = r.Split(_uniqueClaimNumber);
+                string[] segments = r.Split(uniqueClaimNumber);
                 foreach (string s in segments)
                 {
                     s.Trim();
@@ -428,7 +428,7 @@ namespace FENSALIX.Common.DomainObjects
             }
             else
             {
-                retVal = _uniqueClaimNumber;
+                retVal = uniqueClaimNumber;
             }
 
             return retVal;
@@ -600,8 +600,7 @@ namespace FENSALIX.Common.DomainObjects
             XmlUtility.WriteRequiredElementVersionXml(xmlWriter, XmlTag.WorkfileOrigin, versionNumber, 3, (byte)WorkfileOrigin);
             XmlUtility.WriteOptionalElementVersionXml(xmlWriter, XmlTag.ReplacementCostOption, versionNumber, 3, ReplacementCostOption);
             XmlUtility.WriteOptionalElementVersionXml(xmlWriter, XmlTag.COMailboxID, versionNumber, 3, COMailboxID);
-            // This writes the raw field, which holds ClaimNumber if GetUniqueClaimNumber has
-            // already copied it in.
+            // This writes the raw field, which holds only an external number.
             XmlUtility.WriteOptionalElementVersionXml(xmlWriter, XmlTag.UniqueClaimNumber, versionNumber, 3, _uniqueClaimNumber);
             XmlUtility.WriteOptionalElementVersionXml(xmlWriter, XmlTag.ExternalAssignedToLocation, versionNumber, 3, ExternalAssignedToLocation);
             XmlUtility.WriteOptionalElementVersionXml(xmlWriter, XmlTag.ClaimUnit, versionNumber, 3, ClaimUnit);

@@ -163,6 +163,16 @@ namespace FENSALIX.Common.DomainObjects.Tests
             Assert.Equal("Montr\u00e9al", InspectionModel.Deserialize(new InspectionModel { City = "Montr\u00e9al" }.Serialize()).City);
         }
 
+        // With no external number set, the unique claim number follows the claim number.
+        [Fact]
+        public void UniqueClaimNumberFollowsAChangedClaimNumber()
+        {
+            var insurance = new Insurance { ClaimNumber = "AB-1" };
+            insurance.GetUniqueClaimNumber(true);
+            insurance.ClaimNumber = "CD-2";
+            Assert.Equal("CD2", insurance.GetUniqueClaimNumber(true));
+        }
+
         [Fact]
         public void TaskSearchCriteriaReadBackAsWritten()
         {
