@@ -8,6 +8,7 @@ using System.Xml;
 using FENSALIX.Framework;
 using FENSALIX.Framework.DataCompression;
 using FENSALIX.Framework.IO;
+using FENSALIX.Framework.Security;
 using FENSALIX.Framework.Xml;
 using Xunit;
 
@@ -99,6 +100,17 @@ namespace FENSALIX.Framework.Tests
                 Assert.Null(reader.ReadOptionalElementAsInt32("absent"));
                 Assert.Throws<FENSALIXXmlParseException>(() => XmlUtility.ReadRequiredElement(reader, "absent"));
                 Assert.Equal(7, reader.ReadRequiredElementAsInt32("present"));
+            }
+        }
+
+        [Fact]
+        public void WorkerIdentityKeepsTheServiceWriterFlag()
+        {
+            string xml = new WorkerIdentity("1042", 7, "J. Smith", "John", "Smith", true).Serialize();
+            using (XmlReader reader = XmlReader.Create(new StringReader(xml)))
+            {
+                reader.MoveToContent();
+                Assert.True(((WorkerIdentity)IdentityFactory.Create(reader)).IsServiceWriter);
             }
         }
 

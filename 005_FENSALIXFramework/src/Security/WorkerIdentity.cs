@@ -106,6 +106,7 @@ namespace FENSALIX.Framework.Security
             DisplayName = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.DisplayName);
             FirstName = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.FirstName);
             LastName = XmlUtility.ReadRequiredElement(xmlReader, XmlTag.LastName);
+            IsServiceWriter = XmlUtility.ReadOptionalElementAsBoolean(xmlReader, XmlTag.IsServiceWriter) ?? false;
         }
 
         public override void WriteContentXml(XmlWriter xmlWriter)
@@ -116,6 +117,7 @@ namespace FENSALIX.Framework.Security
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.DisplayName, this.DisplayName);
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.FirstName, this.FirstName);
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.LastName, this.LastName);
+            XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.IsServiceWriter, this.IsServiceWriter);
         }
 
         #endregion
