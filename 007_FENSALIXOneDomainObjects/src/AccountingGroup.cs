@@ -375,20 +375,18 @@ namespace FENSALIX.One.DomainObjects
                 xmlWriter, versionNumber, PaymentAccounts, XmlTag.PaymentAccounts);
 
             // Older versions only receive the vendors that have an external accounting ID.
+            List<AccountingGroupVendor> vendors = Vendors;
             if (versionNumber < 19)
             {
-                // The filter replaces the contents of Vendors itself, so after writing for a
-                // version below 19 the object keeps only vendors that have an external accounting
-                // ID, re-sorted.
+                // The filter writes a sorted copy, so Vendors itself keeps every vendor.
                 List<AccountingGroupVendor> vendorsWithExternalAccountingIDs =
                     Vendors.Where(x => !string.IsNullOrEmpty(x.ExternalAccountingID)).ToList();
 
-                Vendors.Clear();
-                Vendors.AddRange(vendorsWithExternalAccountingIDs);
-                Vendors.Sort();
+                vendorsWithExternalAccountingIDs.Sort();
+                vendors = vendorsWithExternalAccountingIDs;
             }
 
-            CollectionXmlConverter.WriteFullXml(xmlWriter, Vendors, XmlTag.Vendors);
+            CollectionXmlConverter.WriteFullXml(xmlWriter, vendors, XmlTag.Vendors);
 
             // Each later setting is written only from the version given: 13 for credits as
             // negative invoices, 18 for the Lawson fields, 30 for negative supplements, 42 for

@@ -32,6 +32,17 @@ namespace FENSALIX.One.DomainObjects.Tests
         }
 
         [Fact]
+        public void AccountingGroupWrittenForReaderBeforeVersion19KeepsAllVendors()
+        {
+            var group = new AccountingGroup { Name = "North" };
+            group.Vendors.Add(new AccountingGroupVendor { VendorID = 2, VendorName = "Alpha Glass" });
+            group.Vendors.Add(new AccountingGroupVendor { VendorID = 1, VendorName = "Zeta Parts", ExternalAccountingID = "80-1" });
+
+            Assert.DoesNotContain("Alpha Glass", group.Serialize(18));
+            Assert.Equal(2, group.Vendors.Count);
+        }
+
+        [Fact]
         public void AccountingTransactionsReadBackEqual()
         {
             var bill = new AccountingVendorBill { AccountingTransactionID = 41, AccountingTransactionRepairOrderID = 7, TransactionDate = Date, CreatedDate = Date.AddDays(-1), InvoiceNumber = "INV-88", RepairFacilityID = 12, VendorID = 2, ExternalAccountingID = "B-1" };
