@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using ELVIREN.MeldaZa.Application;
 using ELVIREN.MeldaZa.Domain.Constants;
@@ -27,7 +26,7 @@ static class Program
     private const string _mutexName = "Global\\MeldaZa_NotificationApp_SingleInstance";
 
     [STAThread]
-    static async Task Main(string[] args)
+    static void Main(string[] args)
     {
         using Mutex mutex = new Mutex(true, _mutexName, out bool isCreatedMutex);
         // False means another process already owns the name; this process holds the mutex until
@@ -91,7 +90,7 @@ static class Program
             // Hosted services start here, before any form exists, so polling can already run while
             // the settings prompt is open.
             using var host = builder.Build();
-            await host.StartAsync();
+            host.StartAsync().GetAwaiter().GetResult();
             // Installed only after the hosted services started, so their awaits do not wait for a
             // message loop; the alerts reach this thread through the context NotificationService gets.
             SynchronizationContext.SetSynchronizationContext(uiContext);
@@ -113,8 +112,8 @@ static class Program
             System.Windows.Forms.Application.Run(trayContext);
 
             // When Application.Run exits (tray exit), stop hosted services cleanly
-            // The message loop has ended, so the rest must not wait to be posted to it.
-            await host.StopAsync().ConfigureAwait(false);
+            // The message loop has ended, so the stop is waited for on this thread, not posted to it.
+            host.StopAsync().GetAwaiter().GetResult();
         }
         catch (Exception ex)
         {

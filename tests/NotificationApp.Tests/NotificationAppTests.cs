@@ -97,7 +97,14 @@ namespace NotificationApp.Tests
         }
 
         [Fact]
-        public async Task Boxes_unticked_after_a_restart_are_saved()
+        public void App_starts_on_a_single_threaded_apartment()
+        {
+            var entry = typeof(SimpleSettingsForm).Assembly.EntryPoint;
+            Assert.NotNull(entry.GetCustomAttribute<STAThreadAttribute>());
+        }
+
+        [Fact]
+        public void Boxes_unticked_after_a_restart_are_saved()
         {
             var path = Paths.AlriVanNotificationSettingsPath;
             var backup = File.Exists(path) ? File.ReadAllText(path) : null;
@@ -125,7 +132,7 @@ namespace NotificationApp.Tests
                 System.Windows.Forms.Application.Idle += idle;
                 var main = typeof(SimpleSettingsForm).Assembly.GetType("ELVIREN.MeldaZa.Presentation.NotificationApp.Program")
                     .GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
-                await ((Task)main.Invoke(null, new object[] { new string[0] })).ConfigureAwait(false);
+                main.Invoke(null, new object[] { new string[0] });
 
                 var saved = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(path));
                 Assert.False((bool)saved["EnableNotification"]);
