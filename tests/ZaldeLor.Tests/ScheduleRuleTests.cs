@@ -1,4 +1,6 @@
+using Cronos;
 using System;
+using System.Reflection;
 using Xunit;
 using ZaldeLor.CronJobs;
 using ZaldeLor.Models;
@@ -26,6 +28,13 @@ namespace ZaldeLor.Tests
             var off = new Probe("");
             off.Start();
             Assert.Null(off.Timer);
+        }
+
+        [Fact]
+        public void AutoUpdateJob_FollowsTheUpdaterSetting()
+        {
+            var expression = typeof(CronJobBase).GetField("_expression", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(new AutoUpdateJob());
+            Assert.Equal(CronExpression.Parse("@hourly"), expression);
         }
 
         [Theory]

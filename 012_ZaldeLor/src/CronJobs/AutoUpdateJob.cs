@@ -3,11 +3,12 @@ using ELVIREN.MeldaZa.Domain.Constants;
 namespace ZaldeLor.CronJobs
 {
     /// <summary>
-    /// Checks for updates every minute and launches the updater script without waiting for it.
+    /// Checks for updates on the updater cron setting and launches the updater script without
+    /// waiting for it.
     /// </summary>
     internal class AutoUpdateJob : CronJobBase
     {
-        public AutoUpdateJob() : base("@EVERY_MINUTE")
+        public AutoUpdateJob() : base(ConfigReader.AutoUpdaterCronExpression)
         {
         }
 
