@@ -1,10 +1,10 @@
+using System.Xml;
 using FENSALIX.Framework.Xml;
 
 namespace FENSALIX.Common.DomainObjects
 {
     /// <summary>
-    /// Link column. It adds no elements of its own to XML, so MaxTextLength is not saved or
-    /// restored here.
+    /// Link column with an optional length limit.
     /// </summary>
     public class LinkReportViewColumn : ReportViewColumnBase
     {
@@ -23,12 +23,25 @@ namespace FENSALIX.Common.DomainObjects
 
         public static string XmlRootTag => XmlTag.Root;
 
+        public override void ReadXml(XmlReader xmlReader)
+        {
+            base.ReadXml(xmlReader);
+            // A missing element leaves MaxTextLength null, which means no limit.
+            MaxTextLength = XmlUtility.ReadOptionalElementAsInt16(xmlReader, XmlTag.MaxTextLength);
+        }
+
+        public override void WriteXml(XmlWriter xmlWriter)
+        {
+            base.WriteXml(xmlWriter);
+            XmlUtility.WriteOptionalElement(xmlWriter, XmlTag.MaxTextLength, MaxTextLength);
+        }
+
         #endregion
 
         #region XmlTag Class
 
         /// <summary>
-        /// MaxTextLength and TextDisplayType are declared but used by no member of this class.
+        /// TextDisplayType is declared but used by no member of this class.
         /// </summary>
         new protected static class XmlTag
         {

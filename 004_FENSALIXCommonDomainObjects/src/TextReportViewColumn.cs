@@ -51,8 +51,7 @@ namespace FENSALIX.Common.DomainObjects
         {
             public const string Root = "textReportViewColumn";
             /// <summary>
-            /// Shares its literal with the link column's tag, and the shown link column has no
-            /// ReadXml or WriteXml of its own.
+            /// Shares its literal with the link column's tag.
             /// </summary>
             public const string MaxTextLength = "maxTextLength";
             public const string TextDisplayType = "textDisplayType";

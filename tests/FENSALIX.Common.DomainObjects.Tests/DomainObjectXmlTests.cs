@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Xml.Linq;
 using FENSALIX.Common.DomainObjects;
 using FENSALIX.Common.DomainObjects.ReportView;
 using FENSALIX.Common.DomainObjects.VehicleCrushData;
@@ -171,6 +172,15 @@ namespace FENSALIX.Common.DomainObjects.Tests
             insurance.GetUniqueClaimNumber(true);
             insurance.ClaimNumber = "CD-2";
             Assert.Equal("CD2", insurance.GetUniqueClaimNumber(true));
+        }
+
+        [Fact]
+        public void LinkColumnKeepsItsTextLengthLimit()
+        {
+            var column = new LinkReportViewColumn { Name = "RO", DisplayName = "RO", Description = "RO", MaxTextLength = 30 };
+            var read = new LinkReportViewColumn();
+            read.Deserialize(column.Serialize());
+            Assert.Equal((short?)30, read.MaxTextLength);
         }
 
         [Fact]
