@@ -22,7 +22,7 @@ namespace FENSALIX.Common.DomainObjects
             /// This root name is what readers and writers of this message match on, so changing it
             /// breaks existing XML.
             /// </summary>
-            public const string Root = "mt7010Request";
+            public const string Root = "mt7011Request";
             public const string CsiTemplateID = "csiTemplateID";
             public const string RepairFacilityIDs = "repairFacilityIDs";
         }

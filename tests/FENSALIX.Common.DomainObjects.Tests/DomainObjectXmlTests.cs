@@ -184,6 +184,12 @@ namespace FENSALIX.Common.DomainObjects.Tests
         }
 
         [Fact]
+        public void CopyTemplateRequestHasItsOwnRootTag()
+        {
+            Assert.Equal("mt7011Request", XElement.Parse(new MT7011Request(4, new List<int> { 12 }).Serialize()).Name.LocalName);
+        }
+
+        [Fact]
         public void TaskSearchCriteriaReadBackAsWritten()
         {
             var criteria = new WorkerTaskSearchCriteria { AssignedToWorkerID = 7, SearchOnlyUnassigned = false, RepairOrderNumber = "RO_1001" };
