@@ -23,12 +23,8 @@ namespace FENSALIX.Common.DomainObjects
             public const string EventOrigin = "eventOrigin";
             public const string EventType = "eventType";
             public const string Code = "code";
-            /// <summary>
-            /// Code, Description and Note all map to the element name "code". ReadXml and WriteXml
-            /// depend on their order of appearance to tell the three apart.
-            /// </summary>
-            public const string Description = "code";
-            public const string Note = "code";
+            public const string Description = "description";
+            public const string Note = "note";
             public const string CreatedDateTime = "createdDateTime";
             public const string ManualDateTime = "manualDateTime";
             public const string LastUpdatedDateTime = "lastUpdatedDateTime";

@@ -190,6 +190,16 @@ namespace FENSALIX.Common.DomainObjects.Tests
         }
 
         [Fact]
+        public void WorkFileEventWithoutCodeKeepsDescriptionAndNote()
+        {
+            var read = new PathwaysWorkFileEvent();
+            read.Deserialize(new PathwaysWorkFileEvent { Description = "Towed in", Note = "Keys left" }.Serialize());
+            Assert.Null(read.Code);
+            Assert.Equal("Towed in", read.Description);
+            Assert.Equal("Keys left", read.Note);
+        }
+
+        [Fact]
         public void TaskSearchCriteriaReadBackAsWritten()
         {
             var criteria = new WorkerTaskSearchCriteria { AssignedToWorkerID = 7, SearchOnlyUnassigned = false, RepairOrderNumber = "RO_1001" };
