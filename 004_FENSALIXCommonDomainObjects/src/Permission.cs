@@ -10,15 +10,14 @@ namespace FENSALIX.Common.DomainObjects
     public class Permission : XmlConvertableBase
     {
         /// <summary>
-        /// Tag names for a permission. ID, Name and Description all share the same element name, so
-        /// the values are told apart only by their order in the stream.
+        /// Tag names for a permission.
         /// </summary>
         private class XmlTags
         {
             public const string Root = "permission";
-            public const string ID = "description";
+            public const string ID = "identifier";
             public const string Code = "code";
-            public const string Name = "description";
+            public const string Name = "name";
             public const string Description = "description";
         }
 
@@ -78,8 +77,7 @@ namespace FENSALIX.Common.DomainObjects
         }
 
         /// <summary>
-        /// Reads in the same order WriteXml writes: ID, code, name, description. Because three of
-        /// the tags share a name, changing this order on only one side would swap the values.
+        /// Reads in the same order WriteXml writes: ID, code, name, description.
         /// </summary>
         public override void ReadXml(XmlReader xmlReader)
         {

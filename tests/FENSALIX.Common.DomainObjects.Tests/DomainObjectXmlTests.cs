@@ -200,6 +200,12 @@ namespace FENSALIX.Common.DomainObjects.Tests
         }
 
         [Fact]
+        public void PermissionWritesNameUnderItsOwnTag()
+        {
+            Assert.Equal("Edit", (string)XElement.Parse(new Permission(5, "RO_EDIT", "Edit", "Edit repair orders").Serialize()).Element("name"));
+        }
+
+        [Fact]
         public void TaskSearchCriteriaReadBackAsWritten()
         {
             var criteria = new WorkerTaskSearchCriteria { AssignedToWorkerID = 7, SearchOnlyUnassigned = false, RepairOrderNumber = "RO_1001" };
