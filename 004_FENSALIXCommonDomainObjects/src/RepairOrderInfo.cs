@@ -108,10 +108,11 @@ namespace FENSALIX.Common.DomainObjects
 			xmlWriter.WriteOptionalElementVersionXml(XmlTag.IsAdpDmsLinked, versionNumber, 35, IsAdpDmsLinked);
 			xmlWriter.WriteOptionalElementVersionXml(XmlTag.AdpDmsVehModel, versionNumber, 35, AdpDmsVehModel);
 
-            // RemoveAll changes LatestNotes in place, so writing at an older version permanently
-            // drops the filtered notes from this object.
+            // The filters remove notes from a copy, so this object keeps all of its notes after
+            // writing for an older version.
             if (LatestNotes != null)
             {
+				var notesToWrite = new List<Note>(LatestNotes);
 				//Remove Reporting Note categories where less than v31
 				if(versionNumber < 31)
 				{ 
@@ -133,25 +134,25 @@ namespace FENSALIX.Common.DomainObjects
 							NoteCategoryType.TextCustomerMessage
 						};
 
-					LatestNotes.RemoveAll(delegate(Note x) { return removalList.Contains(x.Type.CategoryType); });
+					notesToWrite.RemoveAll(delegate(Note x) { return removalList.Contains(x.Type.CategoryType); });
 				}
 
                 if (versionNumber < 33)
                 {
-                    LatestNotes.RemoveAll(removeReportingNotePredicate);
+                    notesToWrite.RemoveAll(removeReportingNotePredicate);
                 }
 
 				if (versionNumber < 37)
 				{
-					LatestNotes.RemoveAll(removeV37NotesPredicate);
+					notesToWrite.RemoveAll(removeV37NotesPredicate);
 				}
 
                 if (versionNumber < 38)
                 {
-                    LatestNotes.RemoveAll(removeContactCenterNotePredicate);
+                    notesToWrite.RemoveAll(removeContactCenterNotePredicate);
                 }
 
-                CollectionXmlConverter.WriteFullVersionXml(xmlWriter, versionNumber, LatestNotes, XmlTag.LatestNotes);
+                CollectionXmlConverter.WriteFullVersionXml(xmlWriter, versionNumber, notesToWrite, XmlTag.LatestNotes);
             }
 
         }

@@ -206,6 +206,14 @@ namespace FENSALIX.Common.DomainObjects.Tests
         }
 
         [Fact]
+        public void WritingInfoForAnOlderVersionKeepsItsNotes()
+        {
+            var info = new RepairOrderInfo { LatestNotes = new List<Note> { new Note { Type = new NoteType { CategoryType = NoteCategoryType.ContactCenter } } } };
+            info.Serialize(37);
+            Assert.Single(info.LatestNotes);
+        }
+
+        [Fact]
         public void TaskSearchCriteriaReadBackAsWritten()
         {
             var criteria = new WorkerTaskSearchCriteria { AssignedToWorkerID = 7, SearchOnlyUnassigned = false, RepairOrderNumber = "RO_1001" };
