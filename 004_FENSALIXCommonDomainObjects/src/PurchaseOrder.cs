@@ -255,26 +255,25 @@ namespace FENSALIX.Common.DomainObjects
             xmlWriter.WriteOptionalElement(XmlTag.TrimCode, _trimCode);
 
             // Before XML Version 46, downgrade ElectronicQuickOrder to QuickOrder, which both use FTP.
+            var source = this.Source;
             if (versionNumber < 46)
             {
-                if (this.Source != null && this.Source.Value == PurchaseOrderSource.ElectronicQuickOrder)
+                if (source != null && source.Value == PurchaseOrderSource.ElectronicQuickOrder)
                 {
-                    // This changes Source on the object itself, so it stays QuickOrder after
-                    // writing, even for later writes at newer versions.
-                    this.Source = PurchaseOrderSource.QuickOrder;
+                    // Only the written value changes; this order keeps its own Source.
+                    source = PurchaseOrderSource.QuickOrder;
                 }
             }
             
             // Source appears only from version 24 on, and ExternalOrderID only from version 31 on.
-            xmlWriter.WriteOptionalElementVersionXml(XmlTag.Source, versionNumber, 24, this.Source);
+            xmlWriter.WriteOptionalElementVersionXml(XmlTag.Source, versionNumber, 24, source);
             xmlWriter.WriteOptionalElementVersionXml(XmlTag.ExternalOrderID, versionNumber, 31, this.ExternalOrderID);
             Asserter.AssertIsNotNull("Vendor", this.Vendor);
 
             this.Vendor.WriteFullXml(xmlWriter, versionNumber);
 
-            // items refers to the same list as Items, so the removals below delete items from this
-            // order itself, not just from the output.
-            var items = this.Items;
+            // items is a copy of Items, so the removals below leave this order's items in place.
+            var items = new List<PurchaseOrderItem>(this.Items);
 
             // Before XML Version 31, filter out blank IDs (these are brand new items that did not exist before XmlVersion 31).
             // These won't be saved and removing is like a no-op anyway.

@@ -847,8 +847,9 @@ namespace FENSALIX.Common.DomainObjects
 			// number 18 is being used here for the version check.
 			if (null != this.RepairFacility)
 			{
-				// A facility numbering seed written for versions before 18 is replaced with 0 on
-				// the shared RepairFacility object itself, not on a copy.
+				// A facility numbering seed written for versions before 18 is written as 0, and the
+				// shared RepairFacility object gets its own seed back after the write.
+				var numberingInitialSeed = this.RepairFacility.RepairOrderNumberingInitialSeed;
 				if (versionNumber < 18)
 				{
 					if (this.RepairFacility.RepairOrderNumberingInitialSeed != null)
@@ -857,6 +858,7 @@ namespace FENSALIX.Common.DomainObjects
 					}
 				}
 				this.RepairFacility.WriteFullXml(xmlWriter, versionNumber);
+				this.RepairFacility.RepairOrderNumberingInitialSeed = numberingInitialSeed;
 			}
 			if (null != this.Priority)
 			{
@@ -975,15 +977,20 @@ namespace FENSALIX.Common.DomainObjects
 				attachmentsToWrite = this.Attachments.Where(a => !a.CustomerPaymentID.HasValue).ToList();
 			}
 
+			// The version filters below work on copies, so this order keeps all of its notes and
+			// invoices after writing for an older version.
+			List<Note> notesToWrite = new List<Note>(this.Notes);
+			Invoices invoicesToWrite = this.Invoices;
+
 			// Forward removal on Notes
 			if(versionNumber < 22)
 			{
-				Notes.RemoveAll(x => x.Type.CategoryType == NoteCategoryType.EstimateReview);
+				notesToWrite.RemoveAll(x => x.Type.CategoryType == NoteCategoryType.EstimateReview);
 			}
 
 			if (versionNumber < 29)
 			{
-				Notes.RemoveAll(x => x.Type.CategoryType == NoteCategoryType.CustomerMessage);
+				notesToWrite.RemoveAll(x => x.Type.CategoryType == NoteCategoryType.CustomerMessage);
 			}
 			if (versionNumber < 31)
 			{
@@ -1004,11 +1011,11 @@ namespace FENSALIX.Common.DomainObjects
 					NoteCategoryType.TextCustomerMessage,
 				};
 
-				Notes.RemoveAll(x => removalList.Contains(x.Type.CategoryType));
+				notesToWrite.RemoveAll(x => removalList.Contains(x.Type.CategoryType));
 			}
 			if (versionNumber < 33)
 			{
-				Notes.RemoveAll(x => 
+				notesToWrite.RemoveAll(x => 
 				x.Type.CategoryType == NoteCategoryType.CSISurveyReceived
 				|| x.Type.CategoryType == NoteCategoryType.PostDeliveryFeedbackReceived
 				|| x.Type.CategoryType == NoteCategoryType.HotSheetAcknowledged
@@ -1020,7 +1027,7 @@ namespace FENSALIX.Common.DomainObjects
 			}
 			if (versionNumber < 37)
 			{
-				Notes.RemoveAll(x =>
+				notesToWrite.RemoveAll(x =>
 					x.Type.CategoryType == NoteCategoryType.EmailRepairDelayed
 					|| x.Type.CategoryType == NoteCategoryType.EmailRepairComplete
 					|| x.Type.CategoryType == NoteCategoryType.EmailStatusUpdate
@@ -1030,11 +1037,12 @@ namespace FENSALIX.Common.DomainObjects
 					|| x.Type.CategoryType == NoteCategoryType.TextStatusUpdate
 					|| x.Type.CategoryType == NoteCategoryType.TextGeneral);
 				// For versions before 37, procurement invoices marked always-hide are dropped and
-				// the rest are relabelled as plain invoices. This changes the Source of the
-				// invoices held by this order.
-				Invoices.RemoveAll(inv => inv.Source == InvoiceSource.Procurement
+				// the rest are relabelled as plain invoices, on a full copy of the invoices.
+				invoicesToWrite = new Invoices();
+				CollectionXmlConverter.Deserialize(invoicesToWrite, CollectionXmlConverter.Serialize(this.Invoices, SerializationVersion.LatestVersion));
+				invoicesToWrite.RemoveAll(inv => inv.Source == InvoiceSource.Procurement
 										&& inv.ProcurementStatus == ProcurementInvoiceStatus.AlwaysHide);
-				foreach (Invoice invoice in Invoices)
+				foreach (Invoice invoice in invoicesToWrite)
 				{
 				    if (invoice.Source == InvoiceSource.Procurement)
 				    {
@@ -1045,7 +1053,7 @@ namespace FENSALIX.Common.DomainObjects
 
 			if (versionNumber < 38)
             {
-                Notes.RemoveAll(x => x.Type.CategoryType == NoteCategoryType.ContactCenter);
+                notesToWrite.RemoveAll(x => x.Type.CategoryType == NoteCategoryType.ContactCenter);
             }
 			
 			// Lean output keeps contacts, attachments, worker tasks, repair phases and exception
@@ -1058,8 +1066,7 @@ namespace FENSALIX.Common.DomainObjects
 				// customer pay inquiry.
 				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.Contact>(xmlWriter, versionNumber, this.Contacts, XmlTag.Contacts);
 
-				// Notes are written empty in lean mode even though the version trimming above has
-				// already run on the real list.
+				// Notes are written empty in lean mode.
 				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.Note>(xmlWriter, versionNumber, new List<FENSALIX.Common.DomainObjects.Note>(), XmlTag.Notes);
 
 				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.AttachmentHeader>(xmlWriter, versionNumber, attachmentsToWrite, XmlTag.Attachments);
@@ -1100,13 +1107,13 @@ namespace FENSALIX.Common.DomainObjects
 			{
 				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.Contact>(xmlWriter, versionNumber, this.Contacts, XmlTag.Contacts);
 
-				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.Note>(xmlWriter, versionNumber, this.Notes, XmlTag.Notes);
+				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.Note>(xmlWriter, versionNumber, notesToWrite, XmlTag.Notes);
 
 				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.AttachmentHeader>(xmlWriter, versionNumber, attachmentsToWrite, XmlTag.Attachments);
 
 				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.PurchaseOrder>(xmlWriter, versionNumber, this.PurchaseOrders, XmlTag.PurchaseOrders);
 
-				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.Invoice>(xmlWriter, versionNumber, this.Invoices, XmlTag.Invoices);
+				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.Invoice>(xmlWriter, versionNumber, invoicesToWrite, XmlTag.Invoices);
 
 				RepairOrderSerializationUtility.WriteBackwardCompatibleCreditMemos(xmlWriter, this, versionNumber, XmlTag.CreditMemos);
 
@@ -1127,13 +1134,13 @@ namespace FENSALIX.Common.DomainObjects
 				// = Contacts, Notes and Attachments were introduced in version 12
 				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.Contact>(xmlWriter, versionNumber, this.Contacts, XmlTag.Contacts);
 
-				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.Note>(xmlWriter, versionNumber, this.Notes, XmlTag.Notes);
+				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.Note>(xmlWriter, versionNumber, notesToWrite, XmlTag.Notes);
 
 				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.AttachmentHeader>(xmlWriter, versionNumber, attachmentsToWrite, XmlTag.Attachments);
 
 				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.PurchaseOrder>(xmlWriter, versionNumber, this.PurchaseOrders, XmlTag.PurchaseOrders);
 
-				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.Invoice>(xmlWriter, versionNumber, this.Invoices, XmlTag.Invoices);
+				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.Invoice>(xmlWriter, versionNumber, invoicesToWrite, XmlTag.Invoices);
 
 				FENSALIX.Framework.CollectionXmlConverter.WriteFullVersionXml<FENSALIX.Common.DomainObjects.CreditMemo>(xmlWriter, versionNumber, this.CreditMemos, XmlTag.CreditMemos);
 

@@ -214,6 +214,24 @@ namespace FENSALIX.Common.DomainObjects.Tests
         }
 
         [Fact]
+        public void WritingOrdersForAnOlderVersionKeepsTheirNotesInvoicesAndItems()
+        {
+            var vendor = new Vendor { Name = "Midway Parts", AccountNumber = "", PurchaseOrderFooter = "", Notes = "" };
+            var repairOrder = NewRepairOrder();
+            repairOrder.Notes.Add(new Note { Type = new NoteType { CategoryType = NoteCategoryType.ContactCenter } });
+            repairOrder.Invoices.Add(new Invoice { Number = "I-1", Source = InvoiceSource.Procurement, Vendor = vendor });
+            repairOrder.Serialize(36);
+            Assert.Single(repairOrder.Notes);
+            Assert.Equal(InvoiceSource.Procurement, repairOrder.Invoices[0].Source);
+
+            var purchaseOrder = new PurchaseOrder { Number = 1, Source = PurchaseOrderSource.ElectronicQuickOrder, Vendor = vendor, CreatedByUser = new User() };
+            purchaseOrder.Items.Add(new PurchaseOrderItem());
+            purchaseOrder.Serialize(30);
+            Assert.Single(purchaseOrder.Items);
+            Assert.Equal(PurchaseOrderSource.ElectronicQuickOrder, purchaseOrder.Source);
+        }
+
+        [Fact]
         public void TaskSearchCriteriaReadBackAsWritten()
         {
             var criteria = new WorkerTaskSearchCriteria { AssignedToWorkerID = 7, SearchOnlyUnassigned = false, RepairOrderNumber = "RO_1001" };
