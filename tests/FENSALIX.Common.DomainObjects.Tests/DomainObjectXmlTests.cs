@@ -104,28 +104,21 @@ namespace FENSALIX.Common.DomainObjects.Tests
             Assert.Equal("392", phone.Extension);
         }
 
-        // A reader that picks the type by the root tells new and copied attachment items apart.
+        // A reader that picks the type by the root tells new and copied attachment items, and
+        // employee and location responses, apart.
         [Fact]
-        public void NewAttachmentItemIsToldApartFromACopiedOneByItsRoot()
+        public void LookAlikeMessagesAreToldApartByTheirRoots()
         {
             var factory = new XmlDeserializationFactory<XmlConvertableBase>();
             factory.RegisterType(typeof(AcknowledgeCreditsCopiedAttachmentItem));
             factory.RegisterType(typeof(AcknowledgeCreditsNewAttachmentItem));
-            var items = new List<XmlConvertableBase>();
-            factory.Deserialize(items, "<collection>" + new AcknowledgeCreditsNewAttachmentItem { Extension = "jpg" }.Serialize() + "</collection>");
-            Assert.Equal("jpg", ((AcknowledgeCreditsNewAttachmentItem)items[0]).Extension);
-        }
-
-        // A reader that picks the type by the root tells employee and location responses apart.
-        [Fact]
-        public void EmployeeDataResponseIsToldApartFromTheLocationOneByItsRoot()
-        {
-            var factory = new XmlDeserializationFactory<XmlConvertableBase>();
             factory.RegisterType(typeof(ExpressSetupSectionLocationDataResponse));
             factory.RegisterType(typeof(ExpressSetupSectionEmployeeDataResponse));
             var items = new List<XmlConvertableBase>();
-            factory.Deserialize(items, "<collection>" + new ExpressSetupSectionEmployeeDataResponse(4).Serialize() + "</collection>");
-            Assert.Equal(4, ((ExpressSetupSectionEmployeeDataResponse)items[0]).ActiveEmployeeCount);
+            factory.Deserialize(items, "<collection>" + new AcknowledgeCreditsNewAttachmentItem { Extension = "jpg" }.Serialize()
+                + new ExpressSetupSectionEmployeeDataResponse(4).Serialize() + "</collection>");
+            Assert.Equal("jpg", ((AcknowledgeCreditsNewAttachmentItem)items[0]).Extension);
+            Assert.Equal(4, ((ExpressSetupSectionEmployeeDataResponse)items[1]).ActiveEmployeeCount);
         }
 
         [Fact]
