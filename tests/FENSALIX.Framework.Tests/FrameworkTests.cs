@@ -7,6 +7,7 @@ using System.Threading;
 using System.Xml;
 using FENSALIX.Framework;
 using FENSALIX.Framework.DataCompression;
+using FENSALIX.Framework.ImageCompression;
 using FENSALIX.Framework.IO;
 using FENSALIX.Framework.Security;
 using FENSALIX.Framework.Xml;
@@ -135,6 +136,30 @@ namespace FENSALIX.Framework.Tests
             byte[] compressed = compressor.Compress(data);
             Assert.True(compressed.Length < data.Length);
             Assert.Equal(data, compressor.Decompress(compressed));
+        }
+
+        [Fact]
+        public void CompressedJpegSavesItsCompressedBytes()
+        {
+            byte[] png;
+            using (var bitmap = new System.Drawing.Bitmap(400, 300))
+            using (var stream = new MemoryStream())
+            {
+                using (var g = System.Drawing.Graphics.FromImage(bitmap))
+                {
+                    g.Clear(System.Drawing.Color.White);
+                    for (int y = 0; y < 300; y += 5)
+                        g.DrawLine(System.Drawing.Pens.DarkBlue, 0, y, 400, 300 - y);
+                }
+                bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                png = stream.ToArray();
+            }
+            var jpeg = JpegUtility.CreateCompressedJpeg(png, new JpegConfiguration(System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic, 200, 150, 100000));
+
+            string file = Path.Combine(Path.GetTempPath(), "fensalix-" + Guid.NewGuid().ToString("N") + ".jpg");
+            jpeg.Save(file);
+            Assert.Equal(jpeg.Bytes, File.ReadAllBytes(file));
+            File.Delete(file);
         }
 
         [Fact]

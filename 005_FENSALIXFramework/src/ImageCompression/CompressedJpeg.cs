@@ -143,17 +143,9 @@ namespace FENSALIX.Framework.ImageCompression
 
       public void Save(string fileName)
       {
-         // The bytes are decoded and re-saved, so the file format follows the image's own format
-         // rather than the file name.
-         using (Stream stream = new MemoryStream(_compressedImageBytes))
-         {
-            using (System.Drawing.Image image = System.Drawing.Image.FromStream(stream, false))
-            {
-               image.Save(fileName);
-            }
-            
-            stream.Close();
-         }
+         // The compressed bytes are written as they are, so the file is the JPEG that Bytes holds
+         // whatever the file name says.
+         File.WriteAllBytes(fileName, _compressedImageBytes);
       }
 
       /// <summary>
