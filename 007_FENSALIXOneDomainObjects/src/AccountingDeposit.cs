@@ -143,12 +143,12 @@ namespace FENSALIX.One.DomainObjects
 
             // Writing for a reader older than version 29 recalculates DepositAmount from the
             // items, overwriting any value set directly. For example, items of 10.25 and 4.75 give
-            // 15.00, and no items give 0.
+            // 15.00; with no items, as in a deposit read from such a document, the amount stays.
             if (versionNumber < 29)
             {
                 // This assignment changes the object during a write, so callers see the summed
                 // amount afterwards.
-                DepositAmount = Items.Sum(i => i.Amount);
+                DepositAmount = Items.Count > 0 ? Items.Sum(i => i.Amount) : DepositAmount;
                 XmlUtility.WriteRequiredElement(xmlWriter, AccountingDeposit.XmlTag.DepositAmount, DepositAmount);
             }
 

@@ -65,7 +65,7 @@ namespace FENSALIX.One.DomainObjects.Tests
         }
 
         [Fact]
-        public void DepositForReaderBeforeVersion29CarriesSummedAmount()
+        public void DepositForReaderBeforeVersion29CarriesSummedAmountAndKeepsItWhenWrittenAgain()
         {
             string xml = NewDeposit().Serialize(28);
 
@@ -74,6 +74,10 @@ namespace FENSALIX.One.DomainObjects.Tests
 
             Assert.Equal(15m, copy.DepositAmount);
             Assert.Empty(copy.Items);
+
+            var again = new AccountingDeposit();
+            again.Deserialize(copy.Serialize(28), 28);
+            Assert.Equal((15m, 15m), (again.DepositAmount, copy.DepositAmount));
         }
 
         [Fact]
