@@ -38,5 +38,17 @@ namespace ELVIREN.MeldaZa.Tests
             Assert.Equal(2, local.RemoveELVIRENAppts(new ELVIRENApptModel { UniqueId = "U1", EstimateNumber = "10" }));
             Assert.Equal(new[] { "U4" }, local.GetELVIRENAppts().Select(x => x.UniqueId));
         }
+
+        [Fact]
+        public void LocalDataAccess_Execute_RollsBackAndPassesOnAFailedStatement()
+        {
+            Directory.CreateDirectory(Paths.BaseDataDirectory);
+            File.Delete(Paths.LocalDbPath("4005"));
+            var local = new LocalDataAccess("4005");
+            local.Execute("CREATE TABLE Keys (Id TEXT NOT NULL)");
+
+            Assert.Throws<System.Data.SQLite.SQLiteException>(() => local.Execute("INSERT INTO Keys (Id) VALUES (@Id)", new[] { new { Id = "1" }, new { Id = (string)null } }));
+            Assert.Empty(local.Query<string>("SELECT Id FROM Keys"));
+        }
     }
 }

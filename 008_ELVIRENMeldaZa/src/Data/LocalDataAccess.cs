@@ -250,8 +250,7 @@ VALUES (@UniqueId
 
 
         /// <summary>
-        /// Runs inside a transaction; any exception rolls it back and is reported as zero rows, so
-        /// a failure cannot be told apart from a statement that matched nothing.
+        /// Runs inside a transaction; any exception rolls it back and is passed on to the caller.
         /// </summary>
         public int Execute(string query, object param = null)
         {
@@ -275,7 +274,7 @@ VALUES (@UniqueId
                     catch (Exception ex)
                     {
                         transaction.Rollback();
-                        return 0;
+                        throw;
                     }
                 }
 
