@@ -25,9 +25,9 @@ namespace ELVIREN.MeldaZa.Core
         public static string SettingsPath { get; } =
             Path.Combine(AppConstants.AlriVanReviewsDataPath, "settings.json");
 
-        public static AlriVanSettings ReadFromFile()
+        public static AlriVanReviewSettings ReadFromFile()
         {
-            return ReadFromFile<AlriVanSettings>();
+            return ReadFromFile<AlriVanReviewSettings>();
         }
 
         public static T ReadFromFile<T>()
