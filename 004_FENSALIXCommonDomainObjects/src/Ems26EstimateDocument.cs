@@ -197,33 +197,32 @@ namespace FENSALIX.Common.DomainObjects
                     case "env": xmlReader.ReadStartElement(); _envelope = new Ems26Envelope(); _envelope.ReadXml(xmlReader); xmlReader.ReadEndElement(); break;
                     case "ad1": xmlReader.ReadStartElement(); _adminOne = new Ems26AdministrationOne(); _adminOne.ReadXml(xmlReader); xmlReader.ReadEndElement(); break;
                     case "ad2": xmlReader.ReadStartElement(); _adminTwo = new Ems26AdministrationTwo(); _adminTwo.ReadXml(xmlReader); xmlReader.ReadEndElement(); break;
-                    // A lin section with no rows leaves its end tag unread, because ReadEndElement
-                    // runs only inside the row check. The next pass then sees the end tag, whose
-                    // name is also "lin", at a depth still above zero, and enters this case again.
-                    // This holds for every section that uses the same row check.
-                    case "lin": { xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { while (xmlReader.Name == "row") { Ems26LineItem lineItem = new Ems26LineItem(); lineItem.ReadXml(xmlReader); _lineItems.Add(lineItem); }; xmlReader.ReadEndElement(); } break; }
+                    // A self-closing lin section is stepped past with Read. Otherwise its end tag is
+                    // read after the rows, also when it holds no rows. This holds for every section
+                    // that uses the same row check.
+                    case "lin": { if (xmlReader.IsEmptyElement) { xmlReader.Read(); break; } xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { while (xmlReader.Name == "row") { Ems26LineItem lineItem = new Ems26LineItem(); lineItem.ReadXml(xmlReader); _lineItems.Add(lineItem); }; } xmlReader.ReadEndElement(); break; }
                     // Adding a second labor profile with a Type that is already present throws an
                     // ArgumentException, because Dictionary.Add rejects duplicate keys.
-                    case "pfl": { xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { while (xmlReader.Name == "row") { Ems26LaborProfile laborProfile = new Ems26LaborProfile(); laborProfile.ReadXml(xmlReader); _laborProfiles.Add(laborProfile.Type, laborProfile); }; xmlReader.ReadEndElement(); } break; }
+                    case "pfl": { if (xmlReader.IsEmptyElement) { xmlReader.Read(); break; } xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { while (xmlReader.Name == "row") { Ems26LaborProfile laborProfile = new Ems26LaborProfile(); laborProfile.ReadXml(xmlReader); _laborProfiles.Add(laborProfile.Type, laborProfile); }; } xmlReader.ReadEndElement(); break; }
                     // Duplicate material Types throw an ArgumentException in the same way.
-                    case "pfm": { xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { while (xmlReader.Name == "row") { Ems26MaterialProfile materialProfile = new Ems26MaterialProfile(); materialProfile.ReadXml(xmlReader); _materialProfiles.Add(materialProfile.Type, materialProfile); }; xmlReader.ReadEndElement(); } break; }
-                    case "pfp": { xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { while (xmlReader.Name == "row") { Ems26PartProfile partProfile = new Ems26PartProfile(); partProfile.ReadXml(xmlReader); _partProfiles.Add(partProfile); }; xmlReader.ReadEndElement(); } break; }
+                    case "pfm": { if (xmlReader.IsEmptyElement) { xmlReader.Read(); break; } xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { while (xmlReader.Name == "row") { Ems26MaterialProfile materialProfile = new Ems26MaterialProfile(); materialProfile.ReadXml(xmlReader); _materialProfiles.Add(materialProfile.Type, materialProfile); }; } xmlReader.ReadEndElement(); break; }
+                    case "pfp": { if (xmlReader.IsEmptyElement) { xmlReader.Read(); break; } xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { while (xmlReader.Name == "row") { Ems26PartProfile partProfile = new Ems26PartProfile(); partProfile.ReadXml(xmlReader); _partProfiles.Add(partProfile); }; } xmlReader.ReadEndElement(); break; }
                     // The Other profile section holds at most one row. That row's ReadXml must
                     // consume the row element so that ReadEndElement lands on the pfo end tag.
-                    case "pfo": xmlReader.ReadStartElement();if (xmlReader.Name == "row") { _otherProfile = new Ems26OtherProfile(); _otherProfile.ReadXml(xmlReader); xmlReader.ReadEndElement(); }; break;
+                    case "pfo": if (xmlReader.IsEmptyElement) { xmlReader.Read(); break; } xmlReader.ReadStartElement();if (xmlReader.Name == "row") { _otherProfile = new Ems26OtherProfile(); _otherProfile.ReadXml(xmlReader); }; xmlReader.ReadEndElement(); break;
                     // A self-closing pfh element is skipped with Read, which leaves IdAndTaxInfo
                     // null. ReadStartElement is used only when the element has content.
                     case "pfh": { if (xmlReader.IsEmptyElement) xmlReader.Read(); else { xmlReader.ReadStartElement(); _idAndTaxInfo = new Ems26IdAndTaxInfo(); _idAndTaxInfo.ReadXml(xmlReader); xmlReader.ReadEndElement(); }; break; }
                     // The tax profile section takes the same single-row form as pfo, and
                     // TaxProfile stays null when the section has no row.
-                    case "pft": xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { _taxProfile = new Ems26TaxProfile(); _taxProfile.ReadXml(xmlReader); xmlReader.ReadEndElement(); }; break;
+                    case "pft": if (xmlReader.IsEmptyElement) { xmlReader.Read(); break; } xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { _taxProfile = new Ems26TaxProfile(); _taxProfile.ReadXml(xmlReader); }; xmlReader.ReadEndElement(); break;
                     case "stl": { if (xmlReader.IsEmptyElement) { xmlReader.Read(); break; } xmlReader.ReadStartElement(); while (xmlReader.Name == "row") { Ems26SubTotal subTotal = new Ems26SubTotal();subTotal.ReadXml(xmlReader);_subTotals.Add(subTotal); }; xmlReader.ReadEndElement(); break; }
                     // An empty ttl element leaves Total null.
                     case "ttl": { if (xmlReader.IsEmptyElement) xmlReader.Read(); else { xmlReader.ReadStartElement(); _total = new Ems26Total(); _total.ReadXml(xmlReader); xmlReader.ReadEndElement(); }; break; }
                     case "veh": xmlReader.ReadStartElement(); _vehicle = new Ems26Vehicle(); _vehicle.ReadXml(xmlReader); xmlReader.ReadEndElement(); break;
                     // Non-OEM suppliers are appended in document order, and an empty ven section
                     // follows the same empty-row path as lin.
-                    case "ven": { xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { while (xmlReader.Name == "row") { Ems26NonOemSupplier nonOemSupplier = new Ems26NonOemSupplier();nonOemSupplier.ReadXml(xmlReader);_nonOemSuppliers.Add(nonOemSupplier); }; xmlReader.ReadEndElement(); } break; }
+                    case "ven": { if (xmlReader.IsEmptyElement) { xmlReader.Read(); break; } xmlReader.ReadStartElement(); if (xmlReader.Name == "row") { while (xmlReader.Name == "row") { Ems26NonOemSupplier nonOemSupplier = new Ems26NonOemSupplier();nonOemSupplier.ReadXml(xmlReader);_nonOemSuppliers.Add(nonOemSupplier); }; } xmlReader.ReadEndElement(); break; }
                     // Unknown sections are skipped whole, including their children.
                     default: xmlReader.ReadOuterXml(); break;
                 }
@@ -282,9 +281,8 @@ namespace FENSALIX.Common.DomainObjects
                 _partProfiles[i].WriteXml(xmlWriter);
             xmlWriter.WriteEndElement();
 
-            // Optional single-record sections are still written as empty elements when null.
-            // ReadXml reads an empty pfh back as null, but pfo and pft take the ReadStartElement
-            // path, which handles a self-closing element differently.
+            // Optional single-record sections are still written as empty elements when null,
+            // which ReadXml reads back as null.
             xmlWriter.WriteStartElement("pfo");
             if (_otherProfile != null) _otherProfile.WriteXml(xmlWriter);
             xmlWriter.WriteEndElement();

@@ -224,6 +224,22 @@ namespace FENSALIX.Common.DomainObjects.Tests
             Assert.Equal(PurchaseOrderSource.ElectronicQuickOrder, purchaseOrder.Source);
         }
 
+        // Empty sections read back whether written self-closing or with their own end tag.
+        [Fact]
+        public void EmsDocumentsReadEmptySectionsBack()
+        {
+            string written = new Ems26EstimateDocument("EST1", new DateTime(2024, 5, 6)).Serialize();
+            string withEndTags = written;
+            foreach (string section in new[] { "lin", "pfl", "pfm", "pfp", "pfo", "pft", "ven" })
+                withEndTags = withEndTags.Replace("<" + section + " />", "<" + section + "></" + section + ">");
+            foreach (string xml in new[] { written, withEndTags })
+            {
+                var read = new Ems26EstimateDocument();
+                read.Deserialize(xml);
+                Assert.Equal(written, read.Serialize());
+            }
+        }
+
         [Fact]
         public void TaskSearchCriteriaReadBackAsWritten()
         {
