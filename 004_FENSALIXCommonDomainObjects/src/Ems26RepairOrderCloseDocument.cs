@@ -121,14 +121,8 @@ namespace FENSALIX.Common.DomainObjects
         /// <param name="xmlWriter">The Xml Writer object.</param>
         public override void WriteXml(XmlWriter xmlWriter)
         {
-            // The envelope is written twice. ReadXml accepts both copies, and the later one
-            // replaces the earlier.
             FENSALIX.Framework.Xml.XmlUtility.WriteRequiredElement(xmlWriter, "documentFileName", this.DocumentFileName);
             FENSALIX.Framework.Xml.XmlUtility.WriteRequiredElement(xmlWriter, "documentModifiedDateTime", this.DocumentModifiedDateTime);
-
-            xmlWriter.WriteStartElement("env");
-            _envelope.WriteXml(xmlWriter);
-            xmlWriter.WriteEndElement();
 
             xmlWriter.WriteStartElement("env");
             _envelope.WriteXml(xmlWriter);

@@ -224,9 +224,10 @@ namespace FENSALIX.Common.DomainObjects.Tests
             Assert.Equal(PurchaseOrderSource.ElectronicQuickOrder, purchaseOrder.Source);
         }
 
-        // Empty sections read back whether written self-closing or with their own end tag.
+        // Empty sections read back whether written self-closing or with their own end tag, and the
+        // envelope of a repair order close is written once.
         [Fact]
-        public void EmsDocumentsReadEmptySectionsBack()
+        public void EmsDocumentsReadEmptySectionsAndWriteOneEnvelope()
         {
             string written = new Ems26EstimateDocument("EST1", new DateTime(2024, 5, 6)).Serialize();
             string withEndTags = written;
@@ -238,6 +239,7 @@ namespace FENSALIX.Common.DomainObjects.Tests
                 read.Deserialize(xml);
                 Assert.Equal(written, read.Serialize());
             }
+            Assert.Single(XElement.Parse(new Ems26RepairOrderCloseDocument("RO1", new DateTime(2024, 5, 6)).Serialize()).Elements("env"));
         }
 
         [Fact]
