@@ -72,7 +72,7 @@ namespace FENSALIX.Common.DomainObjects
 		[Description("28 Undercarriage")]
 		POI28 = 29,
 		/// <summary>
-		/// From here on, several labels reuse numbers already used above (25, 26, 27, 28, 64), so
+		/// From here on, several labels reuse numbers already used above (25, 26, 27, 28), so
 		/// the label prefix cannot be used as a key.
 		/// </summary>
 		[Description("25 Fresh Water")]
@@ -143,7 +143,7 @@ namespace FENSALIX.Common.DomainObjects
 		POI61 = 62,
 		[Description("62 Left Mirror")]
 		POI62 = 63,
-		[Description("64 Right Mirror")]
+		[Description("63 Right Mirror")]
 		POI63 = 64,
 		[Description("64 Other")]
 		POI64 = 65,

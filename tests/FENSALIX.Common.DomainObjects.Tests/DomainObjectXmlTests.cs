@@ -243,6 +243,12 @@ namespace FENSALIX.Common.DomainObjects.Tests
         }
 
         [Fact]
+        public void RightMirrorHasItsOwnCode()
+        {
+            Assert.Equal((short)63, RFAppPointOfImpact.POI63.ToPathwaysCode());
+        }
+
+        [Fact]
         public void TaskSearchCriteriaReadBackAsWritten()
         {
             var criteria = new WorkerTaskSearchCriteria { AssignedToWorkerID = 7, SearchOnlyUnassigned = false, RepairOrderNumber = "RO_1001" };
