@@ -235,8 +235,8 @@ namespace FENSALIX.Common.DomainObjects
         }
 
         /// <summary>
-        /// The version checks below rewrite ContentXml and MessageText on this instance itself, not
-        /// only on the output, so writing for an old version changes the object.
+        /// The version checks below rewrite ContentXml and MessageText only in the output, so
+        /// writing for an old version leaves the object as it was.
         /// </summary>
         public override void WriteXml(XmlWriter xmlWriter, Int32 versionNumber)
         {
@@ -249,12 +249,14 @@ namespace FENSALIX.Common.DomainObjects
 
             // I'm not sure where to put this version check, but the idea is that a lot of the user message contents have been marked as Obsolete, so rather than putting
             // that content on the wire all the time, let's not send it to an older version of the product.
+            String messageText = MessageText;
+            String contentXml = ContentXml;
             if (versionNumber < 37
                 && !String.IsNullOrEmpty(ContentXml)
                 && ContentXml.Contains("<nt>CMS</nt>")
                 )
             {
-                ContentXml = null;
+                contentXml = null;
             }
             // this notificationType is going to be Obsolete in the latest version of the product
             else if (versionNumber < 37
@@ -295,11 +297,11 @@ namespace FENSALIX.Common.DomainObjects
                 String vehOwnerText = String.Format("{0}{1}", VehicleOwnerLineText, vehicleOwner);
                 String vehOwnerPhoneText = String.Format("{0}{1}", VehicleOwnerPhoneLineText, vehicleOwnerPhone);
                 String vehText = String.Format("{0}{1}", VehicleLineText, vehicleDescription);
-                // MessageTextWithoutHeader is read before MessageText is replaced, so a message
-                // that already had a header does not get a second one.
+                // MessageTextWithoutHeader drops a header the message already has, so it does not
+                // get a second one.
                 String msgText = String.Format("{0}{1}{2}{3}", CustomerMessageLineText, Environment.NewLine, Environment.NewLine, this.MessageTextWithoutHeader);
 
-                MessageText = String.Format("{0}{1}{2}{3}{4}{5}{6}{7}{8}{9}{10}{11}{12}",
+                messageText = String.Format("{0}{1}{2}{3}{4}{5}{6}{7}{8}{9}{10}{11}{12}",
                                convGuid, Environment.NewLine,
                                roIDText, Environment.NewLine,
                                roNumberText, Environment.NewLine,
@@ -307,14 +309,14 @@ namespace FENSALIX.Common.DomainObjects
                                vehOwnerPhoneText, Environment.NewLine,
                                vehText, Environment.NewLine,
                                msgText);
-                ContentXml = null;
+                contentXml = null;
             }
-            XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.MessageText, MessageText);
+            XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.MessageText, messageText);
             XmlUtility.WriteOptionalElement(xmlWriter, XmlTag.ContentUrl, ContentUrl);
             XmlUtility.WriteOptionalElement(xmlWriter, XmlTag.ContentFollowUrl, ContentFollowUrl);
             // Written only for version 3 and later, and it has to stay at this position in the
             // sequence for ReadXml.
-            XmlUtility.WriteRequiredElementVersionXml(xmlWriter, XmlTag.ContentXml, versionNumber, 3, ContentXml);
+            XmlUtility.WriteRequiredElementVersionXml(xmlWriter, XmlTag.ContentXml, versionNumber, 3, contentXml);
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.IsGlobal, IsGlobal);
             XmlUtility.WriteRequiredElement(xmlWriter, XmlTag.IsSender, IsSender);
             XmlUtility.WriteOptionalElement(xmlWriter, XmlTag.ReadDateTime, ReadDateTime);

@@ -224,6 +224,18 @@ namespace FENSALIX.Common.DomainObjects.Tests
             Assert.Equal(PurchaseOrderSource.ElectronicQuickOrder, purchaseOrder.Source);
         }
 
+        [Fact]
+        public void WritingAMessageForAnOlderVersionKeepsItsTextAndContent()
+        {
+            var content = new NotificationContent();
+            content.Link.NotificationType = "CMR";
+            content.Link.Parameters["roID"] = "4521";
+            var message = new UserMessage { MessageText = "Car is ready", ContentXml = content.Serialize() };
+            Assert.Contains("Repair Order ID: 4521", message.Serialize(36));
+            Assert.Equal("Car is ready", message.MessageText);
+            Assert.Equal(content.Serialize(), message.ContentXml);
+        }
+
         // Empty sections read back whether written self-closing or with their own end tag, and the
         // envelope of a repair order close is written once.
         [Fact]
