@@ -187,10 +187,14 @@ namespace FENSALIX.Common.DomainObjects
 						xmlReader.ReadEndElement();
 						break;
 					case BaseXmlTag.Lin:
+						if (xmlReader.IsEmptyElement)
+						{
+							xmlReader.Read();
+							break;
+						}
 						xmlReader.ReadStartElement();
-						// An empty list section leaves the reader past the start tag with no row.
-						// The end-tag read is skipped then, which relies on the section being
-						// written as an empty element with no separate end tag.
+						// A list section's end tag is read after its rows, also when it holds none;
+						// a self-closing section is stepped past above.
 						if (xmlReader.Name == BaseXmlTag.Row)
 						{
 							while (xmlReader.Name == BaseXmlTag.Row)
@@ -199,10 +203,15 @@ namespace FENSALIX.Common.DomainObjects
 								lineItem.ReadXml(xmlReader);
 								_lineItems.Add(lineItem);
 							}
-							xmlReader.ReadEndElement();
 						}
+						xmlReader.ReadEndElement();
 						break;
 					case BaseXmlTag.Pfl:
+						if (xmlReader.IsEmptyElement)
+						{
+							xmlReader.Read();
+							break;
+						}
 						xmlReader.ReadStartElement();
 						if (xmlReader.Name == BaseXmlTag.Row)
 						{
@@ -213,10 +222,15 @@ namespace FENSALIX.Common.DomainObjects
 								// Throws on a duplicate labor type (see the field comment).
 								_laborProfiles.Add(laborProfile.Type, laborProfile);
 							}
-							xmlReader.ReadEndElement();
 						}
+						xmlReader.ReadEndElement();
 						break;
 					case BaseXmlTag.Pfm:
+						if (xmlReader.IsEmptyElement)
+						{
+							xmlReader.Read();
+							break;
+						}
 						xmlReader.ReadStartElement();
 						if (xmlReader.Name == BaseXmlTag.Row)
 						{
@@ -228,10 +242,15 @@ namespace FENSALIX.Common.DomainObjects
 								// profiles.
 								_materialProfiles.Add(materialProfile.Type, materialProfile);
 							}
-							xmlReader.ReadEndElement();
 						}
+						xmlReader.ReadEndElement();
 						break;
 					case BaseXmlTag.Pfp:
+						if (xmlReader.IsEmptyElement)
+						{
+							xmlReader.Read();
+							break;
+						}
 						xmlReader.ReadStartElement();
 						if (xmlReader.Name == BaseXmlTag.Row)
 						{
@@ -241,10 +260,15 @@ namespace FENSALIX.Common.DomainObjects
 								partProfile.ReadXml(xmlReader);
 								_partProfiles.Add(partProfile);
 							}
-							xmlReader.ReadEndElement();
 						}
+						xmlReader.ReadEndElement();
 						break;
 					case BaseXmlTag.Pfo:
+						if (xmlReader.IsEmptyElement)
+						{
+							xmlReader.Read();
+							break;
+						}
 						xmlReader.ReadStartElement();
 						// Holds at most one row; a second row would overwrite nothing here,
 						// because the end-element read follows the first row directly.
@@ -252,8 +276,8 @@ namespace FENSALIX.Common.DomainObjects
 						{
 							_otherProfile = new Ems201OtherProfile();
 							_otherProfile.ReadXml(xmlReader);
-							xmlReader.ReadEndElement();
 						}
+						xmlReader.ReadEndElement();
 						break;
 					case BaseXmlTag.Pfh:
 						// An empty <pfh/> carries no ID or tax info and has no end tag to consume.
@@ -268,6 +292,11 @@ namespace FENSALIX.Common.DomainObjects
 						xmlReader.ReadEndElement();
 						break;
 					case BaseXmlTag.Pft:
+						if (xmlReader.IsEmptyElement)
+						{
+							xmlReader.Read();
+							break;
+						}
 						xmlReader.ReadStartElement();
 						// A single tax profile row, handled the same way as the other-profile
 						// section.
@@ -275,10 +304,15 @@ namespace FENSALIX.Common.DomainObjects
 						{
 							_taxProfile = new Ems201TaxProfile();
 							_taxProfile.ReadXml(xmlReader);
-							xmlReader.ReadEndElement();
 						}
+						xmlReader.ReadEndElement();
 						break;
 					case BaseXmlTag.Stl:
+						if (xmlReader.IsEmptyElement)
+						{
+							xmlReader.Read();
+							break;
+						}
 						xmlReader.ReadStartElement();
 						if (xmlReader.Name == BaseXmlTag.Row)
 						{
@@ -288,8 +322,8 @@ namespace FENSALIX.Common.DomainObjects
 								subTotal.ReadXml(xmlReader);
 								_subTotals.Add(subTotal);
 							}
-							xmlReader.ReadEndElement();
 						}
+						xmlReader.ReadEndElement();
 						break;
 					case BaseXmlTag.Ttl:
 						// WriteXml always emits <ttl>, so an empty one must be tolerated to leave
@@ -311,6 +345,11 @@ namespace FENSALIX.Common.DomainObjects
 						xmlReader.ReadEndElement();
 						break;
 					case BaseXmlTag.Ven:
+						if (xmlReader.IsEmptyElement)
+						{
+							xmlReader.Read();
+							break;
+						}
 						xmlReader.ReadStartElement();
 						if (xmlReader.Name == BaseXmlTag.Row)
 						{
@@ -320,8 +359,8 @@ namespace FENSALIX.Common.DomainObjects
 								nonOemSupplier.ReadXml(xmlReader);
 								_nonOemSuppliers.Add(nonOemSupplier);
 							}
-							xmlReader.ReadEndElement();
 						}
+						xmlReader.ReadEndElement();
 						break;
 					// Skips the whole unrecognized element so the loop never stalls on it.
 					default:

@@ -241,15 +241,18 @@ namespace FENSALIX.Common.DomainObjects.Tests
         [Fact]
         public void EmsDocumentsReadEmptySectionsAndWriteOneEnvelope()
         {
-            string written = new Ems26EstimateDocument("EST1", new DateTime(2024, 5, 6)).Serialize();
-            string withEndTags = written;
-            foreach (string section in new[] { "lin", "pfl", "pfm", "pfp", "pfo", "pft", "ven" })
-                withEndTags = withEndTags.Replace("<" + section + " />", "<" + section + "></" + section + ">");
-            foreach (string xml in new[] { written, withEndTags })
+            foreach (Func<EmsDocumentBase> newEstimate in new Func<EmsDocumentBase>[] { () => new Ems26EstimateDocument("EST1", new DateTime(2024, 5, 6)), () => new Ems201EstimateDocument("EST1", new DateTime(2024, 5, 6)) })
             {
-                var read = new Ems26EstimateDocument();
-                read.Deserialize(xml);
-                Assert.Equal(written, read.Serialize());
+                string written = newEstimate().Serialize();
+                string withEndTags = written;
+                foreach (string section in new[] { "lin", "pfl", "pfm", "pfp", "pfo", "pft", "stl", "ven" })
+                    withEndTags = withEndTags.Replace("<" + section + " />", "<" + section + "></" + section + ">");
+                foreach (string xml in new[] { written, withEndTags })
+                {
+                    EmsDocumentBase read = newEstimate();
+                    read.Deserialize(xml);
+                    Assert.Equal(written, read.Serialize());
+                }
             }
             Assert.Single(XElement.Parse(new Ems26RepairOrderCloseDocument("RO1", new DateTime(2024, 5, 6)).Serialize()).Elements("env"));
         }
