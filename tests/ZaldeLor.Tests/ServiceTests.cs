@@ -3,6 +3,7 @@ using ELVIREN.MeldaZa.Core.Constants;
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Xunit;
 using ZaldeLor.CronJobs;
 using ZaldeLor.Models;
@@ -108,6 +109,56 @@ namespace ZaldeLor.Tests
             File.Delete(Paths.AlriVanSettingsPath);
             new StartupMe().Start();
             Assert.True(Directory.Exists(chrome));
+        }
+
+        /// <summary>A sync whose run takes command 128 (below: 129) with a new schedule, as one may arrive during a sync.</summary>
+        private class RunningSync : CronJobAppointmentSync
+        {
+            public RunningSync(AlriVanSettings settings) : base(settings) { }
+            public System.Timers.Timer Timer => _timer;
+            public System.Timers.Timer Restarted;
+            public readonly ManualResetEventSlim Ran = new ManualResetEventSlim();
+            public override void DoWork()
+            {
+                Restart(new AlriVanSettings { ApplicationName = SMSApp.TracsClient.ToString(), SyncAppointmentDuration = "2 hour" });
+                Restarted = _timer;
+                Ran.Set();
+            }
+        }
+
+        private class RunningMultiSync : CronJobMultiAppointmentSync
+        {
+            public RunningMultiSync(SyncSettings settings) : base(settings) { }
+            public System.Timers.Timer Timer => _timer;
+            public System.Timers.Timer Restarted;
+            public readonly ManualResetEventSlim Ran = new ManualResetEventSlim();
+            public override void DoWork()
+            {
+                new SyncSettings { ApplicationName = SMSApp.Multi_ShopPlus_STANDCAP.ToString(), Schedule = "3 hour" }.Save();
+                CustomCommandReceived(129);
+                Restarted = _timer;
+                Ran.Set();
+            }
+        }
+
+        [Fact]
+        public void Commands128And129_DuringARun_KeepOneSchedule()
+        {
+            var sync = new RunningSync(new AlriVanSettings { ApplicationName = SMSApp.TracsClient.ToString(), SyncAppointmentDuration = "5 min" });
+            var multi = new RunningMultiSync(new SyncSettings { ApplicationName = SMSApp.Multi_ShopPlus_STANDCAP.ToString(), Schedule = "5 min" });
+            sync.Start();
+            multi.Start();
+            sync.Timer.Interval = 1;
+            multi.Timer.Interval = 1;
+            Assert.True(sync.Ran.Wait(5000) && multi.Ran.Wait(5000));
+            Thread.Sleep(500);
+
+            Assert.NotNull(sync.Restarted);
+            Assert.Same(sync.Restarted, sync.Timer);
+            Assert.NotNull(multi.Restarted);
+            Assert.Same(multi.Restarted, multi.Timer);
+            sync.Dispose();
+            multi.Dispose();
         }
 
         [Fact]

@@ -98,8 +98,12 @@ namespace ZaldeLor.CronJobs
                     }
                     AfterWork();
                     // The next run is scheduled only after the work ends, so runs never overlap,
-                    // and time spent working, including random delays, can skip occurrences.
-                    ScheduleJob();   // reschedule the next
+                    // and time spent working, including random delays, can skip occurrences. A
+                    // Start during the work (a restart) has scheduled it already.
+                    if (_timer is null)
+                    {
+                        ScheduleJob();   // reschedule the next
+                    }
                 };
                 _timer.Start();
             }
@@ -119,7 +123,7 @@ namespace ZaldeLor.CronJobs
         public virtual void Stop()
         {
             // Only stops a pending timer; once a run has started it still reschedules itself when
-            // it ends.
+            // it ends, unless Start has scheduled the next run meanwhile.
             _timer?.Stop();
         }
         public virtual void Dispose()
