@@ -89,8 +89,10 @@ namespace ReviewsSync.Tests
             Assert.Equal(3, Stored().Count);
         }
 
-        [Fact]
-        public void Command130_ReloadsSettingsAndReschedules()
+        [Theory]
+        [InlineData(130)]
+        [InlineData(ServiceCodes.SETTINGS_UPDATED)]
+        public void SettingsUpdatedCommand_ReloadsSettingsAndReschedules(int code)
         {
             Directory.CreateDirectory(Settings.ReviewsDataPath);
             var saved = File.Exists(Settings.SettingsPath) ? File.ReadAllText(Settings.SettingsPath) : null;
@@ -101,7 +103,7 @@ namespace ReviewsSync.Tests
             {
                 Assert.True(service.Start(null));
                 new SQLiteDatabaseAccess().EnsureTablesCreated();
-                service.CustomCommand(null, 130);
+                service.CustomCommand(null, code);
 
                 Assert.Equal("* * * * * *", Settings.Instance.Expression);
                 for (var i = 0; i < 50 && Stored().Count < 3; i++) Thread.Sleep(100);

@@ -3,8 +3,8 @@ namespace ELVIREN.ReviewsSync.WindowsService.CronJobs
     public static class ServiceCodes
     {
         /// <summary>
-        /// Holds 128, which is not one of the codes CustomCommand handles (129 and 130).
+        /// The code CustomCommand reloads the settings on; 129 syncs at once.
         /// </summary>
-        public const int SETTINGS_UPDATED = 128;
+        public const int SETTINGS_UPDATED = 130;
     }
 }
