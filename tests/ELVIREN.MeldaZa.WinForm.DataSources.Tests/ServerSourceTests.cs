@@ -1,5 +1,7 @@
+using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 using AlriVan.App_Code;
 using ELVIREN.MeldaZa.Core;
 using FirebirdSql.Data.FirebirdClient;
@@ -59,6 +61,27 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
             AlriVanSettings.Instance.SourceConnectionString = connectionString;
 
             DataSourceTests.AssertCustomers(ShopData.GetRecords(AlriVanSettings.Instance, Customers, "CUSTOMER", "Customers"), "CUSTNO", "NAME");
+        }
+
+        [Fact]
+        public void Firebird_database_file_that_cannot_be_opened_is_reported_to_the_caller()
+        {
+            var folder = _server.Prepare("Tracs");
+            var connectionString = "User=SYSDBA;Password=masterkey;Database=" + Path.Combine(folder, "missing.fdb") + ";DataSource=127.0.0.1;Port=3050;Dialect=3;Charset=NONE;";
+            AlriVanSettings.Instance.SourceConnectionString = connectionString;
+            var tracs = typeof(ShopData).Assembly.GetType("AlriVan.App_Code.Tracs");
+
+            foreach (var call in new Action[]
+            {
+                () => ShopData.GetRecords(AlriVanSettings.Instance, Customers, "CUSTOMER", "Customers"),
+                () => tracs.GetMethod("GetTracsData").Invoke(null, new object[] { Customers, connectionString, "CUSTOMER" }),
+                () => tracs.GetMethod("ExecuteTracsQuery").Invoke(null, new object[] { "SELECT * FROM CUSTOMER", connectionString }),
+                () => tracs.GetMethod("InsertAppointmentDataInTracs").Invoke(null, new object[] { "DELETE FROM CUSTOMER", connectionString }),
+            })
+            {
+                var run = Task.Run(call);
+                Assert.Throws<AggregateException>(() => run.Wait(TimeSpan.FromSeconds(10)));
+            }
         }
 
         [Fact]

@@ -10,15 +10,17 @@ namespace AlriVan.App_Code
     class Tracs
     {
         /// <summary>
-        /// Builds the Firebird connection string from the settings and loops until a test open
-        /// succeeds.
+        /// Builds the Firebird connection string from the settings and test-opens it.
         /// </summary>
         public static string GetTracsConnection()
         {
             // Test the Connection
             string connString;
-            // The loop retries without limit or delay while the message says the file could not be
-            // opened; any other error is rethrown.
+            // The loop was there to try the open again while the file could not be opened (the shop
+            // program holding it). Firebird gives the same error for a missing file or a wrong path,
+            // which no retry mends, so that error is rethrown like any other, as the other shop
+            // data sources do, and the loop ends on its first pass; the caller's next run tries
+            // again.
             while (true)
             {
                 connString = ConfigurationManager.AppSettings["TracsConnection"].ToString();
@@ -64,7 +66,7 @@ namespace AlriVan.App_Code
                 {
                     if (ex.Message.Contains("Error while trying to open file"))
                     {
-                        continue;
+                        throw;
                     }
 
                     else
@@ -98,8 +100,7 @@ namespace AlriVan.App_Code
             // intact.
             SelectQuery = SelectQuery.Replace("@BIGID", "'" + AlriVanSettings.Instance.AccountID.Trim().Replace("'", "''") + "'" + " AS BIGID ");
             DataTable dt;
-            // A fresh table is made on each attempt so that a partial fill from a failed try does
-            // not carry over.
+            // A fresh table is made in the loop; it ends on its first pass, as in GetTracsConnection.
             while (true)
             {
                 dt = new DataTable();
@@ -116,10 +117,10 @@ namespace AlriVan.App_Code
                 }
                 catch (Exception ex)
                 {
-                    // Same unbounded retry on the file-open error as in GetTracsConnection.
+                    // The file-open error is rethrown too, as in GetTracsConnection.
                     if (ex.Message.Contains("Error while trying to open file"))
                     {
-                        continue;
+                        throw;
                     }
 
                     else
@@ -167,7 +168,7 @@ namespace AlriVan.App_Code
                 {
                     if (ex.Message.Contains("Error while trying to open file"))
                     {
-                        continue;
+                        throw;
                     }
                     throw ex;
                 }
@@ -184,8 +185,8 @@ namespace AlriVan.App_Code
         }
 
         /// <summary>
-        /// Runs one non-query statement; errors other than the file-open error are logged and end
-        /// the loop, not thrown.
+        /// Runs one non-query statement; the file-open error is thrown, as in GetTracsConnection,
+        /// and other errors are logged and end the loop, not thrown.
         /// </summary>
         public static void InsertAppointmentDataInTracs(string Query, string ConnectionString)
         {
@@ -210,7 +211,7 @@ namespace AlriVan.App_Code
                 {
                     if (ex.Message.Contains("Error while trying to open file"))
                     {
-                        continue;
+                        throw;
                     }
                     else
                     {
