@@ -153,7 +153,7 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
         }
 
         [Fact]
-        public void Xls_report_gives_one_record_per_customer_and_address_row()
+        public void Xls_report_gives_one_record_per_customer_and_address_row_and_reports_one_it_cannot_read()
         {
             var folder = _server.Prepare("MeimekeCRM");
             // As the settings screen saves it: the folder and the file name.
@@ -181,6 +181,16 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
             Assert.Equal(new[] { "Lee", "Stone" }, records.Rows.Cast<DataRow>().Select(r => (string)r["LastName"]));
             Assert.All(records.Rows.Cast<DataRow>(), r => Assert.Equal("IL", r["State"]));
             Assert.All(records.Rows.Cast<DataRow>(), r => Assert.Equal("1001", r["BigID"]));
+
+            // A report of the names column alone gives no records, and says why.
+            workbook = new HSSFWorkbook();
+            workbook.CreateSheet("Report").CreateRow(0).CreateCell(0).SetCellValue("Lee,Ann");
+            using (var file = File.Create(Path.Combine(folder, "report.xls")))
+            {
+                workbook.Write(file);
+            }
+            Assert.Equal(0, Read("", "Customers").Rows.Count);
+            Assert.Contains(_server.Stored("errorLog"), r => ReplacementServer.Field(r, "V_Body").StartsWith("GetMeinekeMKeyData : "));
         }
 
         [Fact]

@@ -149,7 +149,9 @@ namespace AlriVan.App_Code
             }
             catch (Exception ex)
             {
-                // Any read error returns an empty table with no columns, not a partial result.
+                // A parse error is logged, as the other shop data sources log theirs, and an empty
+                // table with no columns is returned, not a partial result.
+                Common.ErrorLog("GetMeinekeMKeyData : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
                 dt = new DataTable();
                 return dt;
             }
