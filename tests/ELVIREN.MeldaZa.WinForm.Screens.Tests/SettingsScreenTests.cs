@@ -110,6 +110,23 @@ namespace ELVIREN.MeldaZa.WinForm.Screens.Tests
         }
 
         [Fact]
+        public void Gbms_check_fails_without_the_customers_path()
+        {
+            var vehicles = Path.Combine(Path.GetTempPath(), "screens-vehicles.txt");
+            File.WriteAllText(vehicles, "VIN,MAKE\nV1,Honda\n");
+            using (var form = new frmSettings())
+            {
+                form.Show();
+                Screen.Get<TextBox>(form, "txtFilePath").Text = "";
+                Screen.Get<TextBox>(form, "txtFileGBMSVehicel").Text = vehicles;
+                var shown = Screen.AnsweringDialogs(form, DialogResult.OK, () => Assert.False(form.CheckGBMSConnection(true)));
+
+                // The message that both paths are required, and no success message after it.
+                Assert.Single(shown);
+            }
+        }
+
+        [Fact]
         public void FillConnectionDetails_fills_only_the_app_the_settings_were_saved_under()
         {
             var settings = AlriVanSettings.Instance;

@@ -507,8 +507,8 @@ namespace AlriVan
                 strFiles = string.Empty;
                 strFileLessThanFMD = string.Empty;
                 string filePath = string.Empty, fileName = string.Empty, usertxtfilefilepath = string.Empty;
-                // This first verdict is always overwritten by the placeholder check below, so
-                // empty paths pass on to the path checks.
+                // Both paths are required; the placeholder check below can only turn this verdict
+                // to false.
                 if (string.IsNullOrWhiteSpace(txtFilePath.Text) || string.IsNullOrWhiteSpace(txtFileGBMSVehicel.Text))
                 {
                     isConnection = false;
@@ -522,10 +522,6 @@ namespace AlriVan
                 {
                     isConnection = false;
                     MessageBox.Show("Please enter folder path");
-                }
-                else
-                {
-                    isConnection = true;
                 }
                 if (isConnection)
                 {
