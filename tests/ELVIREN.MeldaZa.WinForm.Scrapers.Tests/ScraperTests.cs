@@ -5,9 +5,12 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using AlriVan;
 using ELVIREN.MeldaZa.Core.Constants;
+using ELVIREN.MeldaZa.Data.Requests;
 using ELVIREN.MeldaZa.Data.Exporters;
 using Newtonsoft.Json.Linq;
 using Serilog;
@@ -53,6 +56,30 @@ namespace ELVIREN.MeldaZa.WinForm.Scrapers.Tests
             Assert.Contains(_server.Logs, m => m.Contains(emptyPageLog));
         }
 
+        /// <summary>
+        /// A review that lacks a part gets it empty, not from the review before it. Facebook's
+        /// rating rule here matches only a rating above 0, so the pager's unrated review has none.
+        /// </summary>
+        [Fact]
+        public void A_review_without_a_part_does_not_take_it_from_the_review_before()
+        {
+            var google = new HtmlAgilityPack.HtmlDocument();
+            google.LoadHtml("<div class=\"google-review\"><div class=\"jxjCjc\"><div><a href=\"/maps/contrib/u1?hl=en\">Ann Lee</a></div></div><span class=\"date\">2024-03-10</span>"
+                + "<span class=\"stars\" aria-label=\"Rated 5 out of 5\"></span><span class=\"text\">Good.</span></div>"
+                + "<div class=\"google-review\"><div class=\"jxjCjc\"><div><a href=\"/maps/contrib/u2?hl=en\">Ben Cho</a></div></div></div>");
+            var parse = typeof(Common).Assembly.GetType("AlriVan.SocialMediaScrapers.GoogleScraper").GetMethod("ParseGoogleRecords");
+            var second = ((IEnumerable<InsertGoogleRecordRequest>)parse.Invoke(null, new object[] { google, 0, "url", 2003, new Common().Get_ScrapeURLParameters("Google") })).Last();
+            Assert.Equal(("Ben Cho", "", "", ""), (second.Name, second.Date, second.RatingVal, second.Comments));
+
+            var facebook = Scraper("Facebook");
+            facebook.GetType().GetField("_host", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(facebook, ReviewServer.Url);
+            var rules = new Common().Get_ScrapeURLParameters("Facebook");
+            rules.Select("ScrapeParam = 'Rating'")[0]["ScrapeValue"] = "//span[@class='rating'][. != '0']";
+            var pageId = Regex.Match(new WebClient().DownloadString(ReviewServer.Url + "/facebook/two-reviews"), @"fb://page/(\d+)").Groups[1].Value;
+            facebook.GetType().GetMethod("FetchFacbookBReview").Invoke(facebook, new object[] { null, 10, pageId, "url", 2003, rules });
+            Assert.Equal(new[] { "5", "" }, _server.Reviews("Facebook", 2003).OrderBy(x => ReviewServer.Field(x, "Author")).Select(x => ReviewServer.Field(x, "StarRating")));
+        }
+
         /// <summary>The scraper as the main app makes it, handed the app's export helper.</summary>
         private static IReviewsExporter Scraper(string site)
         {
@@ -69,7 +96,7 @@ namespace ELVIREN.MeldaZa.WinForm.Scrapers.Tests
     /// </summary>
     public sealed class ReviewServer : IDisposable, ILogEventSink
     {
-        private const string Url = "http://127.0.0.1:5197";
+        public const string Url = "http://127.0.0.1:5197";
         private readonly Process _process;
         private readonly string _dataFile = Path.Combine(Path.GetTempPath(), "scrapers-tests-store.json");
         private readonly ConcurrentQueue<string> _lines = new ConcurrentQueue<string>();
@@ -103,15 +130,18 @@ namespace ELVIREN.MeldaZa.WinForm.Scrapers.Tests
         }
 
         /// <summary>Reviews of the site the web API holds for the account, by name.</summary>
-        public string[] Names(string site, int accountId)
+        public string[] Names(string site, int accountId) =>
+            Reviews(site, accountId).Select(x => Field(x, "Name") ?? Field(x, "Author")).OrderBy(n => n).ToArray();
+
+        /// <summary>Reviews of the site the web API holds for the account.</summary>
+        public IEnumerable<JObject> Reviews(string site, int accountId)
         {
             var store = File.Exists(_dataFile) ? JObject.Parse(File.ReadAllText(_dataFile)) : new JObject();
             return (store["reviews"] ?? new JArray()).Cast<JObject>()
-                .Where(x => Field(x, "Source") == site && Field(x, "AccountId") == accountId.ToString())
-                .Select(x => Field(x, "Name") ?? Field(x, "Author")).OrderBy(n => n).ToArray();
+                .Where(x => Field(x, "Source") == site && Field(x, "AccountId") == accountId.ToString());
         }
 
-        private static string Field(JObject record, string name) => (string)record.GetValue(name, StringComparison.OrdinalIgnoreCase);
+        public static string Field(JObject record, string name) => (string)record.GetValue(name, StringComparison.OrdinalIgnoreCase);
 
         /// <summary>Reviews of the site sent so far; a marker request makes sure every earlier line is read.</summary>
         public int Posts(string site)

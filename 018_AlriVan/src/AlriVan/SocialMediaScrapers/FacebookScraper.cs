@@ -358,6 +358,9 @@ namespace AlriVan.SocialMediaScrapers
                         author = htmlItem.DocumentNode.SelectNodes(dr_AuthorNameElse["ScrapeValue"].ToString())[0].InnerText;
                     }
                         
+                    // The rating is reset for each review too, so a review without a rating node
+                    // does not take the previous one's.
+                    ratingValue = string.Empty;
                     if(htmlItem.DocumentNode.SelectNodes(dr_Rating["ScrapeValue"].ToString())!=null)
                     {
                         ratingValue= htmlItem.DocumentNode.SelectNodes(dr_Rating["ScrapeValue"].ToString())[0].InnerText;

@@ -221,8 +221,8 @@ namespace AlriVan.SocialMediaScrapers
             DataRow drDescriptionElseHtmlDoc = dtScrapeParameters.AsEnumerable().Where(r => r.Field<string>("ScrapeParam") == "DescriptionElseHtmlDoc").FirstOrDefault();
             DataRow drDescriptionElse = dtScrapeParameters.AsEnumerable().Where(r => r.Field<string>("ScrapeParam") == "DescriptionElse").FirstOrDefault();
 
-            // These values are declared once, outside the loop. A review whose selector finds
-            // nothing keeps the value from the review before it.
+            // These values are declared once, outside the loop, and emptied at the start of each
+            // review.
             string Author = string.Empty;
             string Date = string.Empty;
             string StarRating = string.Empty;
@@ -247,6 +247,10 @@ namespace AlriVan.SocialMediaScrapers
             var getHtmlDoc = new HtmlDocument();
             foreach (var item in reviewNodes)
             {
+                // A review whose selector finds nothing gets an empty value, not the value of the
+                // review before it.
+                Author = Date = StarRating = Description = userReviewLink = string.Empty;
+
                 //Author
                 getHtmlDoc.LoadHtml(item.InnerHtml);
                 
