@@ -128,6 +128,11 @@ namespace ELVIREN.MeldaZa.WinForm.DataSources.Tests
             // A space after a comma, before a quoted header name.
             File.WriteAllText(AlriVanSettings.Instance.ConnectionString, "\"CUSTNO\", \"NAME\"\nC1,\"Ann Lee\"\nC2,Bob Stone\n");
             AssertCustomers(Read("", "customers"), "CUSTNO", "NAME");
+
+            // A row short of fields fails the read: no records, not those before it, and the error logged.
+            File.WriteAllText(AlriVanSettings.Instance.ConnectionString, "CUSTNO,NAME\nC1,Ann Lee\nC2\n");
+            Assert.Equal(0, Read("", "customers").Rows.Count);
+            Assert.Contains(_server.Stored("errorLog"), r => ReplacementServer.Field(r, "V_Body").StartsWith("CheckTableExistsShopPro : "));
         }
 
         [Fact]

@@ -12,7 +12,8 @@ namespace AlriVan.App_Code
     {
         /// <summary>
         /// The BigID account column is added only when the file parsed and produced at least one
-        /// data row. Otherwise the returned table has no BigID column.
+        /// data row. Otherwise the returned table has no BigID column, and a file that failed to
+        /// parse gives an empty table, not the rows read before the failure.
         /// </summary>
         public static DataTable GetShopProData(String ConnectionString)
         {
@@ -81,6 +82,7 @@ namespace AlriVan.App_Code
             catch (Exception ex)
             {
                 Common.ErrorLog("CheckTableExistsShopPro : " + ex.Message, AlriVanSettings.Instance.ApplicationName, AlriVanSettings.Instance.AccountID);
+                dtShopPro = new DataTable();
                 return false;
             }
         }
