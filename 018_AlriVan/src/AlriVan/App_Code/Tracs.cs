@@ -16,11 +16,9 @@ namespace AlriVan.App_Code
         {
             // Test the Connection
             string connString;
-            // The loop was there to try the open again while the file could not be opened (the shop
-            // program holding it). Firebird gives the same error for a missing file or a wrong path,
-            // which no retry mends, so that error is rethrown like any other, as the other shop
-            // data sources do, and the loop ends on its first pass; the caller's next run tries
-            // again.
+            // The file-open error is rethrown like any other, as the other shop data sources do:
+            // Firebird gives it for a missing file or a wrong path too, which no retry mends. The
+            // loop ends on its first pass, and the caller's next run tries again.
             while (true)
             {
                 connString = ConfigurationManager.AppSettings["TracsConnection"].ToString();
